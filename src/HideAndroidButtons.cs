@@ -1,0 +1,85 @@
+using UnityEngine;
+using System;
+
+public class HideAndroidButtons : MonoBehaviour
+{
+	const int SYSTEM_UI_FLAG_IMMERSIVE_STICKY = 0x00001000; // hide nav bar
+	const int SYSTEM_UI_FLAG_HIDE_NAVIGATION = 0x00000002; // hide nav bar
+	const int SYSTEM_UI_FLAG_FULLSCREEN = 0x00000004; // hide status bar
+
+
+
+	private bool _hasSet=false;
+
+	public bool IsHuaWei {  
+		get{
+			
+	return SystemInfo.deviceModel.ToLower ().Contains ("huawei");
+		}
+	
+	} 
+	public void hideBar()
+	{ 
+		
+		AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"); 
+		AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity"); 
+		AndroidJavaObject window = jo.Call<AndroidJavaObject>("getWindow"); 
+		decorView = window.Call<AndroidJavaObject>("getDecorView"); 
+		TurnImmersiveModeOn ();
+	}
+
+	private void sdkCallBack(string str)
+	{
+
+		
+		if (str == "hideBar") {
+
+			
+			if (SystemGlobalSetting.IsHuaWei) {
+				
+				int currentWidth = Screen.currentResolution.width;
+				int currentHeigh = Screen.currentResolution.height;
+				Screen.SetResolution(currentWidth -1,currentHeigh,true);
+			}
+			
+		}
+	}
+
+	AndroidJavaObject decorView; 
+
+	void OnApplicationFocus(bool focusStatus){
+		if(decorView!=null && focusStatus) 
+		{
+			TurnImmersiveModeOn();
+		}
+	}
+
+	public void TurnImmersiveModeOn()
+	{
+		if(decorView!=null) 
+		{ 
+			decorView.Call("setSystemUiVisibility", SYSTEM_UI_FLAG_FULLSCREEN | SYSTEM_UI_FLAG_HIDE_NAVIGATION|SYSTEM_UI_FLAG_IMMERSIVE_STICKY);
+			
+			int currentWidth = Screen.currentResolution.width;
+			int currentHeigh = Screen.currentResolution.height;
+			Screen.SetResolution(1280,720,true);
+		}
+		
+	} 
+
+	void OnDestroy()
+	{
+		try 
+		{
+			if(decorView!=null)
+			{
+				decorView.Dispose();
+			}
+
+		} catch(Exception ) 
+		{
+			//We are probably exiting the app.
+		} 
+	}
+
+}
