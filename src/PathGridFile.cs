@@ -326,6 +326,14 @@ public class PathGridFile
             m_gridPointHeight = binaryReader.ReadBytes(count);	
         }
       
+        input.Position = m_mapHeader.m_cellAvgHeightOffset;
+        if (m_mapHeader.m_numCellAvgHeightCount > 0)
+        {
+            //加载格子平均高度
+            int count = m_mapHeader.m_numCellRow * m_mapHeader.m_numCellColumn * 4;
+            m_cellAvgHeight = binaryReader.ReadBytes(count);
+        }
+
         input.Position = m_mapHeader.m_cellInfoOffset;
         if (m_mapHeader.m_numCellInfoCount > 0)
         {

@@ -116,7 +116,7 @@ public class XMLParser
                 if (e1.MoveNext())
                 {
                     XmlElement node = (XmlElement)e1.Current;
-                    object value = ParserCommonXML(node, field.FieldType.Name);
+                    object value = ParserCommonXML(node, field.FieldType.ToString());
                     field.SetValue(obj, value);
                 }
             }

@@ -1,0 +1,45 @@
+// Stand-in of the Unity engine: Rect, written for this project's scripts.
+using System;
+using System.Globalization;
+
+namespace UnityEngine
+{
+    [Serializable]
+    public struct Rect : IEquatable<Rect>
+    {
+        private float m_XMin;
+        private float m_YMin;
+        private float m_Width;
+        private float m_Height;
+
+        public Rect(float x, float y, float width, float height) { m_XMin = x; m_YMin = y; m_Width = width; m_Height = height; }
+
+        public static bool operator ==(Rect lhs, Rect rhs)
+        {
+            return lhs.m_XMin == rhs.m_XMin && lhs.m_YMin == rhs.m_YMin && lhs.m_Width == rhs.m_Width && lhs.m_Height == rhs.m_Height;
+        }
+
+        public static bool operator !=(Rect lhs, Rect rhs) { return !(lhs == rhs); }
+
+        public bool Equals(Rect other)
+        {
+            return m_XMin.Equals(other.m_XMin) && m_YMin.Equals(other.m_YMin) && m_Width.Equals(other.m_Width) && m_Height.Equals(other.m_Height);
+        }
+
+        public override bool Equals(object other) { return other is Rect && Equals((Rect)other); }
+
+        public override int GetHashCode()
+        {
+            return m_XMin.GetHashCode() ^ (m_Width.GetHashCode() << 2) ^ (m_YMin.GetHashCode() >> 2) ^ (m_Height.GetHashCode() >> 1);
+        }
+
+        public override string ToString() { return ToString("F2"); }
+
+        public string ToString(string format)
+        {
+            CultureInfo c = CultureInfo.InvariantCulture;
+            return "(x:" + m_XMin.ToString(format, c) + ", y:" + m_YMin.ToString(format, c)
+                + ", width:" + m_Width.ToString(format, c) + ", height:" + m_Height.ToString(format, c) + ")";
+        }
+    }
+}

@@ -1,0 +1,208 @@
+// Stand-in of the Unity engine: MonoBehaviour with its messages, coroutines and Invoke.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    public class MonoBehaviour : Behaviour
+    {
+        internal bool m_awoken, m_started;
+        internal readonly List<CoroutineRunner> m_coroutines = new List<CoroutineRunner>();
+        internal readonly List<InvokeEntry> m_invokes = new List<InvokeEntry>();
+
+        static readonly Dictionary<Type, Dictionary<string, MethodInfo>> s_methods = new Dictionary<Type, Dictionary<string, MethodInfo>>();
+
+        public bool useGUILayout { get; set; } = true;
+
+        public static void print(object message) { Debug.Log(message); }
+
+        internal void ResetRuntimeState()
+        {
+            m_awoken = m_started = false;
+            typeof(MonoBehaviour).GetField("m_coroutines", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(this, new List<CoroutineRunner>());
+            typeof(MonoBehaviour).GetField("m_invokes", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(this, new List<InvokeEntry>());
+        }
+
+        internal static MethodInfo FindMethod(Type type, string name)
+        {
+            lock (s_methods)
+            {
+                if (!s_methods.TryGetValue(type, out var byName)) s_methods[type] = byName = new Dictionary<string, MethodInfo>();
+                if (!byName.TryGetValue(name, out MethodInfo m))
+                {
+                    for (Type t = type; t != null && m == null; t = t.BaseType)
+                    {
+                        foreach (MethodInfo mi in t.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                        {
+                            if (mi.Name == name && mi.GetParameters().Length <= 1 && !mi.IsGenericMethod) { m = mi; break; }
+                        }
+                    }
+                    byName[name] = m;
+                }
+                return m;
+            }
+        }
+
+        /// <summary>Calls a message method by name; a method returning IEnumerator runs as a coroutine.</summary>
+        internal bool CallMessage(string methodName, object value)
+        {
+            MethodInfo m = FindMethod(GetType(), methodName);
+            if (m == null) return false;
+            object[] args = m.GetParameters().Length == 0 ? null : new[] { value };
+            object result;
+            try { result = m.Invoke(this, args); }
+            catch (TargetInvocationException e) { Debug.LogException(e.InnerException); return true; }
+            if (result is IEnumerator routine) StartCoroutine(routine);
+            return true;
+        }
+
+        internal override void OnActiveChanged(bool nowActive)
+        {
+            if (nowActive && !m_awoken)
+            {
+                m_awoken = true;
+                CallMessage("Awake", null);
+                if (m_destroyed || !gameObject.activeInHierarchy) return;
+            }
+            if (enabled) OnEnabledChanged(nowActive);
+        }
+
+        internal override void OnEnabledChanged(bool nowEnabled)
+        {
+            if (!m_awoken) return;
+            if (nowEnabled) CallMessage("OnEnable", null);
+            else
+            {
+                CallMessage("OnDisable", null);
+                if (!gameObject.activeInHierarchy) StopAllCoroutines();
+            }
+        }
+
+        public Coroutine StartCoroutine(IEnumerator routine)
+        {
+            if (routine == null) throw new ArgumentNullException(nameof(routine));
+            CoroutineRunner runner = new CoroutineRunner(this, routine, null);
+            m_coroutines.Add(runner);
+            runner.Step();
+            return runner.handle;
+        }
+        public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
+        public Coroutine StartCoroutine(string methodName, object value)
+        {
+            MethodInfo m = FindMethod(GetType(), methodName);
+            if (m == null || !typeof(IEnumerator).IsAssignableFrom(m.ReturnType))
+            {
+                Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
+                return null;
+            }
+            IEnumerator routine = (IEnumerator)m.Invoke(this, m.GetParameters().Length == 0 ? null : new[] { value });
+            CoroutineRunner runner = new CoroutineRunner(this, routine, methodName);
+            m_coroutines.Add(runner);
+            runner.Step();
+            return runner.handle;
+        }
+        public Coroutine StartCoroutine_Auto(IEnumerator routine) { return StartCoroutine(routine); }
+        public void StopCoroutine(string methodName) { foreach (CoroutineRunner r in m_coroutines.ToArray()) if (r.methodName == methodName) r.Stop(); }
+        public void StopCoroutine(IEnumerator routine) { foreach (CoroutineRunner r in m_coroutines.ToArray()) if (r.root == routine) r.Stop(); }
+        public void StopCoroutine(Coroutine routine) { if (routine != null) routine.runner.Stop(); }
+        public void StopAllCoroutines() { foreach (CoroutineRunner r in m_coroutines.ToArray()) r.Stop(); }
+
+        public void Invoke(string methodName, float time) { m_invokes.Add(new InvokeEntry { method = methodName, due = Time.time + time, repeat = -1 }); }
+        public void InvokeRepeating(string methodName, float time, float repeatRate) { m_invokes.Add(new InvokeEntry { method = methodName, due = Time.time + time, repeat = repeatRate }); }
+        public void CancelInvoke() { m_invokes.Clear(); }
+        public void CancelInvoke(string methodName) { m_invokes.RemoveAll(e => e.method == methodName); }
+        public bool IsInvoking(string methodName) { return m_invokes.Exists(e => e.method == methodName); }
+        public bool IsInvoking() { return m_invokes.Count > 0; }
+
+        internal void RunInvokes()
+        {
+            foreach (InvokeEntry e in m_invokes.ToArray())
+            {
+                if (e.due > Time.time || !m_invokes.Contains(e)) continue;
+                if (e.repeat > 0) e.due += e.repeat; else m_invokes.Remove(e);
+                CallMessage(e.method, null);
+                if (m_destroyed) return;
+            }
+        }
+
+        internal void RunCoroutines(bool endOfFrame)
+        {
+            foreach (CoroutineRunner r in m_coroutines.ToArray())
+            {
+                if (m_destroyed || !gameObject.activeInHierarchy) return;
+                if (!r.done && r.IsReady(endOfFrame)) r.Step();
+            }
+            m_coroutines.RemoveAll(r => r.done);
+        }
+    }
+
+    internal class InvokeEntry
+    {
+        public string method;
+        public float due;
+        public float repeat;
+    }
+
+    /// <summary>Runs one coroutine: a stack of IEnumerators (a yielded IEnumerator runs nested) and the
+    /// instruction the top one waits on.</summary>
+    internal class CoroutineRunner
+    {
+        readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
+        readonly MonoBehaviour owner;
+        public readonly IEnumerator root;
+        public readonly string methodName;
+        public readonly Coroutine handle;
+        object waiting;
+        int stepFrame = -1;
+        public bool done;
+
+        public CoroutineRunner(MonoBehaviour owner, IEnumerator routine, string methodName)
+        {
+            this.owner = owner;
+            root = routine;
+            this.methodName = methodName;
+            handle = new Coroutine(this);
+            stack.Push(routine);
+        }
+
+        public void Stop() { done = true; stack.Clear(); }
+
+        public bool IsReady(bool endOfFrame)
+        {
+            if (stepFrame == Time.frameCount && !(waiting is WaitForEndOfFrame)) return false;
+            switch (waiting)
+            {
+                case null: return !endOfFrame;
+                case WaitForEndOfFrame _: return endOfFrame;
+                case WaitForSeconds w: return !endOfFrame && Time.time >= w.until;
+                case Coroutine c: return !endOfFrame && c.runner.done;
+                case CustomYieldInstruction c: return !endOfFrame && !c.keepWaiting;
+                case AsyncOperation a: return !endOfFrame && a.isDone;
+                case WWW w: return !endOfFrame && w.isDone;
+                default: return !endOfFrame;
+            }
+        }
+
+        public void Step()
+        {
+            stepFrame = Time.frameCount;
+            while (!done && stack.Count > 0)
+            {
+                IEnumerator top = stack.Peek();
+                bool more;
+                try { more = top.MoveNext(); }
+                catch (Exception e) { Debug.LogException(e); Stop(); return; }
+                if (done) return;
+                if (!more) { stack.Pop(); continue; }
+                object cur = top.Current;
+                if (cur is IEnumerator nested) { stack.Push(nested); continue; }
+                if (cur is WaitForSeconds w) w.until = Time.time + w.seconds;
+                waiting = cur;
+                return;
+            }
+            done = true;
+        }
+    }
+}

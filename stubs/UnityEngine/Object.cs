@@ -1,0 +1,128 @@
+// Stand-in of the Unity engine: Object, the base of everything the engine holds. Unity's
+// "destroyed compares equal to null" holds here too.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    [Flags]
+    public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSaveInEditor = 4, NotEditable = 8, DontSaveInBuild = 16, DontUnloadUnusedAsset = 32, DontSave = 52, HideAndDontSave = 61 }
+
+    public class Object
+    {
+        static int s_nextId = 1;
+        internal static readonly List<Object> s_live = new List<Object>();
+
+        int m_id;
+        internal bool m_destroyed;
+        internal bool m_keepOnLoad;
+
+        public string name { get; set; }
+        public HideFlags hideFlags { get; set; }
+
+        public Object()
+        {
+            m_id = s_nextId++;
+            name = string.Empty;
+            s_live.Add(this);
+        }
+
+        public int GetInstanceID() { return m_id; }
+        public override int GetHashCode() { return m_id; }
+        public override bool Equals(object other) { return other is Object o ? this == o : other == null && m_destroyed; }
+        public override string ToString() { return name + " (" + GetType().FullName + ")"; }
+
+        static bool IsNull(Object o) { return ReferenceEquals(o, null) || o.m_destroyed; }
+        public static bool operator ==(Object x, Object y)
+        {
+            bool xn = IsNull(x), yn = IsNull(y);
+            if (xn || yn) return xn && yn;
+            return ReferenceEquals(x, y);
+        }
+        public static bool operator !=(Object x, Object y) { return !(x == y); }
+        public static implicit operator bool(Object o) { return !IsNull(o); }
+
+        /// <summary>Marks the object gone; the engine's own subclasses release what they hold.</summary>
+        internal virtual void DestroyNow()
+        {
+            m_destroyed = true;
+            s_live.Remove(this);
+        }
+
+        public static void Destroy(Object obj) { Destroy(obj, 0f); }
+        public static void Destroy(Object obj, float t)
+        {
+            if (IsNull(obj)) return;
+            EngineLoop.s_pendingDestroy.Add(new KeyValuePair<Object, float>(obj, Time.time + t));
+        }
+        public static void DestroyImmediate(Object obj) { DestroyImmediate(obj, false); }
+        public static void DestroyImmediate(Object obj, bool allowDestroyingAssets)
+        {
+            if (!IsNull(obj)) obj.DestroyNow();
+        }
+        public static void DestroyObject(Object obj) { Destroy(obj); }
+
+        public static void DontDestroyOnLoad(Object target)
+        {
+            if (IsNull(target)) return;
+            GameObject go = target as GameObject ?? (target as Component)?.gameObject;
+            if (go != null) go.transform.root.gameObject.m_keepOnLoad = true;
+            target.m_keepOnLoad = true;
+        }
+
+        public static Object[] FindObjectsOfType(Type type)
+        {
+            return s_live.Where(o => !o.m_destroyed && type.IsInstanceOfType(o) && IsInScene(o)).ToArray();
+        }
+        public static T[] FindObjectsOfType<T>() where T : Object { return FindObjectsOfType(typeof(T)).Cast<T>().ToArray(); }
+        public static Object FindObjectOfType(Type type) { return FindObjectsOfType(type).FirstOrDefault(); }
+        public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
+
+        static bool IsInScene(Object o)
+        {
+            if (o is GameObject g) return g.activeInHierarchy;
+            if (o is Component c) return c.gameObject.activeInHierarchy;
+            return true;
+        }
+
+        public static Object Instantiate(Object original) { return CloneObject(original, null); }
+        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+        {
+            Object copy = CloneObject(original, null);
+            Transform t = (copy as GameObject)?.transform ?? (copy as Component)?.transform;
+            if (t != null) { t.position = position; t.rotation = rotation; }
+            return copy;
+        }
+        public static Object Instantiate(Object original, Transform parent) { return CloneObject(original, parent); }
+        public static T Instantiate<T>(T original) where T : Object { return (T)CloneObject(original, null); }
+
+        /// <summary>A shallow copy of a plain object; GameObject and Component copy their hierarchy.</summary>
+        internal virtual Object CloneShallow()
+        {
+            Object copy = (Object)MemberwiseClone();
+            copy.m_id = s_nextId++;
+            copy.m_keepOnLoad = false;
+            s_live.Add(copy);
+            return copy;
+        }
+
+        static Object CloneObject(Object original, Transform parent)
+        {
+            if (IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
+            GameObject go = original as GameObject ?? (original as Component)?.gameObject;
+            if (go == null)
+            {
+                Object plain = original.CloneShallow();
+                plain.name = original.name + "(Clone)";
+                return plain;
+            }
+            GameObject copy = GameObject.CloneHierarchy(go, parent);
+            copy.name = go.name + "(Clone)";
+            if (original is Component comp)
+                return copy.GetComponents(comp.GetType())[Array.IndexOf(go.GetComponents(comp.GetType()), comp)];
+            return copy;
+        }
+    }
+}
