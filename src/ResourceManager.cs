@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -5,6 +6,10 @@ using UnityEngine;
 /// </summary>
 public class ResourceManager : Singleton<ResourceManager>
 {
+    public ResourcePool EffectPool = new ResourcePool();
+    public ResourcePool CommonPool = new ResourcePool();
+    public ResourcePool UIEffectPool = new ResourcePool();
+
     /// <summary>The bytes of a binary resource (a .bytes file under Resources), or null.</summary>
     public byte[] LoadBinaryData(string path)
     {
@@ -15,4 +20,10 @@ public class ResourceManager : Singleton<ResourceManager>
         }
         return asset.bytes;
     }
+}
+
+/// <summary>Instances kept for reuse, by prefab name.</summary>
+public class ResourcePool
+{
+    public Dictionary<string, List<GameObject>> prefabPools = new Dictionary<string, List<GameObject>>();
 }

@@ -3,31 +3,10 @@ public class System_MarshalByRefObjectWrap
 	public static void Register(LuaInterface.LuaState L)
 	{
 		L.BeginClass(typeof(System.MarshalByRefObject), typeof(System.Object));
-		L.RegFunction("CreateObjRef", new LuaInterface.LuaCSFunction(CreateObjRef));
 		L.RegFunction("GetLifetimeService", new LuaInterface.LuaCSFunction(GetLifetimeService));
 		L.RegFunction("InitializeLifetimeService", new LuaInterface.LuaCSFunction(InitializeLifetimeService));
 		L.RegFunction("__tostring", new LuaInterface.LuaCSFunction(LuaInterface.ToLua.op_ToString));
 		L.EndClass();
-	}
-
-	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
-	static int CreateObjRef(System.IntPtr L)
-	{
-		try
-		{
-			LuaInterface.ToLua.CheckArgsCount(L, 2);
-			// Both the target and the Type argument must be present; CheckArgsCount requires
-			// exactly two.
-			System.MarshalByRefObject obj = (System.MarshalByRefObject)LuaInterface.ToLua.CheckObject(L, 1, typeof(System.MarshalByRefObject));
-			System.Type arg0 = (System.Type)LuaInterface.ToLua.CheckObject(L, 2, typeof(System.Type));
-			System.Runtime.Remoting.ObjRef o = obj.CreateObjRef(arg0);
-			LuaInterface.ToLua.PushObject(L, o);
-			return 1;
-		}
-		catch (System.Exception e)
-		{
-			return LuaInterface.LuaDLL.toluaL_exception(L, e, null);
-		}
 	}
 
 	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]

@@ -134,6 +134,25 @@ namespace UnityEngine
         }
         public Dictionary<string, string> responseHeaders { get { return m_responseHeaders; } }
 
+        AssetBundle m_bundle;
+
+        /// <summary>The downloaded bytes read as a bundle (a zip), or null when they are not one.</summary>
+        public AssetBundle assetBundle
+        {
+            get
+            {
+                if (m_bundle == null && m_done && m_error == null)
+                {
+                    try { m_bundle = AssetBundle.FromZip(m_bytes); }
+                    catch (InvalidDataException) { Debug.LogError("The AssetBundle '" + url + "' can't be loaded."); }
+                }
+                return m_bundle;
+            }
+        }
+
+        /// <summary>No cache is kept here: the file is read or downloaded each time.</summary>
+        public static WWW LoadFromCacheOrDownload(string url, int version) { return new WWW(url); }
+
         public static string EscapeURL(string s) { return Uri.EscapeDataString(s); }
         public static string UnEscapeURL(string s) { return Uri.UnescapeDataString(s); }
 

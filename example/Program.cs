@@ -1,0 +1,90 @@
+// The example host: does the engine's part of starting the game. It starts the server stand-in on a
+// free loopback port, points the init address at it, sets the Application paths, creates "UI Root"
+// and the object with Launch (or IphoneLaunch with --ios), pumps frames until the client runs,
+// runs some frames more, quits and prints what happened. Exit code 0 when the client started.
+using System;
+using System.IO;
+using System.Linq;
+using Server;
+using UnityEngine;
+
+static class Program
+{
+    const float Step = 1f / 30f;
+
+    static int Main(string[] args)
+    {
+        bool ios = args.Contains("--ios");
+        string assets = FindAssets();
+        string persistent = Path.Combine(Path.GetTempPath(), "game-example-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(persistent);
+
+        using (GameServer server = new GameServer(Path.Combine(assets, "CDN")))
+        {
+            Application.dataPath = assets;
+            if (ios)
+            {
+                // The init address comes from iosconfig.txt: a copy of the assets names this run's server.
+                Application.dataPath = CopyAssets(assets, Path.Combine(persistent, "Assets"));
+                string config = Path.Combine(Application.dataPath, "StreamingAssets", "iosconfig.txt");
+                File.WriteAllText(config, File.ReadAllText(config).Replace("http://127.0.0.1/init", server.InitUrl));
+            }
+            Application.persistentDataPath = persistent;
+            Application.platform = RuntimePlatform.Android;
+            GameURL.getURL = server.InitUrl;
+            Console.WriteLine("server stand-in at " + server.BaseUrl + ", assets " + Application.dataPath);
+
+            new GameObject("UI Root");
+            GameObject root = new GameObject(ios ? "IphoneLaunch" : "Launch");
+            root.SetActive(false);
+            if (ios)
+            {
+                IphoneLaunch launch = root.AddComponent<IphoneLaunch>();
+                launch.developType = (int)DevelopMode.developType_Computer;
+                launch.hasDebug = true;
+            }
+            else
+            {
+                Launch launch = root.AddComponent<Launch>();
+                launch.publish = false;
+                launch.developType = (int)DevelopMode.developType_Computer;
+                launch.hasDebug = true;
+            }
+            root.SetActive(true);
+
+            bool started = EngineLoop.RunUntil(() => Singleton<Client>.Instance.inited, 3000, Step);
+            for (int i = 0; i < 30 && started; i++) EngineLoop.RunFrame(Step);
+
+            Console.WriteLine();
+            Console.WriteLine("client started: " + started + " after " + Time.frameCount + " frames");
+            Console.WriteLine("init requests: " + server.FormsTo("init").Count + ", cdn: " + GameURL.cdn);
+            Console.WriteLine("statistics steps: " + string.Join(",", server.FormsTo("stat").Select(f => f["step"])));
+            Console.WriteLine("resource versions: " + string.Join(", ", GameSetting.ResVersionDic.Select(e => e.Key + " " + e.Value.Md5 + (e.Value.InCache == 1 ? " (cache)" : ""))));
+            Console.WriteLine("client main loop steps: " + Singleton<Client>.Instance.step);
+            Application.Quit();
+        }
+        try { Directory.Delete(persistent, true); } catch (IOException) { }
+        return Singleton<Client>.Instance.inited ? 0 : 1;
+    }
+
+    static string FindAssets()
+    {
+        for (DirectoryInfo d = new DirectoryInfo(AppContext.BaseDirectory); d != null; d = d.Parent)
+        {
+            if (Directory.Exists(Path.Combine(d.FullName, "Assets")) && File.Exists(Path.Combine(d.FullName, "Game.csproj")))
+                return Path.Combine(d.FullName, "Assets");
+        }
+        return Path.GetFullPath("Assets");
+    }
+
+    static string CopyAssets(string from, string to)
+    {
+        foreach (string file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
+        {
+            string target = Path.Combine(to, Path.GetRelativePath(from, file));
+            Directory.CreateDirectory(Path.GetDirectoryName(target));
+            File.Copy(file, target);
+        }
+        return to;
+    }
+}

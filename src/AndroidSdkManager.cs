@@ -1,0 +1,6 @@
+/// <summary>
+/// The SDK bridge of the Android build; it answers as PlatformSdkManager does.
+/// </summary>
+public class AndroidSdkManager : PlatformSdkManager
+{
+}

@@ -1,0 +1,55 @@
+// Stand-in of the Unity engine: Material and Renderer, holding what is set on them; nothing is drawn.
+using System;
+
+namespace UnityEngine
+{
+    /// <summary>Holds the shader text it was made with and its main colour (white until set).</summary>
+    public class Material : Object
+    {
+        public Material(string contents)
+        {
+            this.contents = contents ?? string.Empty;
+            color = new Color(1f, 1f, 1f, 1f);
+        }
+
+        public Material(Material source)
+        {
+            if (ReferenceEquals(source, null)) throw new ArgumentNullException(nameof(source));
+            name = source.name;
+            contents = source.contents;
+            color = source.color;
+        }
+
+        internal string contents { get; private set; }
+        public Color color { get; set; }
+    }
+
+    /// <summary>material hands out the renderer's own copy of its shared material, made on the first
+    /// read (named "... (Instance)") and used as the shared one from then on, as the engine does.</summary>
+    public class Renderer : Component
+    {
+        Material m_shared;
+        Material m_instance;
+
+        public Material sharedMaterial
+        {
+            get { return m_shared; }
+            set { m_shared = value; m_instance = null; }
+        }
+
+        public Material material
+        {
+            get
+            {
+                if (m_instance == null && m_shared != null)
+                {
+                    m_instance = new Material(m_shared);
+                    m_instance.name = m_shared.name + " (Instance)";
+                    m_shared = m_instance;
+                }
+                return m_instance;
+            }
+            set { m_shared = value; m_instance = value; }
+        }
+    }
+}
