@@ -38,30 +38,27 @@ namespace gcloud_voice
         public event IGCloudVoice.PlayRecordFilCompleteHandler OnPlayRecordFilComplete;
         public event IGCloudVoice.SpeechToTextHandler OnSpeechToText;
 
-        public string AppID { get; private set; }
-        public string AppKey { get; private set; }
-        public string OpenID { get; private set; }
-        public string ServerUrl { get; private set; }
-        public GCloudVoiceMode Mode { get; private set; }
-        public bool Paused { get; private set; }
-        public bool MicOpen { get; private set; }
-        public bool SpeakerOpen { get; private set; }
-        public bool MessageKeyApplied { get; private set; }
-        public int MaxMessageLength { get; private set; }
-        public bool Recording { get; private set; }
+        string AppID { get; set; }
+        string AppKey { get; set; }
+        string OpenID { get; set; }
+        string ServerUrl { get; set; }
+        GCloudVoiceMode Mode { get; set; }
+        bool Paused { get; set; }
+        bool MicOpen { get; set; }
+        bool SpeakerOpen { get; set; }
+        bool MessageKeyApplied { get; set; }
+        int MaxMessageLength { get; set; }
+        bool Recording { get; set; }
         /// <summary>The file of the current or last recording.</summary>
-        public string RecordingPath { get; private set; }
+        string RecordingPath { get; set; }
         /// <summary>The file being played; null when nothing plays.</summary>
-        public string PlayingPath { get; private set; }
-        public bool LogEnabled { get; private set; }
-        public int SpeakerVolume { get; private set; } = 100;
-        /// <summary>Rooms joined (added when the join completes in Poll, removed when the quit does).</summary>
-        public IReadOnlyCollection<string> JoinedRooms { get { return rooms; } }
+        string PlayingPath { get; set; }
+        bool LogEnabled { get; set; }
+        int SpeakerVolume { get; set; } = 100;
 
         bool inited;
         int uploadCount;
 
-        public bool IsForbidden(int memberID) { return forbidden.Contains(memberID); }
 
         public int SetAppInfo(string appID, string appKey, string openID)
         {

@@ -90,12 +90,6 @@ namespace LuaInterface
             set { Set(() => state.lua.PushString(key), value); }
         }
 
-        public object this[int key]
-        {
-            get { return Get(() => state.lua.RawGetInteger(-1, key)); }
-            set { Set(() => state.lua.PushInteger(key), value); }
-        }
-
         object Get(Action fetch)
         {
             lock (state.sync)
@@ -181,9 +175,8 @@ namespace LuaInterface
         }
     }
 
-    /// <summary>The runtime's own log.</summary>
+    /// <summary>The runtime's own log (the wraps name it; none writes to it).</summary>
     public static class Debugger
     {
-        public static void LogError(string message) { UnityEngine.Debug.LogError(message); }
     }
 }
