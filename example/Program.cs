@@ -2,6 +2,8 @@
 // free loopback port, points the init address at it, sets the Application paths, creates "UI Root"
 // and the object with Launch (or IphoneLaunch with --ios), pumps frames until the client runs,
 // runs some frames more, quits and prints what happened. Exit code 0 when the client started.
+// --bundle starts in bundle mode (Launch.LoadByResource false): the resource configs and the preloaded
+// bundles come from the asset bundles (GlobalConfig.assetbundle, Font.assetbundle).
 using System;
 using System.IO;
 using System.Linq;
@@ -15,6 +17,7 @@ static class Program
     static int Main(string[] args)
     {
         bool ios = args.Contains("--ios");
+        bool bundle = args.Contains("--bundle");
         string assets = FindAssets();
         string persistent = Path.Combine(Path.GetTempPath(), "game-example-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(persistent);
@@ -42,6 +45,7 @@ static class Program
                 IphoneLaunch launch = root.AddComponent<IphoneLaunch>();
                 launch.developType = (int)DevelopMode.developType_Computer;
                 launch.hasDebug = true;
+                launch.LoadByResource = !bundle;
             }
             else
             {
@@ -49,10 +53,13 @@ static class Program
                 launch.publish = false;
                 launch.developType = (int)DevelopMode.developType_Computer;
                 launch.hasDebug = true;
+                launch.LoadByResource = !bundle;
             }
             root.SetActive(true);
 
             bool started = EngineLoop.RunUntil(() => Singleton<Client>.Instance.inited, 3000, Step);
+            ResourceConfigManager configs = Singleton<ResourceConfigManager>.Instance;
+            if (bundle && started) EngineLoop.RunUntil(() => configs.font != null, 300, Step);
             for (int i = 0; i < 30 && started; i++) EngineLoop.RunFrame(Step);
 
             Console.WriteLine();
@@ -61,6 +68,12 @@ static class Program
             Console.WriteLine("statistics steps: " + string.Join(",", server.FormsTo("stat").Select(f => f["step"])));
             Console.WriteLine("resource versions: " + string.Join(", ", GameSetting.ResVersionDic.Select(e => e.Key + " " + e.Value.Md5 + (e.Value.InCache == 1 ? " (cache)" : ""))));
             Console.WriteLine("client main loop steps: " + Singleton<Client>.Instance.step);
+            if (bundle)
+            {
+                string[] tables = { AssetPathSetting.ITEM_RES_CONFIG_NAME, AssetPathSetting.EFFECT_RES_CONFIG_NAME, AssetPathSetting.UI_RES_CONFIG_NAME, AssetPathSetting.CHARACTER_RES_CONFIG_NAME };
+                Console.WriteLine("bundle mode: resource configs " + string.Join(", ", tables.Where(t => configs.GetConfig(t) != null)) + "; font " + (configs.font != null ? configs.font.name : "none"));
+                Console.WriteLine("bundles loaded: " + AssetBundleManager.instance.UnLoadAssets().Split('\n')[0]);
+            }
             Application.Quit();
         }
         try { Directory.Delete(persistent, true); } catch (IOException) { }

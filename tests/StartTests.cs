@@ -156,6 +156,27 @@ public class StartTests
     }
 
     [Fact]
+    public void TheStartInBundleModeReadsTheConfigsFromTheBundles()
+    {
+        using (StartWorld world = new StartWorld())
+        {
+            try
+            {
+                world.Start<Launch>(l => { l.developType = (int)DevelopMode.developType_Computer; l.LoadByResource = false; });
+                Assert.True(world.RunUntilStarted());
+                ResourceConfigManager configs = Singleton<ResourceConfigManager>.Instance;
+                Assert.True(EngineLoop.RunUntil(() => configs.font != null, 300));
+                Assert.NotNull(configs.GetConfig(AssetPathSetting.CHARACTER_RES_CONFIG_NAME));
+                Assert.Equal(1, GameSetting.ResVersionDic["GlobalConfig.assetbundle"].InCache);
+            }
+            finally
+            {
+                Client_Main.IsLoadByResource = true;
+            }
+        }
+    }
+
+    [Fact]
     public void UpdateResourceRechecksTheCdnAfterTheStart()
     {
         using (StartWorld world = new StartWorld())
@@ -167,7 +188,7 @@ public class StartTests
             Launch.UpdateResource();
             Assert.True(EngineLoop.RunUntil(() => GameSetting.ResVersionDic.ContainsKey("notice.txt"), 300));
             Assert.Equal("new", File.ReadAllText(Path.Combine(Application.persistentDataPath, "AssetBundles/Android/notice.txt")));
-            Assert.Equal(2, GameSetting.ResVersionDic.Count);
+            Assert.Equal(3, GameSetting.ResVersionDic.Count);
         }
     }
 

@@ -1,0 +1,5 @@
+/// <summary>What a ResourcePreLoader loads.</summary>
+public enum ResourcePreLoaderType
+{
+    Effect,
+}

@@ -1,0 +1,20 @@
+// Stand-in of NGUI: the UITexture widget, holding the texture it shows and its size; it draws nothing.
+using UnityEngine;
+
+/// <summary>NGUI's widget that shows one texture.</summary>
+public class UITexture : MonoBehaviour
+{
+    public Texture mainTexture { get; set; }
+    public int width { get; set; }
+    public int height { get; set; }
+
+    /// <summary>Sizes the widget to the pixels of its texture.</summary>
+    public void MakePixelPerfect()
+    {
+        if (mainTexture != null)
+        {
+            width = mainTexture.width;
+            height = mainTexture.height;
+        }
+    }
+}
