@@ -58,6 +58,9 @@ namespace UnityEngine
             EngineLoop.SendToAll("OnApplicationQuit");
         }
 
+        /// <summary>Loads a level by name over the next frames (see LevelLoad).</summary>
+        public static AsyncOperation LoadLevelAsync(string levelName) { return LevelLoad.Begin(levelName); }
+
         public static void OpenURL(string url) { Debug.Log("OpenURL " + url); }
     }
 }

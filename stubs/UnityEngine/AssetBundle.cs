@@ -1,6 +1,8 @@
 // Stand-in of the Unity engine: AssetBundle, a plain zip whose entries become assets by their
 // extension (text and bytes as TextAsset, anything else a blank placeholder of its type, named after
-// the entry); the first entry is mainAsset. Also Font and Shader, which hold only their names.
+// the entry); the first entry is mainAsset. A .prefab entry may list, one a line, the components of
+// the object ("Animation") and of its children ("body/SkinnedMeshRenderer"). Also Font and Shader,
+// which hold only their names.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -32,6 +34,8 @@ namespace UnityEngine
                 case ".png": case ".jpg": case ".tga": case ".psd": return typeof(Texture2D);
                 case ".ttf": case ".otf": case ".fontsettings": return typeof(Font);
                 case ".shader": return typeof(Shader);
+                case ".anim": return typeof(AnimationClip);
+                case ".asset": case ".mesh": return typeof(Mesh);
                 default: return typeof(TextAsset);
             }
         }
@@ -45,7 +49,7 @@ namespace UnityEngine
             string name = Path.GetFileNameWithoutExtension(fileName);
             Object asset;
             if (type == typeof(TextAsset)) asset = new TextAsset(bytes);
-            else if (type == typeof(GameObject)) asset = new GameObject(name);
+            else if (type == typeof(GameObject)) asset = Prefab(name, bytes);
             else if (type == typeof(Material)) asset = new Material(string.Empty);
             else if (type == typeof(Texture2D)) asset = new Texture2D(1, 1);
             else if (typeof(Object).IsAssignableFrom(type) && !type.IsAbstract && type.GetConstructor(Type.EmptyTypes) != null && !typeof(Component).IsAssignableFrom(type))
@@ -53,6 +57,27 @@ namespace UnityEngine
             else return null;
             asset.name = name;
             return asset;
+        }
+
+        /// <summary>A prefab: an asset, not part of a level (kept on level loads), with the components
+        /// its text lists on itself and on children of the named paths.</summary>
+        static GameObject Prefab(string name, byte[] bytes)
+        {
+            GameObject go = new GameObject(name);
+            Object.DontDestroyOnLoad(go);
+            foreach (string line in System.Text.Encoding.UTF8.GetString(bytes).Split('\n').Select(l => l.Trim()).Where(l => l.Length > 0))
+            {
+                GameObject owner = go;
+                string[] parts = line.Split('/');
+                for (int i = 0; i < parts.Length - 1; i++)
+                {
+                    Transform child = owner.transform.Find(parts[i]);
+                    if (child == null) (child = new GameObject(parts[i]).transform).SetParent(owner.transform, false);
+                    owner = child.gameObject;
+                }
+                owner.AddComponent(typeof(Object).Assembly.GetType("UnityEngine." + parts[parts.Length - 1], true));
+            }
+            return go;
         }
     }
 
