@@ -3,8 +3,10 @@
 // and the object with Launch (or IphoneLaunch with --ios), pumps frames until the client runs,
 // runs some frames more, quits and prints what happened. Exit code 0 when the client started.
 // --bundle starts in bundle mode (Launch.LoadByResource false): the resource configs and the preloaded
-// bundles come from the asset bundles (GlobalConfig.assetbundle, Font.assetbundle).
+// bundles come from the asset bundles (GlobalConfig.assetbundle, Font.assetbundle); then each character
+// builder builds the shipped model from the Character bundles.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Server;
@@ -73,11 +75,35 @@ static class Program
                 string[] tables = { AssetPathSetting.ITEM_RES_CONFIG_NAME, AssetPathSetting.EFFECT_RES_CONFIG_NAME, AssetPathSetting.UI_RES_CONFIG_NAME, AssetPathSetting.CHARACTER_RES_CONFIG_NAME };
                 Console.WriteLine("bundle mode: resource configs " + string.Join(", ", tables.Where(t => configs.GetConfig(t) != null)) + "; font " + (configs.font != null ? configs.font.name : "none"));
                 Console.WriteLine("bundles loaded: " + AssetBundleManager.instance.UnLoadAssets().Split('\n')[0]);
+                foreach (string line in BuildCharacters()) Console.WriteLine(line);
             }
             Application.Quit();
         }
         try { Directory.Delete(persistent, true); } catch (IOException) { }
         return Singleton<Client>.Instance.inited ? 0 : 1;
+    }
+
+    /// <summary>Builds the shipped model with each builder (the NPC "304009", the player "hero", the
+    /// weapon and the wing "hero"), and again with a second builder, which finds the pieces in its cache.</summary>
+    static IEnumerable<string> BuildCharacters()
+    {
+        CharacterBuilder[] builders = { new NPCBuilder(), new PlayerBuilder(), new WeaponBuilder(), new WingBuilder(), new NPCBuilder(), new PlayerBuilder(), new WeaponBuilder(), new WingBuilder() };
+        string[] ids = { "304009", "hero", "hero", "hero" };
+        for (int i = 0; i < builders.Length; i++)
+        {
+            // The bundles given back by the builds before are unloaded meanwhile: what is not cached loads anew.
+            for (int f = 0; f < 20; f++) EngineLoop.RunFrame(Step);
+            bool done = false;
+            builders[i].OnLoadComplete = b => done = true;
+            int start = Time.frameCount;
+            builders[i].CreateWithConfig(ids[i % 4]);
+            EngineLoop.RunUntil(() => done, 100, Step);
+            GameObject built = done ? builders[i].Generate() : null;
+            string what = built == null ? "not built" : "\"" + built.name + "\" with clips "
+                + string.Join(", ", new[] { "idle", "run" }.Where(c => built.GetComponent<Animation>().GetClip(c) != null))
+                + " and material " + built.GetComponentInChildren<SkinnedMeshRenderer>().materials[0].name;
+            yield return builders[i].GetType().Name + " " + ids[i % 4] + (i < 4 ? ": " : " again: ") + what + " after " + (Time.frameCount - start) + " frames";
+        }
     }
 
     static string FindAssets()

@@ -156,6 +156,7 @@ public class AssetBundleTests
         {
             string shipped = Path.Combine(BundleWorld.RepoAssets(), "StreamingAssets", "AssetBundles", "Android");
             Assert.Equal(BundleFiles.GlobalConfig(), File.ReadAllBytes(Path.Combine(shipped, "GlobalConfig.assetbundle")));
+            foreach (string[] bundle in BundleFiles.Model("hero")) Assert.Equal(BundleFiles.Zip(bundle.Skip(1).ToArray()), File.ReadAllBytes(Path.Combine(shipped, bundle[0])));
             w.World.Write("Resources/Lua/Main.lua.bytes", "function dispatchEvent(id) error('event ' .. id) end");
             IEnumerator lua = LuaManager.LoadLua();
             while (lua.MoveNext()) { }

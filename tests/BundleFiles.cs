@@ -13,11 +13,38 @@ public static class BundleFiles
 {
     public static readonly string[][] Tables =
     {
-        new[] { "Item", "{\"list\":[{\"id\":\"hero\",\"mesh_id\":\"hero_mesh\",\"mat_id\":\"hero_mat\",\"anim_id\":\"hero_anim\"}]}" },
+        new[] { "Item", "{\"list\":[" + Row("hero") + "," + Row("304009") + "," + Row("hero_weapon") + "," + Row("hero_wing") + "]}" },
         new[] { "Effect", "{\"list\":[{\"name\":\"fx_levelup\",\"deps\":[\"Effect/fx_shared.assetbundle\"]}]}" },
         new[] { "UI", "{\"list\":[{\"name\":\"LoginPanel\",\"deps\":[\"UI/common_atlas.assetbundle\"]}]}" },
-        new[] { "Character", "{\"player\":{\"hero_characterBase\":\"Character/hero_characterBase.assetbundle\"},\"npc\":{},\"weapon\":{},\"wing\":{}}" },
+        new[] { "Character", "{\"player\":" + Paths("hero") + ",\"npc\":" + Paths("304009") + ",\"weapon\":" + Paths("hero_weapon") + ",\"wing\":" + Paths("hero_wing") + "}" },
     };
+
+    /// <summary>An Item row of that id with the pieces of the shipped model "hero".</summary>
+    static string Row(string id)
+    {
+        return "{\"id\":\"" + id + "\",\"mesh_id\":\"hero_mesh\",\"mat_id\":\"hero_mat\",\"anim_id\":\"hero_anim\"}";
+    }
+
+    /// <summary>Character entries: the bone of that id and the pieces of "hero", all in the hero bundles.</summary>
+    static string Paths(string id)
+    {
+        return "{\"" + id + "_characterBase\":\"Character/hero_characterBase.assetbundle\",\"hero_mesh\":\"Character/hero_mesh.assetbundle\","
+            + "\"hero_mat\":\"Character/hero_mat.assetbundle\",\"hero_anim\":\"Character/hero_anim.assetbundle\"}";
+    }
+
+    /// <summary>The bundles of a character model, each a url then (name, text) pairs: its bone prefab (an
+    /// Animation and a SkinnedMeshRenderer child), mesh, material and two clips. The shipped
+    /// Assets/StreamingAssets/AssetBundles/Android/Character bundles are Model("hero").</summary>
+    public static string[][] Model(string id)
+    {
+        return new[]
+        {
+            new[] { "Character/" + id + "_characterBase.assetbundle", id + "_characterBase.prefab", "Animation\nbody/SkinnedMeshRenderer" },
+            new[] { "Character/" + id + "_mesh.assetbundle", id + "_mesh.asset", "" },
+            new[] { "Character/" + id + "_mat.assetbundle", id + "_mat.mat", "" },
+            new[] { "Character/" + id + "_anim.assetbundle", "idle.anim", "", "run.anim", "" },
+        };
+    }
 
     /// <summary>A zip of (name, text) pairs, stored, with a fixed date: the same bytes each time.</summary>
     public static byte[] Zip(params string[] nameThenText)

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -7,24 +8,19 @@ public class CharacterBuilderTests
     /// <summary>
     /// A BundleWorld whose GlobalConfig lists models "kind:id": an Item row each (mesh, material and
     /// animation "{id}_mesh", "{id}_mat", "{id}_anim") and, for the kinds npc, player, weapon and
-    /// wing, their Character entries and bundles: a bone prefab with an Animation and a
-    /// SkinnedMeshRenderer child, a mesh, a material and two clips.
+    /// wing, their Character entries and bundles (BundleFiles.Model).
     /// </summary>
     public static BundleWorld Models(params string[] kindIds)
     {
         BundleWorld w = new BundleWorld();
         string[][] models = kindIds.Select(k => k.Split(':')).ToArray();
-        string[] pieces = { "_characterBase", "_mesh", "_mat", "_anim" };
         string items = string.Join(",", models.Select(m => string.Format("{{\"id\":\"{0}\",\"mesh_id\":\"{0}_mesh\",\"mat_id\":\"{0}_mat\",\"anim_id\":\"{0}_anim\"}}", m[1])));
         string kinds = string.Join(",", new[] { "player", "npc", "weapon", "wing" }.Select(kind => "\"" + kind + "\":{" + string.Join(",",
-            models.Where(m => m[0] == kind).SelectMany(m => pieces.Select(p => string.Format("\"{0}{1}\":\"Character/{0}{1}.assetbundle\"", m[1], p)))) + "}"));
+            models.Where(m => m[0] == kind).SelectMany(m => BundleFiles.Model(m[1]).Select(b => "\"" + Path.GetFileNameWithoutExtension(b[0]) + "\":\"" + b[0] + "\""))) + "}"));
         w.StartConfigs(BundleFiles.GlobalConfig(new[] { new[] { "Item", "{\"list\":[" + items + "]}" }, new[] { "Character", "{" + kinds + "}" } }), BundleFiles.Zip("Font.ttf", ""));
         foreach (string id in models.Where(m => m[0] != "none").Select(m => m[1]))
         {
-            w.Add("Character/" + id + "_characterBase.assetbundle", id + "_characterBase.prefab", "Animation\nbody/SkinnedMeshRenderer");
-            w.Add("Character/" + id + "_mesh.assetbundle", id + "_mesh.asset", "");
-            w.Add("Character/" + id + "_mat.assetbundle", id + "_mat.mat", "");
-            w.Add("Character/" + id + "_anim.assetbundle", "idle.anim", "", "run.anim", "");
+            foreach (string[] bundle in BundleFiles.Model(id)) w.Add(bundle[0], bundle.Skip(1).ToArray());
         }
         BundleWorld.Renew<ItemDataManager>();
         BundleWorld.Renew<CharacterResourceManager>();

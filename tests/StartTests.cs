@@ -188,7 +188,7 @@ public class StartTests
             Launch.UpdateResource();
             Assert.True(EngineLoop.RunUntil(() => GameSetting.ResVersionDic.ContainsKey("notice.txt"), 300));
             Assert.Equal("new", File.ReadAllText(Path.Combine(Application.persistentDataPath, "AssetBundles/Android/notice.txt")));
-            Assert.Equal(3, GameSetting.ResVersionDic.Count);
+            Assert.Equal(7, GameSetting.ResVersionDic.Count);
         }
     }
 
