@@ -36,9 +36,10 @@ public abstract class CharacterBuilder
     /// <summary>Cleared when the id's own model has no bundle and the default model is built instead.</summary>
     public bool hasRes = true;
 
-    protected string mBoneName;
-    protected string mMaterialName;
-    protected string mAnimName;
+    /// <summary>The cache names of the pieces, "" until set: Dispose drops them from the caches.</summary>
+    protected string mBoneName = string.Empty;
+    protected string mMaterialName = string.Empty;
+    protected string mAnimName = string.Empty;
     protected AssetBundleDep mBatch;
     protected Object mBone;
     protected Object mMesh;
@@ -80,9 +81,9 @@ public abstract class CharacterBuilder
         mMesh = null;
         mMaterial = null;
         mAnim = null;
-        mBoneName = null;
-        mMaterialName = null;
-        mAnimName = null;
+        mBoneName = string.Empty;
+        mMaterialName = string.Empty;
+        mAnimName = string.Empty;
     }
 
     /// <summary>The builder is done with: Clear, and no more completion calls.</summary>

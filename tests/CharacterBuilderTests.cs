@@ -131,6 +131,7 @@ public class CharacterBuilderTests
             Assert.NotSame(spawned, pooled);
             Assert.True(pooled.activeSelf);
             Dressed(pooled, "guard");
+            second.Dispose();
         }
     }
 }
@@ -166,6 +167,8 @@ public class CharacterBuilderRuleTests
             Assert.Equal(0, CharacterBuilderTests.Create(plain, "lost"));
             Assert.True(plain.hasRes);
             Assert.NotNull(plain.mCharacterAssetSO);
+            npc.Dispose();
+            plain.Dispose();
         }
     }
 
