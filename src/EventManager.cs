@@ -1,25 +1,11 @@
 /// <summary>
 /// Hands the events that C# raises (ids of EventName) on to Lua, which listens to them.
 /// </summary>
-public class SingletonEventDispatcher<T> where T : new()
+public class SingletonEventDispatcher<T> : Singleton<T> where T : new()
 {
-    private static T instance;
-
-    public static T Instance
-    {
-        get
-        {
-            if (instance == null)
-            {
-                instance = new T();
-            }
-            return instance;
-        }
-    }
-
     private bool inited;
 
-    public void Initialize()
+    public override void Initialize()
     {
         inited = true;
     }
