@@ -49,7 +49,7 @@ namespace UnityEngine
             {
                 if (condition()) return true;
                 RunFrame(step);
-                if (!WWW.AllDone()) System.Threading.Thread.Sleep(1);
+                for (int wait = 0; wait < 50 && !WWW.AllDone(); wait++) System.Threading.Thread.Sleep(1);
             }
             return condition();
         }
