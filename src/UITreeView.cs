@@ -166,6 +166,10 @@ public class UITreeView : MonoBehaviour
     public GameObject CreateItem(TreeViewItemData itemData)
     {
         GameObject newItem = new GameObject();
+        newItem.transform.parent = transform;
+        UITreeViewItem node = newItem.AddComponent<UITreeViewItem>();
+        node.CurrentLayer = itemData.CurrentLayer;
+        node.HasChildren = itemData.Chidren.Count > 0;
         return newItem;
     }
 

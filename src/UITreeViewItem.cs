@@ -176,6 +176,7 @@ public class UITreeViewItem : MonoBehaviour
             }
             else
             {
+                m_treeview.CurrentMultiSelected.Add(this);
                 ShowNodeBackground();
             }
             m_isSelected = !m_isSelected;

@@ -2,11 +2,9 @@
 using UnityEngine;
 
 /// <summary>NGUI's widget that shows one texture.</summary>
-public class UITexture : MonoBehaviour
+public class UITexture : UIWidget
 {
     public Texture mainTexture { get; set; }
-    public int width { get; set; }
-    public int height { get; set; }
 
     /// <summary>Sizes the widget to the pixels of its texture.</summary>
     public void MakePixelPerfect()
