@@ -405,6 +405,20 @@ public class CameraControl : MonoBehaviour
 			yield return null;
 		}
 	}
+	/// <summary>
+	/// Scroll warm-up: the first frame places the camera m_scrollDistance behind the goal on z and
+	/// m_scrollHeightOffset above it, the next marks scroll follow ready.
+	/// </summary>
+	System.Collections.IEnumerator StartPrepareScrollFollow()
+	{
+		if (m_targetTransform != null)
+		{
+			Vector3 goal = GetGoalPosition();
+			transform.position = new Vector3(goal.x, goal.y + m_scrollHeightOffset, goal.z - m_scrollDistance);
+		}
+		yield return null;
+		m_scrollFollowPrepared = true;
+	}
 	void _UpdateTransformTarget()
 	{
 		// MultiplyPoint divides by w, so x and y are normalized device coordinates. Off-screen
@@ -429,7 +443,7 @@ public class CameraControl : MonoBehaviour
 	/// </summary>
 	void _UpdateFollowHeight()
 	{
-		if (m_heightMode == CameraHeightFollow.STATIC)
+		if (m_heightMode == CameraHeightFollow.NONE_HEIGHT)
 			return;
 		if (GetMotion(CAMERA_MOTION.SIMPLE_FOLLOW))
 		{

@@ -9,6 +9,7 @@ namespace UnityEngine
 
         public GameObject gameObject { get { return m_gameObject; } }
         public Transform transform { get { return m_gameObject.transform; } }
+        public Camera camera { get { return GetComponent<Camera>(); } }
         public string tag { get { return m_gameObject.tag; } set { m_gameObject.tag = value; } }
         public new string name { get { return m_gameObject != null ? m_gameObject.name : base.name; } set { if (m_gameObject != null) m_gameObject.name = value; else base.name = value; } }
 

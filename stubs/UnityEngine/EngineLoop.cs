@@ -24,7 +24,7 @@ namespace UnityEngine
         }
 
         /// <summary>Runs one frame: Time advances by step, then Start (once), Update, Invoke, coroutines,
-        /// LateUpdate, the destroys that are due, and the end-of-frame coroutines.</summary>
+        /// LateUpdate, OnGUI, the destroys that are due, and the end-of-frame coroutines.</summary>
         public static void RunFrame(float step)
         {
             Time.Advance(step);
@@ -33,6 +33,7 @@ namespace UnityEngine
             foreach (MonoBehaviour b in Object.s_live.OfType<MonoBehaviour>().Where(b => b.gameObject.activeInHierarchy).ToArray()) b.RunInvokes();
             foreach (MonoBehaviour b in Object.s_live.OfType<MonoBehaviour>().Where(b => b.gameObject.activeInHierarchy).ToArray()) b.RunCoroutines(false);
             ForEach(b => { if (b.m_started) b.CallMessage("LateUpdate", null); });
+            ForEach(b => { if (b.m_started) b.CallMessage("OnGUI", null); });
             foreach (var pending in s_pendingDestroy.ToArray())
             {
                 if (pending.Value > Time.time) continue;

@@ -28,6 +28,7 @@ namespace UnityEngine
         }
 
         public Transform transform { get; private set; }
+        public Renderer renderer { get { return GetComponent<Renderer>(); } }
         public GameObject gameObject { get { return this; } }
         public int layer { get { return m_layer; } set { m_layer = value; } }
         public string tag { get; set; } = "Untagged";

@@ -1,5 +1,6 @@
 // Stand-in of the Unity engine: Material and Renderer, holding what is set on them; nothing is drawn.
 using System;
+using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -10,7 +11,11 @@ namespace UnityEngine
         {
             this.contents = contents ?? string.Empty;
             color = new Color(1f, 1f, 1f, 1f);
+            int open = this.contents.IndexOf('"'), close = open < 0 ? -1 : this.contents.IndexOf('"', open + 1);
+            shader = new Shader { name = close < 0 ? string.Empty : this.contents.Substring(open + 1, close - open - 1) };
         }
+
+        public Material(Shader shader) : this(string.Empty) { this.shader = shader; }
 
         public Material(Material source)
         {
@@ -18,10 +23,19 @@ namespace UnityEngine
             name = source.name;
             contents = source.contents;
             color = source.color;
+            shader = source.shader;
+            m_properties = new Dictionary<string, object>(source.m_properties);
         }
 
         internal string contents { get; private set; }
         public Color color { get; set; }
+        public Shader shader { get; set; }
+
+        /// <summary>The shader properties set, by name.</summary>
+        internal readonly Dictionary<string, object> m_properties = new Dictionary<string, object>();
+        public void SetColor(string propertyName, Color color) { m_properties[propertyName] = color; }
+        public void SetFloat(string propertyName, float value) { m_properties[propertyName] = value; }
+        public bool SetPass(int pass) { return true; }
     }
 
     /// <summary>material hands out the renderer's own copy of its shared material, made on the first
