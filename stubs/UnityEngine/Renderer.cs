@@ -11,7 +11,11 @@ namespace UnityEngine
         {
             this.contents = contents ?? string.Empty;
             color = new Color(1f, 1f, 1f, 1f);
+            int open = this.contents.IndexOf('"'), close = open < 0 ? -1 : this.contents.IndexOf('"', open + 1);
+            shader = new Shader { name = close < 0 ? string.Empty : this.contents.Substring(open + 1, close - open - 1) };
         }
+
+        public Material(Shader shader) : this(string.Empty) { this.shader = shader; }
 
         public Material(Material source)
         {
@@ -21,24 +25,27 @@ namespace UnityEngine
             color = source.color;
             shader = source.shader;
             renderQueue = source.renderQueue;
-            m_props = new Dictionary<string, object>(source.m_props);
+            m_properties = new Dictionary<string, object>(source.m_properties);
         }
 
         internal string contents { get; private set; }
         public Color color { get; set; }
-
-        /// <summary>The shader, and the queue it is drawn at (the opaque geometry queue until set);
-        /// the properties set by name are held as they are set.</summary>
         public Shader shader { get; set; }
+
+        /// <summary>The shader properties set, by name.</summary>
+        internal readonly Dictionary<string, object> m_properties = new Dictionary<string, object>();
+        public void SetColor(string propertyName, Color color) { m_properties[propertyName] = color; }
+        public void SetFloat(string propertyName, float value) { m_properties[propertyName] = value; }
+        public bool SetPass(int pass) { return true; }
+
+        /// <summary>The queue the material is drawn at (the opaque geometry queue until set).</summary>
         public int renderQueue { get; set; } = 2000;
-        Dictionary<string, object> m_props = new Dictionary<string, object>();
         public Texture GetTexture(string propertyName) { return Get(propertyName) as Texture; }
-        public void SetTexture(string propertyName, Texture texture) { m_props[propertyName] = texture; }
+        public void SetTexture(string propertyName, Texture texture) { m_properties[propertyName] = texture; }
         public float GetFloat(string propertyName) { return Get(propertyName) is float f ? f : 0f; }
-        public void SetFloat(string propertyName, float value) { m_props[propertyName] = value; }
         public Vector4 GetVector(string propertyName) { return Get(propertyName) is Vector4 v ? v : new Vector4(); }
-        public void SetVector(string propertyName, Vector4 value) { m_props[propertyName] = value; }
-        object Get(string propertyName) { object value; m_props.TryGetValue(propertyName, out value); return value; }
+        public void SetVector(string propertyName, Vector4 value) { m_properties[propertyName] = value; }
+        object Get(string propertyName) { object value; m_properties.TryGetValue(propertyName, out value); return value; }
     }
 
     /// <summary>material hands out the renderer's own copy of its shared material, made on the first
