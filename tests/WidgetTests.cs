@@ -112,4 +112,135 @@ public class WidgetTests
             SellMoveUtils.face = null;
         }
     }
+
+    static Material ParticleMaterial(GameObject parent, string name, string shader, bool particles)
+    {
+        GameObject go = new GameObject(name);
+        go.transform.parent = parent.transform;
+        if (particles) go.AddComponent<ParticleSystem>();
+        else go.AddComponent<NcEffectAniBehaviour>();
+        Material mat = new Material(Shader.Find(shader));
+        mat.SetTexture("_MainTex", new Texture2D(2, 2));
+        go.AddComponent<Renderer>().sharedMaterial = mat;
+        return mat;
+    }
+
+    /// <summary>An effect with a particle system and an FXMaker animation under a clipping panel 500 in
+    /// front of a 90° camera: the clip region spans x 0.4 to 0.8 and y 0.4 to 0.6 of the viewport.</summary>
+    static UIEffectParticleClip NewClip(out Material[] shared)
+    {
+        Camera cam = new GameObject("ui camera", typeof(Camera)).GetComponent<Camera>();
+        cam.fieldOfView = 90f;
+        cam.aspect = 1f;
+        UICamera.currentCamera = cam;
+        UIPanel panel = new GameObject("panel").AddComponent<UIPanel>();
+        panel.transform.position = new Vector3(0f, 0f, 500f);
+        panel.baseClipRegion = new Vector4(100f, 0f, 400f, 200f);
+        panel.clipSoftness = new Vector2(20f, 0f);
+        GameObject go = new GameObject("fx");
+        shared = new[] { ParticleMaterial(go, "ps", "Particles/AdditiveUI", true), ParticleMaterial(go, "ani", "Particles/Alpha BlendedUI", false), ParticleMaterial(go, "odd", "Mobile/Diffuse", false) };
+        new GameObject("no renderer").AddComponent<NcEffectAniBehaviour>().transform.parent = go.transform;
+        UIEffectParticleClip clip = go.AddComponent<UIEffectParticleClip>();
+        clip.panel = panel;
+        return clip;
+    }
+
+    static Material[] Materials(UIEffectParticleClip clip) { return clip.GetComponentsInChildren<Renderer>().Select(r => r.material).ToArray(); }
+
+    [Fact]
+    public void ParticleClipSetsTheClipValuesOnItsMaterials()
+    {
+        using (GameWorld world = new GameWorld())
+        {
+            Material[] shared;
+            UIEffectParticleClip clip = NewClip(out shared);
+            EngineLoop.RunFrame(0.1f);
+            Material[] mats = Materials(clip);
+            Assert.Equal(new[] { "Particles/AdditiveUI(clip)", "Particles/Alpha BlendedUI3", "Custom/ClipShader (AlphaClip)" }, mats.Select(m => m.shader.name));
+            Assert.Equal("Particles/AdditiveUI", shared[0].shader.name);
+            Assert.All(mats, m =>
+            {
+                Assert.NotNull(m.GetTexture("_MainTex"));
+                Assert.Equal(0.4f, m.GetFloat("_SizeX"), 4);
+                Assert.Equal(0.2f, m.GetFloat("_SizeY"), 4);
+                Vector4 rect = m.GetVector("_Rect");
+                Assert.Equal(new[] { 0.6f, 0.5f, 20f, 1000f }, new[] { rect.x, rect.y, rect.z, rect.w }.Select(v => (float)System.Math.Round(v, 4)));
+            });
+            Object.DestroyImmediate(clip.gameObject);
+            Assert.Equal(new[] { "Particles/AdditiveUI", "Particles/Alpha BlendedUI", "Particles/AdditiveUI" }, mats.Select(m => m.shader.name));
+            UICamera.currentCamera = null;
+            Assert.Empty(world.Errors);
+        }
+    }
+
+    [Fact]
+    public void ParticleClipRulesStaticPanelAndNoCamera()
+    {
+        using (GameWorld world = new GameWorld())
+        {
+            Material[] shared;
+            UIEffectParticleClip clip = NewClip(out shared);
+            clip.UIPanelStatic = true;
+            EngineLoop.RunFrame(0.1f);
+            Assert.Equal(0f, Materials(clip)[0].GetFloat("_SizeX"));
+            clip.UIPanelStatic = false;
+            UICamera.currentCamera = null;
+            EngineLoop.RunFrame(0.1f);
+            Assert.Equal(0f, Materials(clip)[0].GetFloat("_SizeX"));
+        }
+    }
+
+    [Fact]
+    public void RoleModelShowsTheModelThroughItsCameraAndIsDestroyed()
+    {
+        using (GameWorld world = new GameWorld())
+        {
+            RoleModelNGUI role = RoleModelNGUI.CreateRoleModelGNUI("role");
+            role.MainTexture = new GameObject("texture").AddComponent<UITexture>();
+            GameObject model = new GameObject("hero");
+            model.AddComponent<Rigidbody>();
+            new GameObject("weapon").transform.parent = model.transform;
+            Assert.True(role.ShowModel(model, 256, 128, 20, 2f, 1f));
+            RenderTexture target = role.MainHtt;
+            Camera cam = role.MainCamera;
+            Assert.Same(target, role.MainTexture.mainTexture);
+            Assert.Equal(new[] { 256, 128, 256, 128 }, new[] { target.width, target.height, role.MainTexture.width, role.MainTexture.height });
+            Assert.Equal(new object[] { 2f, 10f, 20f, 32, CameraClearFlags.SolidColor, 0f, target },
+                new object[] { cam.aspect, cam.fieldOfView, cam.farClipPlane, cam.cullingMask, cam.clearFlags, cam.backgroundColor.a, cam.targetTexture });
+            Assert.Same(role.transform, cam.transform.parent);
+            Assert.True((cam.transform.localPosition - new Vector3(-1f, 2.42f, 7.2f)).magnitude < 1e-3f);
+            Assert.Same(role.transform, model.transform.parent);
+            Assert.Equal(new[] { "model", "5", "5" }, new[] { model.name, model.layer.ToString(), model.transform.GetChild(0).gameObject.layer.ToString() });
+            EngineLoop.RunFrame(0.1f);
+            Assert.Null(model.GetComponent<Rigidbody>());
+
+            role.DestoryThisModel();
+            Assert.False(cam.enabled);
+            EngineLoop.RunFrame(0.1f);
+            Assert.True(role == null && target == null && cam == null && model == null);
+            Assert.Empty(world.Errors);
+        }
+    }
+
+    [Fact]
+    public void RoleModelRulesPlacesNoModelAndFirstTargetSize()
+    {
+        using (GameWorld world = new GameWorld())
+        {
+            RoleModelNGUI first = RoleModelNGUI.CreateRoleModelGNUI("first");
+            RoleModelNGUI second = RoleModelNGUI.CreateRoleModelGNUI("second");
+            Assert.Equal(Vector3.one * 10f, second.transform.position - first.transform.position);
+            Assert.Equal(5, first.gameObject.layer);
+            UITexture texture = new GameObject("texture").AddComponent<UITexture>();
+            first.MainTexture = texture;
+            first.ShowModel(new GameObject("a"));
+            first.ShowModel(new GameObject("b"), 64, 64);
+            Assert.Equal(new[] { 256, 64 }, new[] { first.MainHtt.width, texture.width });
+            second.MainTexture = texture;
+            Assert.False(second.ShowModel(null));
+            Assert.Null(texture.mainTexture);
+            EngineLoop.RunFrame(0.1f);
+            Assert.True(second == null && first != null);
+        }
+    }
 }
