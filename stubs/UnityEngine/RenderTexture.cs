@@ -34,7 +34,6 @@ namespace UnityEngine
         public int depth { get; private set; }
         public RenderTextureFormat format { get; private set; }
         public bool useMipMap { get; set; }
-        public int anisoLevel { get; set; } = 1;
 
         /// <summary>The stand-in's hook for hosts and tests: puts in what a camera would have drawn,
         /// row by row from the bottom row up (as many pixels as given).</summary>
