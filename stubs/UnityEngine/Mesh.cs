@@ -1,5 +1,7 @@
-// Stand-in of the Unity engine: Mesh, an asset known by its name (an .asset or .mesh entry of a bundle).
+// Stand-in of the Unity engine: Mesh, held by reference (CutMesh); it has no geometry here.
 namespace UnityEngine
 {
-    public sealed class Mesh : Object { }
+    public class Mesh : Object
+    {
+    }
 }
