@@ -72,9 +72,13 @@ namespace UnityEngine
             target.m_keepOnLoad = true;
         }
 
+        /// <summary>The array is of the asked type, so the engine's callers cast it (GameObject[]).</summary>
         public static Object[] FindObjectsOfType(Type type)
         {
-            return s_live.Where(o => !o.m_destroyed && type.IsInstanceOfType(o) && IsInScene(o)).ToArray();
+            Object[] found = s_live.Where(o => !o.m_destroyed && type.IsInstanceOfType(o) && IsInScene(o)).ToArray();
+            Object[] typed = (Object[])Array.CreateInstance(type, found.Length);
+            Array.Copy(found, typed, found.Length);
+            return typed;
         }
         public static T[] FindObjectsOfType<T>() where T : Object { return FindObjectsOfType(typeof(T)).Cast<T>().ToArray(); }
         public static Object FindObjectOfType(Type type) { return FindObjectsOfType(type).FirstOrDefault(); }
