@@ -138,6 +138,38 @@ public class CameraTests
         }
     }
 
+    [Fact]
+    public void AreaFollowEasesToRecoverSpeedInsideTheZoneAndToFollowSpeedOutside()
+    {
+        using (new GameWorld())
+        {
+            CameraControl control;
+            GameObject cam = MainCamera(out control);
+            Transform target = new GameObject("target").transform;
+            control.TargetTransform = target;
+            control.SetMotion_On(CAMERA_MOTION.AREA_FOLLOW);
+            control.m_areaRecoverSpeed = 0f;
+            control.m_areaFollowSpeed = 100f;
+            // A target 3 to the side at 20 ahead is 15% of the way to the screen's edge: inside the
+            // 150-pixel circle, outside the 200-pixel square; 6 to the side is outside both.
+            foreach (FOCUS_AREA shape in new[] { FOCUS_AREA.CIRCLE, FOCUS_AREA.RECTANGLE })
+            {
+                control.m_moveArea = shape;
+                foreach (float side in new[] { 0f, 3f, 6f })
+                {
+                    target.position = Vector3.zero;
+                    control.m_smoothFollowSpeed = 1000f;
+                    Walk(target, Vector3.zero, 50);
+                    control.m_smoothFollowSpeed = 50f;
+                    target.position = cam.transform.position + cam.transform.forward * 20 + cam.transform.right * side;
+                    EngineLoop.RunFrame(Step);
+                    bool inside = side == 0 || (side == 3 && shape == FOCUS_AREA.CIRCLE);
+                    Assert.Equal(inside ? 50f * (1 - Step) : 50f + 50f * Step, control.m_smoothFollowSpeed, 3);
+                }
+            }
+        }
+    }
+
     public static IEnumerable<object[]> Followers()
     {
         yield return new object[] { typeof(CameraFollow), 16f };
