@@ -33,6 +33,7 @@ namespace UnityEngine
         public override int height { get { return m_height; } }
         public int depth { get; private set; }
         public RenderTextureFormat format { get; private set; }
+        public bool useMipMap { get; set; }
 
         /// <summary>The stand-in's hook for hosts and tests: puts in what a camera would have drawn,
         /// row by row from the bottom row up (as many pixels as given).</summary>
