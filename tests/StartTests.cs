@@ -105,6 +105,7 @@ public class StartTests
             string cached = Path.Combine(Application.persistentDataPath, "AssetBundles/Android/Font.assetbundle");
             Assert.Equal(File.ReadAllBytes(Path.Combine(world.Assets, "CDN/Font.assetbundle")), File.ReadAllBytes(cached));
             Assert.Equal(1, PlayerPrefs.GetInt(GameSetting.LoadCompete));
+            Assert.True(EngineLoop.RunUntil(() => world.Server.FormsTo("stat").Count == 3, 100));
             Assert.Equal(new[] { "2", "3", "4" }, world.Server.FormsTo("stat").ConvertAll(f => f["step"]).ToArray());
             Assert.NotNull(Launch.FindObjectOfType<Client_Main>());
 
