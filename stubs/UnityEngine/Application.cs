@@ -30,13 +30,8 @@ namespace UnityEngine
             get { return s_streamingAssetsPath ?? s_dataPath + "/StreamingAssets"; }
             set { s_streamingAssetsPath = value; }
         }
-        public static string temporaryCachePath { get { return Path.Combine(persistentDataPath, "cache"); } }
         public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
-        public static bool isEditor { get { return false; } }
-        public static bool isPlaying { get { return true; } }
-        public static bool isMobilePlatform { get { return platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer; } }
         public static int targetFrameRate { get; set; } = -1;
-        public static bool runInBackground { get; set; }
         public static string version { get; set; } = "1.0";
         public static bool isQuitting { get; internal set; }
 

@@ -86,13 +86,7 @@ namespace UnityEngine
             return new Vector3((clip.x / clip.w + 1f) * 0.5f, (clip.y / clip.w + 1f) * 0.5f, -eye.z);
         }
 
-        internal Shader replacementShader { get; private set; }
-        internal string replacementTag { get; private set; }
 
-        public void SetReplacementShader(Shader shader, string replacementTag)
-        {
-            replacementShader = shader;
-            this.replacementTag = replacementTag;
-        }
+        public void SetReplacementShader(Shader shader, string replacementTag) { }
     }
 }

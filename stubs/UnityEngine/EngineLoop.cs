@@ -31,7 +31,7 @@ namespace UnityEngine
             ForEach(b => { if (!b.m_started) { b.m_started = true; b.CallMessage("Start", null); } });
             ForEach(b => { if (b.m_started) b.CallMessage("Update", null); });
             foreach (MonoBehaviour b in Object.s_live.OfType<MonoBehaviour>().Where(b => b.gameObject.activeInHierarchy).ToArray()) b.RunInvokes();
-            foreach (MonoBehaviour b in Object.s_live.OfType<MonoBehaviour>().Where(b => b.gameObject.activeInHierarchy).ToArray()) b.RunCoroutines(false);
+            foreach (MonoBehaviour b in Object.s_live.OfType<MonoBehaviour>().Where(b => b.gameObject.activeInHierarchy).ToArray()) b.RunCoroutines();
             ForEach(b => { if (b.m_started) b.CallMessage("LateUpdate", null); });
             ForEach(b => { if (b.m_started) b.CallMessage("OnGUI", null); });
             foreach (var pending in s_pendingDestroy.ToArray())
@@ -40,7 +40,6 @@ namespace UnityEngine
                 s_pendingDestroy.Remove(pending);
                 if (pending.Key) pending.Key.DestroyNow();
             }
-            foreach (MonoBehaviour b in Object.s_live.OfType<MonoBehaviour>().Where(b => b.gameObject.activeInHierarchy).ToArray()) b.RunCoroutines(true);
         }
 
         /// <summary>Runs frames until the condition holds or maxFrames have run; true when it holds.</summary>
@@ -79,18 +78,12 @@ namespace UnityEngine
         static readonly System.Diagnostics.Stopwatch s_real = System.Diagnostics.Stopwatch.StartNew();
         public static float time { get; private set; }
         public static float deltaTime { get; private set; }
-        public static float unscaledDeltaTime { get { return deltaTime; } }
-        public static float unscaledTime { get { return time; } }
-        public static float smoothDeltaTime { get { return deltaTime; } }
-        public static float timeSinceLevelLoad { get { return time; } }
-        public static float fixedDeltaTime { get; set; } = 0.02f;
-        public static float timeScale { get; set; } = 1f;
         public static int frameCount { get; private set; }
         public static float realtimeSinceStartup { get { return (float)s_real.Elapsed.TotalSeconds; } }
 
         internal static void Advance(float step)
         {
-            deltaTime = step * timeScale;
+            deltaTime = step;
             time += deltaTime;
             frameCount++;
         }

@@ -14,7 +14,6 @@ namespace UnityEngine
 
         static readonly Dictionary<Type, Dictionary<string, MethodInfo>> s_methods = new Dictionary<Type, Dictionary<string, MethodInfo>>();
 
-        public bool useGUILayout { get; set; } = true;
 
         public static void print(object message) { Debug.Log(message); }
 
@@ -103,7 +102,6 @@ namespace UnityEngine
             runner.Step();
             return runner.handle;
         }
-        public Coroutine StartCoroutine_Auto(IEnumerator routine) { return StartCoroutine(routine); }
         public void StopCoroutine(string methodName) { foreach (CoroutineRunner r in m_coroutines.ToArray()) if (r.methodName == methodName) r.Stop(); }
         public void StopCoroutine(IEnumerator routine) { foreach (CoroutineRunner r in m_coroutines.ToArray()) if (r.root == routine) r.Stop(); }
         public void StopCoroutine(Coroutine routine) { if (routine != null) routine.runner.Stop(); }
@@ -113,8 +111,6 @@ namespace UnityEngine
         public void InvokeRepeating(string methodName, float time, float repeatRate) { m_invokes.Add(new InvokeEntry { method = methodName, due = Time.time + time, repeat = repeatRate }); }
         public void CancelInvoke() { m_invokes.Clear(); }
         public void CancelInvoke(string methodName) { m_invokes.RemoveAll(e => e.method == methodName); }
-        public bool IsInvoking(string methodName) { return m_invokes.Exists(e => e.method == methodName); }
-        public bool IsInvoking() { return m_invokes.Count > 0; }
 
         internal void RunInvokes()
         {
@@ -127,12 +123,12 @@ namespace UnityEngine
             }
         }
 
-        internal void RunCoroutines(bool endOfFrame)
+        internal void RunCoroutines()
         {
             foreach (CoroutineRunner r in m_coroutines.ToArray())
             {
                 if (m_destroyed || !gameObject.activeInHierarchy) return;
-                if (!r.done && r.IsReady(endOfFrame)) r.Step();
+                if (!r.done && r.IsReady()) r.Step();
             }
             m_coroutines.RemoveAll(r => r.done);
         }
@@ -169,19 +165,16 @@ namespace UnityEngine
 
         public void Stop() { done = true; stack.Clear(); }
 
-        public bool IsReady(bool endOfFrame)
+        public bool IsReady()
         {
-            if (stepFrame == Time.frameCount && !(waiting is WaitForEndOfFrame)) return false;
+            if (stepFrame == Time.frameCount) return false;
             switch (waiting)
             {
-                case null: return !endOfFrame;
-                case WaitForEndOfFrame _: return endOfFrame;
-                case WaitForSeconds w: return !endOfFrame && Time.time >= w.until;
-                case Coroutine c: return !endOfFrame && c.runner.done;
-                case CustomYieldInstruction c: return !endOfFrame && !c.keepWaiting;
-                case AsyncOperation a: return !endOfFrame && a.isDone;
-                case WWW w: return !endOfFrame && w.isDone;
-                default: return !endOfFrame;
+                case WaitForSeconds w: return Time.time >= w.until;
+                case Coroutine c: return c.runner.done;
+                case AsyncOperation a: return a.isDone;
+                case WWW w: return w.isDone;
+                default: return true;
             }
         }
 

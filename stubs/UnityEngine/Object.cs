@@ -62,7 +62,6 @@ namespace UnityEngine
         {
             if (!IsNull(obj)) obj.DestroyNow();
         }
-        public static void DestroyObject(Object obj) { Destroy(obj); }
 
         public static void DontDestroyOnLoad(Object target)
         {

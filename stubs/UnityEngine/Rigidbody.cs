@@ -1,23 +1,14 @@
 // Stand-in of the Unity engine: Rigidbody, holding its velocity; no physics steps it.
 namespace UnityEngine
 {
-    /// <summary>Sleep stops the body (its velocity becomes zero) as the physics engine does; setting a
-    /// velocity wakes it.</summary>
+    /// <summary>Sleep stops the body (its velocity becomes zero) as the physics engine does.</summary>
     public class Rigidbody : Component
     {
-        Vector3 m_velocity = Vector3.zero;
-        bool m_sleeping;
-
-        public Vector3 velocity
-        {
-            get { return m_velocity; }
-            set { m_velocity = value; m_sleeping = false; }
-        }
+        public Vector3 velocity { get; set; }
 
         public void Sleep()
         {
-            m_velocity = Vector3.zero;
-            m_sleeping = true;
+            velocity = Vector3.zero;
         }
     }
 }

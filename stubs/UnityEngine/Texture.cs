@@ -40,7 +40,6 @@ namespace UnityEngine
         public override int height { get { return m_height; } }
         public TextureFormat format { get; private set; }
 
-        public Color[] GetPixels() { return (Color[])m_pixels.Clone(); }
         public Color32[] GetPixels32() { return Array.ConvertAll(m_pixels, c => (Color32)c); }
 
         /// <summary>Copies the given area of RenderTexture.active, or of the screen when none is active,

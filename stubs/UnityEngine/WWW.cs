@@ -32,7 +32,6 @@ namespace UnityEngine
         string m_error;
         Task m_task;
         bool m_done;
-        Dictionary<string, string> m_responseHeaders = new Dictionary<string, string>();
 
         public string url { get; private set; }
 
@@ -100,7 +99,6 @@ namespace UnityEngine
                 using (HttpResponseMessage response = await s_client.SendAsync(request))
                 {
                     m_bytes = await response.Content.ReadAsByteArrayAsync();
-                    foreach (var h in response.Headers.Concat(response.Content.Headers)) m_responseHeaders[h.Key.ToUpperInvariant()] = string.Join(",", h.Value);
                     if (!response.IsSuccessStatusCode) m_error = (int)response.StatusCode + " " + response.ReasonPhrase;
                 }
             }
@@ -119,10 +117,8 @@ namespace UnityEngine
 
         public bool isDone { get { return m_done; } }
         public float progress { get { return m_done ? 1f : 0f; } }
-        public float uploadProgress { get { return m_done ? 1f : 0f; } }
         public string error { get { return m_done ? m_error : null; } }
         public byte[] bytes { get { return m_done ? m_bytes : new byte[0]; } }
-        public int bytesDownloaded { get { return bytes.Length; } }
         public string text
         {
             get
@@ -132,7 +128,6 @@ namespace UnityEngine
                 return Encoding.UTF8.GetString(b, skip, b.Length - skip);
             }
         }
-        public Dictionary<string, string> responseHeaders { get { return m_responseHeaders; } }
 
         AssetBundle m_bundle;
 
@@ -153,8 +148,6 @@ namespace UnityEngine
         /// <summary>No cache is kept here: the file is read or downloaded each time.</summary>
         public static WWW LoadFromCacheOrDownload(string url, int version) { return new WWW(url); }
 
-        public static string EscapeURL(string s) { return Uri.EscapeDataString(s); }
-        public static string UnEscapeURL(string s) { return Uri.UnescapeDataString(s); }
 
         public void Dispose() { }
     }

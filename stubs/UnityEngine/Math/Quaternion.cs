@@ -77,13 +77,6 @@ namespace UnityEngine
             return new Quaternion(ax * s, ay * s, az * s, (float)Math.Cos(half));
         }
 
-        public static Quaternion AngleAxis(float angle, Vector3 axis)
-        {
-            Vector3 n = axis.normalized;
-            if (n.sqrMagnitude < 0.5f) return identity;
-            return AxisRotation(n.x, n.y, n.z, angle);
-        }
-
         public static Quaternion FromToRotation(Vector3 fromDirection, Vector3 toDirection)
         {
             Vector3 f = fromDirection.normalized, t = toDirection.normalized;
