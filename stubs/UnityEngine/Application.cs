@@ -32,7 +32,6 @@ namespace UnityEngine
         }
         public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
         public static int targetFrameRate { get; set; } = -1;
-        public static string version { get; set; } = "1.0";
         public static bool isQuitting { get; internal set; }
 
         public static event LogCallback logMessageReceived;

@@ -22,7 +22,6 @@ namespace UnityEngine
 
     internal static class Assets
     {
-        static readonly string[] TextExtensions = { ".txt", ".xml", ".json", ".bytes", ".lua", ".csv", ".html", ".htm", ".yaml" };
 
         /// <summary>The type an entry of that file name is, by its extension.</summary>
         static Type TypeOf(string fileName)
@@ -114,7 +113,6 @@ namespace UnityEngine
 
         public Object mainAsset { get { return m_entries.Count == 0 ? null : Get(0, null); } }
 
-        public bool Contains(string name) { return IndexOf(name) >= 0; }
 
         int IndexOf(string name)
         {

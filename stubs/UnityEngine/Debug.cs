@@ -16,12 +16,8 @@ namespace UnityEngine
         }
 
         public static void Log(object message) { Write(LogType.Log, message, null); }
-        public static void Log(object message, Object context) { Log(message); }
         public static void LogWarning(object message) { Write(LogType.Warning, message, null); }
-        public static void LogWarning(object message, Object context) { LogWarning(message); }
         public static void LogError(object message) { Write(LogType.Error, message, Environment.StackTrace); }
-        public static void LogError(object message, Object context) { LogError(message); }
         public static void LogException(Exception exception) { Write(LogType.Exception, exception.GetType().Name + ": " + exception.Message, exception.StackTrace); }
-        public static void LogException(Exception exception, Object context) { LogException(exception); }
     }
 }

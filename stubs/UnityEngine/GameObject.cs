@@ -29,7 +29,6 @@ namespace UnityEngine
 
         public Transform transform { get; private set; }
         public Renderer renderer { get { return GetComponent<Renderer>(); } }
-        public GameObject gameObject { get { return this; } }
         public int layer { get { return m_layer; } set { m_layer = value; } }
         public string tag { get; set; } = "Untagged";
         public bool activeSelf { get { return m_activeSelf; } }
@@ -37,7 +36,6 @@ namespace UnityEngine
         {
             get { return !m_destroyed && m_activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
         }
-        public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
         public bool CompareTag(string t) { return tag == t; }
 
         public void SetActive(bool value)
@@ -88,14 +86,6 @@ namespace UnityEngine
             Collect(type, includeInactive, found, false);
             return found.ToArray();
         }
-        public T GetComponentInParent<T>() { return (T)(object)GetComponentsInParent(typeof(T)).FirstOrDefault(); }
-        public T[] GetComponentsInParent<T>(bool includeInactive = false) { return GetComponentsInParent(typeof(T)).Cast<T>().ToArray(); }
-        Component[] GetComponentsInParent(Type type)
-        {
-            List<Component> found = new List<Component>();
-            for (Transform t = transform; t != null; t = t.parent) found.AddRange(t.gameObject.GetComponents(type));
-            return found.ToArray();
-        }
 
         void Collect(Type type, bool includeInactive, List<Component> found, bool _)
         {
@@ -127,8 +117,6 @@ namespace UnityEngine
         }
 
         public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-        public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
-        public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
         public void SendMessage(string methodName, object value, SendMessageOptions options)
         {
             bool received = false;
@@ -138,16 +126,6 @@ namespace UnityEngine
             }
             if (!received && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
-        }
-        public void BroadcastMessage(string methodName, object parameter = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            SendMessage(methodName, parameter, SendMessageOptions.DontRequireReceiver);
-            foreach (Transform child in transform.m_children.ToArray())
-                child.gameObject.BroadcastMessage(methodName, parameter, options);
-        }
-        public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            for (Transform t = transform; t != null; t = t.parent) t.gameObject.SendMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
         }
 
         internal override void DestroyNow()

@@ -15,7 +15,6 @@ namespace UnityEngine
         static readonly Dictionary<Type, Dictionary<string, MethodInfo>> s_methods = new Dictionary<Type, Dictionary<string, MethodInfo>>();
 
 
-        public static void print(object message) { Debug.Log(message); }
 
         internal void ResetRuntimeState()
         {
@@ -102,15 +101,11 @@ namespace UnityEngine
             runner.Step();
             return runner.handle;
         }
-        public void StopCoroutine(string methodName) { foreach (CoroutineRunner r in m_coroutines.ToArray()) if (r.methodName == methodName) r.Stop(); }
         public void StopCoroutine(IEnumerator routine) { foreach (CoroutineRunner r in m_coroutines.ToArray()) if (r.root == routine) r.Stop(); }
-        public void StopCoroutine(Coroutine routine) { if (routine != null) routine.runner.Stop(); }
         public void StopAllCoroutines() { foreach (CoroutineRunner r in m_coroutines.ToArray()) r.Stop(); }
 
-        public void Invoke(string methodName, float time) { m_invokes.Add(new InvokeEntry { method = methodName, due = Time.time + time, repeat = -1 }); }
         public void InvokeRepeating(string methodName, float time, float repeatRate) { m_invokes.Add(new InvokeEntry { method = methodName, due = Time.time + time, repeat = repeatRate }); }
         public void CancelInvoke() { m_invokes.Clear(); }
-        public void CancelInvoke(string methodName) { m_invokes.RemoveAll(e => e.method == methodName); }
 
         internal void RunInvokes()
         {

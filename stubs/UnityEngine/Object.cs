@@ -91,14 +91,6 @@ namespace UnityEngine
         }
 
         public static Object Instantiate(Object original) { return CloneObject(original, null); }
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-        {
-            Object copy = CloneObject(original, null);
-            Transform t = (copy as GameObject)?.transform ?? (copy as Component)?.transform;
-            if (t != null) { t.position = position; t.rotation = rotation; }
-            return copy;
-        }
-        public static Object Instantiate(Object original, Transform parent) { return CloneObject(original, parent); }
         public static T Instantiate<T>(T original) where T : Object { return (T)CloneObject(original, null); }
 
         /// <summary>A shallow copy of a plain object; GameObject and Component copy their hierarchy.</summary>

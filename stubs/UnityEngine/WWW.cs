@@ -37,7 +37,6 @@ namespace UnityEngine
 
         public WWW(string url) : this(url, null, null) { }
         public WWW(string url, WWWForm form) : this(url, form.data, form.headers) { }
-        public WWW(string url, byte[] postData) : this(url, postData, null) { }
         public WWW(string url, byte[] postData, Dictionary<string, string> headers)
         {
             this.url = url;
@@ -116,7 +115,6 @@ namespace UnityEngine
         internal static bool AllDone() { lock (s_pending) return s_pending.Count == 0; }
 
         public bool isDone { get { return m_done; } }
-        public float progress { get { return m_done ? 1f : 0f; } }
         public string error { get { return m_done ? m_error : null; } }
         public byte[] bytes { get { return m_done ? m_bytes : new byte[0]; } }
         public string text

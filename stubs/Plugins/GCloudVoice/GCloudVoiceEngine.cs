@@ -13,7 +13,6 @@ namespace gcloud_voice
     /// </summary>
     public class GCloudVoiceEngine : IGCloudVoice
     {
-        public const string LibName = "GCloudVoice";
 
         /// <summary>A notice pushed by the voice server; this stand-in keeps its raw bytes.</summary>
         public class NoticeMessage

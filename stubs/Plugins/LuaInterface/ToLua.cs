@@ -151,7 +151,6 @@ namespace LuaInterface
 
         public static void Push(IntPtr L, string s) { LuaDLL.lua_pushstring(L, s); }
         public static void Push(IntPtr L, bool b) { LuaDLL.lua_pushboolean(L, b); }
-        public static void Push(IntPtr L, int n) { LuaDLL.lua_pushinteger(L, n); }
         public static void Push(IntPtr L, long n) { LuaDLL.lua_pushinteger(L, n); }
         public static void Push(IntPtr L, float n) { LuaDLL.lua_pushnumber(L, n); }
         public static void Push(IntPtr L, double n) { LuaDLL.lua_pushnumber(L, n); }

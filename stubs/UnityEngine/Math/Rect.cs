@@ -19,12 +19,7 @@ namespace UnityEngine
         public float width { get { return m_Width; } set { m_Width = value; } }
         public float height { get { return m_Height; } set { m_Height = value; } }
 
-        public static bool operator ==(Rect lhs, Rect rhs)
-        {
-            return lhs.m_XMin == rhs.m_XMin && lhs.m_YMin == rhs.m_YMin && lhs.m_Width == rhs.m_Width && lhs.m_Height == rhs.m_Height;
-        }
 
-        public static bool operator !=(Rect lhs, Rect rhs) { return !(lhs == rhs); }
 
         public bool Equals(Rect other)
         {
