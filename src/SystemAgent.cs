@@ -124,7 +124,7 @@ public class SystemAgent
             Debuger.LogWarning("SetParent: no child");
             return;
         }
-        child.transform.SetParent(parent == null ? null : parent.transform, worldPositionStays);
+        GameObjectTools.SetParent(child, parent, worldPositionStays);
     }
 
     /// <summary>Sets the active state of go and of every object below it.</summary>

@@ -166,7 +166,6 @@ public class UpdateManager : MonoBehaviour
                 if (file.error == null)
                 {
                     WriteCache(entry.Key, file.bytes);
-                    local[entry.Key] = entry.Value;
                     cached = true;
                     Debuger.Log("UpdateManager: updated " + entry.Key);
                 }

@@ -4,24 +4,10 @@ using UnityEngine;
 /// Reports the player's progress through the start (a statisticsType step, with a note) to the
 /// statistics server at GameURL.phpLossURL. No object hosts it, so nothing waits for the answer.
 /// </summary>
-public class phpSdkManager
+public class phpSdkManager : Singleton<phpSdkManager>
 {
-    private static phpSdkManager instance;
-
     /// <summary>The platform's SDK component, handed over by the start.</summary>
     public static PlatformSdkManager platformSdkManager;
-
-    public static phpSdkManager Instance
-    {
-        get
-        {
-            if (instance == null)
-            {
-                instance = new phpSdkManager();
-            }
-            return instance;
-        }
-    }
 
     /// <summary>
     /// Posts step, info and gameId to GameURL.phpLossURL and goes on without waiting for the

@@ -18,18 +18,18 @@ public class StartWorld : IDisposable
     public StartWorld()
     {
         EngineLoop.Reset();
-        foreach (Type t in new[] { typeof(Singleton<Client>), typeof(Singleton<LuaClient>), typeof(Singleton<ResourceConfigManager>) })
-            t.GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        BundleWorld.Renew<Client>();
+        BundleWorld.Renew<LuaClient>();
+        BundleWorld.Renew<ResourceConfigManager>();
         PlayerPrefs.DeleteAll();
         Debuger.EnableLog = true;
         GameSetting.isDone = false;
         string root = Path.Combine(Path.GetTempPath(), "game-start-" + Guid.NewGuid().ToString("N"));
         Assets = Path.Combine(root, "Assets");
-        string source = AppContext.BaseDirectory;
-        while (!File.Exists(Path.Combine(source, "Game.csproj"))) source = Path.GetDirectoryName(source);
-        foreach (string file in Directory.GetFiles(Path.Combine(source, "Assets"), "*", SearchOption.AllDirectories))
+        string source = BundleWorld.RepoAssets();
+        foreach (string file in Directory.GetFiles(source, "*", SearchOption.AllDirectories))
         {
-            string target = Path.Combine(Assets, Path.GetRelativePath(Path.Combine(source, "Assets"), file));
+            string target = Path.Combine(Assets, Path.GetRelativePath(source, file));
             Directory.CreateDirectory(Path.GetDirectoryName(target));
             File.Copy(file, target);
         }
