@@ -15,6 +15,11 @@ namespace UnityEngine
             return Object.s_live.OfType<MonoBehaviour>().Where(b => b.m_awoken && b.isActiveAndEnabled).ToArray();
         }
 
+        static MonoBehaviour[] OnActiveObjects()
+        {
+            return Object.s_live.OfType<MonoBehaviour>().Where(b => b.gameObject.activeInHierarchy).ToArray();
+        }
+
         static void ForEach(Action<MonoBehaviour> call)
         {
             foreach (MonoBehaviour b in Running())
@@ -24,14 +29,14 @@ namespace UnityEngine
         }
 
         /// <summary>Runs one frame: Time advances by step, then Start (once), Update, Invoke, coroutines,
-        /// LateUpdate, OnGUI, the destroys that are due, and the end-of-frame coroutines.</summary>
+        /// LateUpdate, OnGUI, then the destroys that are due.</summary>
         public static void RunFrame(float step)
         {
             Time.Advance(step);
             ForEach(b => { if (!b.m_started) { b.m_started = true; b.CallMessage("Start", null); } });
             ForEach(b => { if (b.m_started) b.CallMessage("Update", null); });
-            foreach (MonoBehaviour b in Object.s_live.OfType<MonoBehaviour>().Where(b => b.gameObject.activeInHierarchy).ToArray()) b.RunInvokes();
-            foreach (MonoBehaviour b in Object.s_live.OfType<MonoBehaviour>().Where(b => b.gameObject.activeInHierarchy).ToArray()) b.RunCoroutines();
+            foreach (MonoBehaviour b in OnActiveObjects()) b.RunInvokes();
+            foreach (MonoBehaviour b in OnActiveObjects()) b.RunCoroutines();
             ForEach(b => { if (b.m_started) b.CallMessage("LateUpdate", null); });
             ForEach(b => { if (b.m_started) b.CallMessage("OnGUI", null); });
             foreach (var pending in s_pendingDestroy.ToArray())

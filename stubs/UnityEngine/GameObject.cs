@@ -83,15 +83,15 @@ namespace UnityEngine
         public Component[] GetComponentsInChildren(Type type, bool includeInactive = false)
         {
             List<Component> found = new List<Component>();
-            Collect(type, includeInactive, found, false);
+            Collect(type, includeInactive, found);
             return found.ToArray();
         }
 
-        void Collect(Type type, bool includeInactive, List<Component> found, bool _)
+        void Collect(Type type, bool includeInactive, List<Component> found)
         {
             if (!includeInactive && !activeInHierarchy) return;
             found.AddRange(GetComponents(type));
-            foreach (Transform child in transform.m_children) child.gameObject.Collect(type, includeInactive, found, _);
+            foreach (Transform child in transform.m_children) child.gameObject.Collect(type, includeInactive, found);
         }
 
         public static GameObject Find(string name)
@@ -101,7 +101,7 @@ namespace UnityEngine
             string first = path.Split('/')[0];
             foreach (Object o in s_live.ToArray())
             {
-                if (o is GameObject g && !g.m_destroyed && g.activeInHierarchy && g.transform.parent == null && g.name == first)
+                if (o is GameObject g && g.activeInHierarchy && g.transform.parent == null && g.name == first)
                 {
                     if (first.Length == path.Length) return g;
                     Transform t = g.transform.Find(path.Substring(first.Length + 1));
@@ -111,7 +111,7 @@ namespace UnityEngine
             if (!name.Contains("/"))
             {
                 foreach (Object o in s_live.ToArray())
-                    if (o is GameObject g && !g.m_destroyed && g.activeInHierarchy && g.name == name) return g;
+                    if (o is GameObject g && g.activeInHierarchy && g.name == name) return g;
             }
             return null;
         }
@@ -133,39 +133,35 @@ namespace UnityEngine
             if (m_destroyed) return;
             bool wasActive = activeInHierarchy;
             foreach (Transform child in transform.m_children.ToArray()) child.gameObject.DestroyNow();
-            foreach (Component c in m_components.ToArray().Reverse())
-            {
-                if (c is MonoBehaviour mb && !mb.m_destroyed)
-                {
-                    if (wasActive && mb.enabled && mb.m_awoken) mb.CallMessage("OnDisable", null);
-                    if (mb.m_awoken) mb.CallMessage("OnDestroy", null);
-                    mb.StopAllCoroutines();
-                    mb.CancelInvoke();
-                }
-                c.m_destroyed = true;
-                s_live.Remove(c);
-            }
+            foreach (Component c in m_components.ToArray().Reverse()) Release(c, wasActive);
             if (transform.parent != null) transform.parent.m_children.Remove(transform);
             base.DestroyNow();
         }
 
         internal void RemoveComponent(Component c)
         {
-            if (c is MonoBehaviour mb)
+            Release(c, activeInHierarchy);
+            m_components.Remove(c);
+        }
+
+        /// <summary>A component's end: a behaviour hears OnDisable (when it was active) and OnDestroy
+        /// and stops its coroutines and invokes; then the component is gone.</summary>
+        static void Release(Component c, bool wasActive)
+        {
+            if (c is MonoBehaviour mb && !mb.m_destroyed)
             {
-                if (activeInHierarchy && mb.enabled && mb.m_awoken) mb.CallMessage("OnDisable", null);
+                if (wasActive && mb.enabled && mb.m_awoken) mb.CallMessage("OnDisable", null);
                 if (mb.m_awoken) mb.CallMessage("OnDestroy", null);
                 mb.StopAllCoroutines();
                 mb.CancelInvoke();
             }
-            m_components.Remove(c);
             c.m_destroyed = true;
             s_live.Remove(c);
         }
 
         /// <summary>Copies a hierarchy: each component is copied field by field, and references into the
         /// copied hierarchy are pointed at their copies, as Unity's Instantiate does.</summary>
-        internal static GameObject CloneHierarchy(GameObject source, Transform parent)
+        internal static GameObject CloneHierarchy(GameObject source)
         {
             Dictionary<Object, Object> map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
             GameObject copy = CopyTree(source, map);
@@ -180,8 +176,7 @@ namespace UnityEngine
                     }
                 }
             }
-            if (parent != null) copy.transform.SetParent(parent, false);
-            copy.ActivateCopies(copy.activeInHierarchy);
+            if (copy.activeInHierarchy) copy.OnHierarchyActiveChanged(true);
             return copy;
         }
 
@@ -201,7 +196,6 @@ namespace UnityEngine
                 if (c is Transform || !c) continue;
                 Component cc = (Component)c.CloneShallow();
                 cc.m_gameObject = go;
-                if (cc is MonoBehaviour mb) mb.ResetRuntimeState();
                 go.m_components.Add(cc);
                 map[c] = cc;
             }
@@ -212,11 +206,6 @@ namespace UnityEngine
                 go.transform.m_children.Add(cg.transform);
             }
             return go;
-        }
-
-        void ActivateCopies(bool active)
-        {
-            if (active) OnHierarchyActiveChanged(true);
         }
     }
 }

@@ -9,18 +9,19 @@ namespace UnityEngine
     public class MonoBehaviour : Behaviour
     {
         internal bool m_awoken, m_started;
-        internal readonly List<CoroutineRunner> m_coroutines = new List<CoroutineRunner>();
-        internal readonly List<InvokeEntry> m_invokes = new List<InvokeEntry>();
+        internal List<CoroutineRunner> m_coroutines = new List<CoroutineRunner>();
+        internal List<InvokeEntry> m_invokes = new List<InvokeEntry>();
 
         static readonly Dictionary<Type, Dictionary<string, MethodInfo>> s_methods = new Dictionary<Type, Dictionary<string, MethodInfo>>();
 
-
-
-        internal void ResetRuntimeState()
+        /// <summary>A copy starts anew: not awoken or started, with no coroutines or invokes.</summary>
+        internal override Object CloneShallow()
         {
-            m_awoken = m_started = false;
-            typeof(MonoBehaviour).GetField("m_coroutines", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(this, new List<CoroutineRunner>());
-            typeof(MonoBehaviour).GetField("m_invokes", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(this, new List<InvokeEntry>());
+            MonoBehaviour copy = (MonoBehaviour)base.CloneShallow();
+            copy.m_awoken = copy.m_started = false;
+            copy.m_coroutines = new List<CoroutineRunner>();
+            copy.m_invokes = new List<InvokeEntry>();
+            return copy;
         }
 
         internal static MethodInfo FindMethod(Type type, string name)
@@ -81,7 +82,7 @@ namespace UnityEngine
         public Coroutine StartCoroutine(IEnumerator routine)
         {
             if (routine == null) throw new ArgumentNullException(nameof(routine));
-            CoroutineRunner runner = new CoroutineRunner(this, routine, null);
+            CoroutineRunner runner = new CoroutineRunner(routine);
             m_coroutines.Add(runner);
             runner.Step();
             return runner.handle;
@@ -95,11 +96,7 @@ namespace UnityEngine
                 Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
                 return null;
             }
-            IEnumerator routine = (IEnumerator)m.Invoke(this, m.GetParameters().Length == 0 ? null : new[] { value });
-            CoroutineRunner runner = new CoroutineRunner(this, routine, methodName);
-            m_coroutines.Add(runner);
-            runner.Step();
-            return runner.handle;
+            return StartCoroutine((IEnumerator)m.Invoke(this, m.GetParameters().Length == 0 ? null : new[] { value }));
         }
         public void StopCoroutine(IEnumerator routine) { foreach (CoroutineRunner r in m_coroutines.ToArray()) if (r.root == routine) r.Stop(); }
         public void StopAllCoroutines() { foreach (CoroutineRunner r in m_coroutines.ToArray()) r.Stop(); }
@@ -109,6 +106,7 @@ namespace UnityEngine
 
         internal void RunInvokes()
         {
+            if (m_invokes.Count == 0) return;
             foreach (InvokeEntry e in m_invokes.ToArray())
             {
                 if (e.due > Time.time || !m_invokes.Contains(e)) continue;
@@ -120,6 +118,7 @@ namespace UnityEngine
 
         internal void RunCoroutines()
         {
+            if (m_coroutines.Count == 0) return;
             foreach (CoroutineRunner r in m_coroutines.ToArray())
             {
                 if (m_destroyed || !gameObject.activeInHierarchy) return;
@@ -141,19 +140,15 @@ namespace UnityEngine
     internal class CoroutineRunner
     {
         readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
-        readonly MonoBehaviour owner;
         public readonly IEnumerator root;
-        public readonly string methodName;
         public readonly Coroutine handle;
         object waiting;
         int stepFrame = -1;
         public bool done;
 
-        public CoroutineRunner(MonoBehaviour owner, IEnumerator routine, string methodName)
+        public CoroutineRunner(IEnumerator routine)
         {
-            this.owner = owner;
             root = routine;
-            this.methodName = methodName;
             handle = new Coroutine(this);
             stack.Push(routine);
         }

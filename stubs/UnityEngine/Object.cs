@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -68,18 +67,17 @@ namespace UnityEngine
             if (IsNull(target)) return;
             GameObject go = target as GameObject ?? (target as Component)?.gameObject;
             if (go != null) go.transform.root.gameObject.m_keepOnLoad = true;
-            target.m_keepOnLoad = true;
         }
 
         /// <summary>The array is of the asked type, so the engine's callers cast it (GameObject[]).</summary>
         public static Object[] FindObjectsOfType(Type type)
         {
-            Object[] found = s_live.Where(o => !o.m_destroyed && type.IsInstanceOfType(o) && IsInScene(o)).ToArray();
+            Object[] found = s_live.Where(o => type.IsInstanceOfType(o) && IsInScene(o)).ToArray();
             Object[] typed = (Object[])Array.CreateInstance(type, found.Length);
             Array.Copy(found, typed, found.Length);
             return typed;
         }
-        public static T[] FindObjectsOfType<T>() where T : Object { return FindObjectsOfType(typeof(T)).Cast<T>().ToArray(); }
+        public static T[] FindObjectsOfType<T>() where T : Object { return (T[])FindObjectsOfType(typeof(T)); }
         public static Object FindObjectOfType(Type type) { return FindObjectsOfType(type).FirstOrDefault(); }
         public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
 
@@ -90,20 +88,19 @@ namespace UnityEngine
             return true;
         }
 
-        public static Object Instantiate(Object original) { return CloneObject(original, null); }
-        public static T Instantiate<T>(T original) where T : Object { return (T)CloneObject(original, null); }
+        public static Object Instantiate(Object original) { return CloneObject(original); }
+        public static T Instantiate<T>(T original) where T : Object { return (T)CloneObject(original); }
 
         /// <summary>A shallow copy of a plain object; GameObject and Component copy their hierarchy.</summary>
         internal virtual Object CloneShallow()
         {
             Object copy = (Object)MemberwiseClone();
             copy.m_id = s_nextId++;
-            copy.m_keepOnLoad = false;
             s_live.Add(copy);
             return copy;
         }
 
-        static Object CloneObject(Object original, Transform parent)
+        static Object CloneObject(Object original)
         {
             if (IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
             GameObject go = original as GameObject ?? (original as Component)?.gameObject;
@@ -113,7 +110,7 @@ namespace UnityEngine
                 plain.name = original.name + "(Clone)";
                 return plain;
             }
-            GameObject copy = GameObject.CloneHierarchy(go, parent);
+            GameObject copy = GameObject.CloneHierarchy(go);
             copy.name = go.name + "(Clone)";
             if (original is Component comp)
                 return copy.GetComponents(comp.GetType())[Array.IndexOf(go.GetComponents(comp.GetType()), comp)];

@@ -30,7 +30,6 @@ namespace UnityEngine
 
         byte[] m_bytes = new byte[0];
         string m_error;
-        Task m_task;
         bool m_done;
 
         public string url { get; private set; }
@@ -43,7 +42,7 @@ namespace UnityEngine
             if (url.StartsWith("http://", StringComparison.OrdinalIgnoreCase) || url.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
             {
                 lock (s_pending) s_pending.Add(this);
-                m_task = Task.Run(() => Fetch(url, postData, headers));
+                Task.Run(() => Fetch(url, postData, headers));
             }
             else
             {
@@ -117,15 +116,7 @@ namespace UnityEngine
         public bool isDone { get { return m_done; } }
         public string error { get { return m_done ? m_error : null; } }
         public byte[] bytes { get { return m_done ? m_bytes : new byte[0]; } }
-        public string text
-        {
-            get
-            {
-                byte[] b = bytes;
-                int skip = b.Length >= 3 && b[0] == 0xEF && b[1] == 0xBB && b[2] == 0xBF ? 3 : 0;
-                return Encoding.UTF8.GetString(b, skip, b.Length - skip);
-            }
-        }
+        public string text { get { return TextAsset.Decode(bytes); } }
 
         AssetBundle m_bundle;
 
