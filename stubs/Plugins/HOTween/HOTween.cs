@@ -113,11 +113,8 @@ namespace Holoville.HOTween
 
         internal static void Update(float step)
         {
-            foreach (Tweener t in s_tweens.ToArray())
-            {
-                // A tween of a destroyed engine object ends with it.
-                if ((t.target is UnityEngine.Object o && !o) || !t.Update(step)) s_tweens.Remove(t);
-            }
+            // A tween of a destroyed engine object ends with it.
+            s_tweens.RemoveAll(t => (t.target is UnityEngine.Object o && !o) || !t.Update(step));
         }
     }
 

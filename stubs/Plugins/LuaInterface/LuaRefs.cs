@@ -86,33 +86,17 @@ namespace LuaInterface
 
         public object this[string key]
         {
-            get { return Get(() => { state.lua.PushString(key); state.lua.RawGet(-2); }); }
-            set { Set(() => state.lua.PushString(key), value); }
-        }
-
-        object Get(Action fetch)
-        {
-            lock (state.sync)
+            set
             {
-                int top = state.lua.GetTop();
-                Push(state.L);
-                fetch();
-                object v = ToLua.ToVarObject(state.L, -1);
-                state.lua.SetTop(top);
-                return v;
-            }
-        }
-
-        void Set(Action pushKey, object value)
-        {
-            lock (state.sync)
-            {
-                int top = state.lua.GetTop();
-                Push(state.L);
-                pushKey();
-                ToLua.Push(state.L, value);
-                state.lua.RawSet(-3);
-                state.lua.SetTop(top);
+                lock (state.sync)
+                {
+                    int top = state.lua.GetTop();
+                    Push(state.L);
+                    state.lua.PushString(key);
+                    ToLua.Push(state.L, value);
+                    state.lua.RawSet(-3);
+                    state.lua.SetTop(top);
+                }
             }
         }
     }

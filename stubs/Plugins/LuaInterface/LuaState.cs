@@ -112,12 +112,8 @@ return wrap, newclass, setmetatable({}, { __mode = 'v' }), debug.traceback
             }
         }
 
-        internal static Lua LuaOf(IntPtr L)
-        {
-            LuaState state = Get(L);
-            if (state != null && state.lua.Handle == L) return state.lua;
-            return Lua.FromIntPtr(L);
-        }
+        /// <summary>The Lua (main state or thread) of that pointer.</summary>
+        internal static Lua LuaOf(IntPtr L) { return Lua.FromIntPtr(L); }
 
         // ---- registration -------------------------------------------------------------------
 
@@ -181,8 +177,7 @@ return wrap, newclass, setmetatable({}, { __mode = 'v' }), debug.traceback
             lua.Pop(1);
             RegFunction("__tostring", ToLua.op_ToString);
             RegFunction("__eq", EqualObjects);
-            PushRef(Current);
-            metaOf[t] = lua.Ref(LuaRegistry.Index);
+            metaOf[t] = Current;
         }
 
         public void EndClass() { tables.Pop(); }
@@ -191,7 +186,7 @@ return wrap, newclass, setmetatable({}, { __mode = 'v' }), debug.traceback
         public void EndEnum() { EndClass(); }
 
         public void BeginStaticLibs(string name) { OpenClassTable(name); }
-        public void EndStaticLibs() { EndClass(); }
+        public void EndStaticLibs() { Unref(tables.Pop()); }
 
         public void RegFunction(string name, LuaCSFunction func)
         {
@@ -365,25 +360,26 @@ return wrap, newclass, setmetatable({}, { __mode = 'v' }), debug.traceback
         /// <summary>The global function of that name (a dotted path is followed), or null.</summary>
         public LuaFunction GetFunction(string name)
         {
-            lock (sync)
-            {
-                int top = lua.GetTop();
-                PushPath(name);
-                LuaFunction f = lua.Type(-1) == LuaType.Function ? new LuaFunction(lua.Ref(LuaRegistry.Index), this) : null;
-                lua.SetTop(top);
-                return f;
-            }
+            int reference = RefAt(name, LuaType.Function);
+            return reference == 0 ? null : new LuaFunction(reference, this);
         }
 
         public LuaTable GetTable(string name)
+        {
+            int reference = RefAt(name, LuaType.Table);
+            return reference == 0 ? null : new LuaTable(reference, this);
+        }
+
+        /// <summary>A registry reference to the value at that path when it is of that type, else 0.</summary>
+        int RefAt(string name, LuaType type)
         {
             lock (sync)
             {
                 int top = lua.GetTop();
                 PushPath(name);
-                LuaTable t = lua.Type(-1) == LuaType.Table ? new LuaTable(lua.Ref(LuaRegistry.Index), this) : null;
+                int reference = lua.Type(-1) == type ? lua.Ref(LuaRegistry.Index) : 0;
                 lua.SetTop(top);
-                return t;
+                return reference;
             }
         }
 

@@ -172,7 +172,6 @@ namespace LuaInterface
                 case float f: Push(L, f); break;
                 case decimal m: Push(L, (double)m); break;
                 case LuaBaseRef r: Push(L, r); break;
-                case Enum _: PushObject(L, o); break;
                 case IConvertible c when o.GetType().IsPrimitive && !(o is char): Push(L, Convert.ToInt64(c)); break;
                 default: PushObject(L, o); break;
             }
