@@ -35,6 +35,8 @@ public static class LuaBinder
         L.BeginModule("gcloud_voice");
         gcloud_voice_IGCloudVoiceWrap.Register(L);
         gcloud_voice_GCloudVoiceEngineWrap.Register(L);
+        gcloud_voice_GCloudVoiceModeWrap.Register(L);
+        gcloud_voice_GCloudVoiceRoleWrap.Register(L);
         L.BeginModule("IGCloudVoice");
         gcloud_voice_IGCloudVoice_GCloudVoiceCompleteCodeWrap.Register(L);
         L.EndModule();

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -74,9 +75,15 @@ public class LuaTests
             LuaFunction f = (LuaFunction)L.DoString(@"return function(go)
                 local c = SystemAgent.color1
                 SystemAgent.color1 = SystemAgent.color2
-                return SystemAgent.UserMd5('hello'), SystemAgent.HasChild(go, 'hand'), SystemAgent.HasChild(go, 'leg'), c
+                local hand = SystemAgent.GetChild(go, 'hand', '')
+                return SystemAgent.UserMd5('hello'), SystemAgent.HasChild(go, 'hand'), SystemAgent.HasChild(go, 'leg'), c,
+                    tostring(hand), hand, SystemAgent.SearchHierarchyForTransform(go, 'arm'), SystemAgent.GetChild(go, 'leg', '') == nil
             end")[0];
             object[] r = f.Call(root);
+            Assert.Equal("hand (UnityEngine.GameObject)", r[4]);
+            Assert.Same(root.transform.Find("arm/hand").gameObject, r[5]);
+            Assert.Same(root.transform.Find("arm"), r[6]);
+            Assert.Equal(true, r[7]);
             Assert.Equal("5d41402abc4b2a76b9719d911017c592", r[0]);
             Assert.Equal(true, r[1]);
             Assert.Equal(false, r[2]);
@@ -144,12 +151,18 @@ public class LuaTests
         using (GameWorld world = new GameWorld())
         using (LuaState L = NewLua())
         {
+            List<string> logs = new List<string>();
+            Application.LogCallback log = (condition, trace, type) => logs.Add(condition);
+            Application.logMessageReceived += log;
             object[] r = L.DoString(@"
                 local v = UIInput.Validation.IntToEnum(1)
                 local voice = gcloud_voice.GCloudVoiceEngine.New()
                 joined = {}
                 local function onJoin(code, room, member) joined[#joined + 1] = room end
                 voice.OnJoinRoomComplete = voice.OnJoinRoomComplete + onJoin
+                voice:EnableLog(true)
+                voice:SetMode(gcloud_voice.GCloudVoiceMode.Messages)
+                voice:JoinNationalRoom('nation', gcloud_voice.GCloudVoiceRole.AUDIENCE, 5)
                 voice:JoinTeamRoom('team', 1000)
                 voice:Poll()
                 voice.OnJoinRoomComplete = voice.OnJoinRoomComplete - onJoin
@@ -160,9 +173,12 @@ public class LuaTests
             Assert.Equal(NetworkReachability.ReachableViaLocalAreaNetwork, r[0]);
             Assert.Equal(true, r[1]);
             Assert.Equal(false, r[2]);
-            Assert.Equal(1.0, r[3]);
-            Assert.Equal("team", r[4]);
+            Application.logMessageReceived -= log;
+            Assert.Equal(2.0, r[3]);
+            Assert.Equal("nation", r[4]);
             Assert.Equal("Password", r[5]);
+            Assert.Contains("GCloudVoice: SetMode Messages", logs);
+            Assert.Contains("GCloudVoice: JoinNationalRoom AUDIENCE nation 5", logs);
         }
     }
 

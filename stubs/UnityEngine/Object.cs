@@ -31,7 +31,7 @@ namespace UnityEngine
         public int GetInstanceID() { return m_id; }
         public override int GetHashCode() { return m_id; }
         public override bool Equals(object other) { return other is Object o ? this == o : other == null && m_destroyed; }
-        public override string ToString() { return name + " (" + GetType().FullName + ")"; }
+        public override string ToString() { return (this is Component c ? c.name : name) + " (" + GetType().FullName + ")"; }
 
         static bool IsNull(Object o) { return ReferenceEquals(o, null) || o.m_destroyed; }
         public static bool operator ==(Object x, Object y)

@@ -154,6 +154,13 @@ namespace LuaInterface
         public static void Push(IntPtr L, long n) { LuaDLL.lua_pushinteger(L, n); }
         public static void Push(IntPtr L, float n) { LuaDLL.lua_pushnumber(L, n); }
         public static void Push(IntPtr L, double n) { LuaDLL.lua_pushnumber(L, n); }
+        /// <summary>An engine object as itself; nil when null or destroyed.</summary>
+        public static void Push(IntPtr L, UnityEngine.Object o)
+        {
+            if (!o) LuaState.LuaOf(L).PushNil();
+            else PushObject(L, o);
+        }
+
         public static void Push(IntPtr L, LuaBaseRef r)
         {
             if (r == null) LuaState.LuaOf(L).PushNil();
