@@ -165,11 +165,13 @@ public class UITreeView : MonoBehaviour
     
     public GameObject CreateItem(TreeViewItemData itemData)
     {
-        GameObject newItem = new GameObject();
+        GameObject newItem = new GameObject(itemData.Name);
         newItem.transform.parent = transform;
         UITreeViewItem node = newItem.AddComponent<UITreeViewItem>();
         node.CurrentLayer = itemData.CurrentLayer;
         node.HasChildren = itemData.Chidren.Count > 0;
+        // A node's children are built shown, so it starts expanded.
+        node.IsExpanded = node.HasChildren;
         return newItem;
     }
 
@@ -241,6 +243,7 @@ public class UITreeView : MonoBehaviour
         // The text template must have a LabelForeground child, and clicks on that child select the
         // node.
         Transform tTransform = newText.transform.FindChild("LabelForeground");
+        tTransform.GetComponent<UILabel>().text = itemData.Name;
         UIEventListener tListener = tTransform.gameObject.AddComponent<UIEventListener>();
         tListener.onClick = currentNode.OnTextClick;
     }

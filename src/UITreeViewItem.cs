@@ -192,8 +192,8 @@ public class UITreeViewItem : MonoBehaviour
                 ShowNodeBackground();
             }
             m_isSelected = !m_isSelected;
-            // In single select, the previously selected node loses its highlight and this node
-            // becomes CurrentSelected.
+            // In single select, the previously selected node loses its highlight and its selection,
+            // and this node becomes CurrentSelected.
             if (m_treeview.CurrentSelected != this)
             {
                 if (m_treeview.CurrentSelected == null)
@@ -203,6 +203,7 @@ public class UITreeViewItem : MonoBehaviour
                 else
                 {
                     m_treeview.CurrentSelected.UnshowNodeBackground();
+                    m_treeview.CurrentSelected.IsSelected = false;
                     m_treeview.CurrentSelected = this;
                 }                
             }

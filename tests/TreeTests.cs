@@ -147,12 +147,15 @@ public class TreeTests
             Assert.Equal(new[] { "guid", "middle_collapsed" }, a.IconsList.Select(i => i.GetComponent<UISprite>().spriteName));
             Assert.Equal(new[] { "guid", "guid", "middle_nochild" }, a1.IconsList.Select(i => i.GetComponent<UISprite>().spriteName));
             Assert.Equal(new[] { a1.gameObject, rows[3].gameObject }, a.ChildrenObjs);
+            Assert.Equal(new[] { "Root", "A", "A1", "A2", "B" }, rows.Select(r => r.name));
+            Assert.Equal(new[] { "Root", "A", "A1", "A2", "B" }, rows.Select(r => r.transform.Find("Text/LabelForeground").GetComponent<UILabel>().text));
 
             Click(a, "Icon1");
-            Assert.True(a.IsExpanded);
-            Click(a, "Icon1");
+            Assert.False(a.IsExpanded);
             Assert.False(a1.gameObject.activeSelf || rows[3].gameObject.activeSelf);
             Assert.Equal(-40f, b.transform.localPosition.y);
+            Click(root, "Icon0");
+            Assert.False(a.gameObject.activeSelf || b.gameObject.activeSelf);
             Click(root, "Icon0");
             Assert.True(a1.gameObject.activeSelf && rows[3].gameObject.activeSelf);
             Assert.Equal(-80f, b.transform.localPosition.y);
@@ -163,6 +166,11 @@ public class TreeTests
             Click(b, "Text/LabelForeground");
             Assert.Same(b, view.CurrentSelected);
             Assert.Equal(new[] { 0f, 1f }, new[] { Alpha(a), Alpha(b) });
+            Click(a, "Text/LabelForeground");
+            Assert.Same(a, view.CurrentSelected);
+            Assert.Equal(new[] { true, false }, new[] { a.IsSelected, b.IsSelected });
+            Assert.Equal(new[] { 1f, 0f }, new[] { Alpha(a), Alpha(b) });
+            Click(b, "Text/LabelForeground");
 
             view.m_useMultiSelect = true;
             Click(a1, "Text/LabelForeground");
