@@ -68,7 +68,7 @@ public class DataSkillLoader
 	/// Sorts ascending by level, as a Comparison for List.Sort or Array.Sort. Equal levels compare
 	/// as 0.
 	/// </summary>
-	private int SortLevelObj(SkillLevelVo level1,SkillLevelVo level2)
+	internal int SortLevelObj(SkillLevelVo level1,SkillLevelVo level2)
     {
 		int result = 0;
 		if(level1.level>level2.level){

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 [Serializable]
 public class SkillLoader
@@ -13,7 +14,24 @@ public class SkillLoader
     public SkillBuffVo[] BuffModel;
     public SkillCollisionEffect[] CollisionEffect;
 	public SkillBaseValue[] BaseValue;
+	/// <summary>
+	/// Gives each skill of MainModel its UpgradeModel rows (same id) as levelList, ascending by level.
+	/// </summary>
 	public void process()
     {
+		DataSkillLoader sorter = new DataSkillLoader();
+		for (int i = 0; i < MainModel.Length; i++)
+		{
+			SkillVo skill = MainModel[i];
+			skill.levelList = new List<SkillLevelVo>();
+			for (int j = 0; j < UpgradeModel.Length; j++)
+			{
+				if (UpgradeModel[j].id == skill.id)
+				{
+					skill.levelList.Add(UpgradeModel[j]);
+				}
+			}
+			skill.levelList.Sort(sorter.SortLevelObj);
+		}
     }
 }

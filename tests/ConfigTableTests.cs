@@ -149,8 +149,14 @@ public class ConfigTableTests
         SkillLoader skills = (SkillLoader)DataSkillLoader.parse(
             "<data><MainModel id='1001' name='slash' skillType='0' range='2.5'><actionModel>3</actionModel><suitExtraChance key='4' value='60'/></MainModel>" +
             "<ActionModel id='3'><collisionModel id='20' delayTime='0.1'/><collisionModel id='21' delayTime='0.1'/><collisionModel id='22' delayTime='0.5'/>" +
-            "<durationCollision id='30' delayTime='0.25'/></ActionModel></data>");
+            "<durationCollision id='30' delayTime='0.25'/></ActionModel><MainModel id='1002' name='kick'/>" +
+            "<UpgradeModel id='1001' level='2' cd='8'/><UpgradeModel id='1002' level='1' cd='3'/><UpgradeModel id='1001' level='1' cd='5'/></data>");
+        skills.process();
         SkillVo skill = skills.MainModel[0];
+        Assert.Equal(new[] { 5, 8, 0 }, new[] { skill.getCD(1), skill.getCD(2), skill.getCD(3) });
+        Assert.Same(skills.UpgradeModel[0], skill.getLevelVo(2));
+        Assert.Equal(new[] { 3, 0 }, new[] { skills.MainModel[1].getCD(1), skills.MainModel[1].getCD(2) });
+        Assert.Same(skills.UpgradeModel[1], skills.MainModel[1].getLevelVo(1));
         Assert.Equal(1001, skill.VoId);
         Assert.Equal(2.5f, skill.attackRange);
         skill.createSuitExtraDic();
