@@ -45,6 +45,7 @@ public class AssetBundleInfo
     protected int mRefCount;
     protected bool mUnLoaded = false;
     protected AssetBundle mAssetBundle = null;
+    protected IEnumerator mDownLoad = null;
     protected string _name = null;
 
     protected List<object> mParams = new List<object>();
@@ -101,7 +102,8 @@ public class AssetBundleInfo
             }
         }
         // This class is not a MonoBehaviour, so the coroutine runs on the manager.
-        AssetBundleManager.instance.StartCoroutine(DownLoad());
+        mDownLoad = DownLoad();
+        AssetBundleManager.instance.StartCoroutine(mDownLoad);
     }
 
     IEnumerator DownLoad()
@@ -320,8 +322,7 @@ public class AssetBundleInfo
                 return null;
             }
 
-            // Loads by name only; type plays no part in the lookup.
-            UnityEngine.Object result = assetBundle.Load(name);
+            UnityEngine.Object result = assetBundle.Load(name, type);
             return result;
         }
         catch (OutOfMemoryException ex)
@@ -646,7 +647,7 @@ public class AssetBundleInfo
     public void Reset()
     {
         step = 2;
-        AssetBundleManager.instance.StopCoroutine(DownLoad());
+        AssetBundleManager.instance.StopCoroutine(mDownLoad);
         mAssetBundle = null;
         mAssetUrl = null;
 

@@ -133,6 +133,7 @@ public class IphoneLaunch : MonoBehaviour
             GameSetting.channel = Json["channel"].Value;
             GameSetting.language = Json["language"].Value;
             GameSetting.bundleId = Json["bundleId"].Value;
+            GameURL.getURL = Json["init"].Value;
 
             if (GameSetting.region == "xmjt")
             {
@@ -140,7 +141,6 @@ public class IphoneLaunch : MonoBehaviour
 
             }
             GameSetting.rank = Json["rank"].Value;
-            GameURL.getURL = Json["init"].Value;
             GameURL.getINITIP = Json["initIP"].Value;
             GameURL.gameId = Json["gameId"].Value;
 
@@ -184,6 +184,7 @@ public class IphoneLaunch : MonoBehaviour
         yield return www;
         if (isGetUrls == true)
         {
+            www.Dispose();
             yield break;
         }
         isGetUrls = true;
@@ -191,6 +192,7 @@ public class IphoneLaunch : MonoBehaviour
         {
             requestUrls(true);
             isGetUrls = false;
+            www.Dispose();
             yield break;
         }
 
@@ -243,6 +245,7 @@ public class IphoneLaunch : MonoBehaviour
                         alertView.Destory();
                         alertView = null;
                     });
+                    www.Dispose();
                     yield break;
                 }
 

@@ -201,7 +201,7 @@ public class Launch : MonoBehaviour
             //国内无法访问国外服务器，这里需要强制使用国内的环境。
             if (GameSetting.region == "china")
             {
-                StartCoroutine(postHttp("http://203.0.113.10/API2/?s=game/index/init", form));
+                StartCoroutine(postHttp("https://203.0.113.10/API2/?s=game/index/init", form));
             }
             else
             {
@@ -219,6 +219,7 @@ public class Launch : MonoBehaviour
         yield return www;
         if (isGetUrls == true)
         {
+            www.Dispose();
             yield break;
         }
         isGetUrls = true;
@@ -226,6 +227,7 @@ public class Launch : MonoBehaviour
         {
             requestUrls(true);
             isGetUrls = false;
+            www.Dispose();
 			yield break;
 		}
 

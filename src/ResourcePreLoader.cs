@@ -57,6 +57,8 @@ public class ResourcePreLoader
 	{
 		if (assetDep == null || !assetDep.isDone || assetDep.error || assetDep.GetAsset() == null)
 		{
+			m_assetBundle = null;
+			Load();
 			return;
 		}
 

@@ -112,6 +112,14 @@ public class AssetBundleTests
             Assert.Null(a.url);
             Assert.False(a.isDone);
             Assert.StartsWith("none.assetbundle\nc.assetbundle\nb.assetbundle\nSpecial effect cache", w.Manager.UnLoadAssets());
+
+            // A reset while its download runs stops that download: no bundle comes in afterwards.
+            w.Add("d.assetbundle", "d.txt", "text d");
+            AssetBundleInfo d = w.Manager.GetAsset("d.assetbundle", note);
+            d.Reset();
+            w.Frames(1);
+            Assert.False(d.isDone);
+            Assert.Null(d.mainAsset);
         }
     }
 
@@ -370,30 +378,34 @@ public class AssetBundleRuleTests
     }
 
     [Fact]
-    public void AFailedEffectStopsThePreloadAndDisposeHandsPendingLoadsOver()
+    public void AFailedEffectIsSkippedByThePreloadAndDisposeHandsPendingLoadsOver()
     {
         using (BundleWorld w = new BundleWorld())
         {
             w.Add("Effect/fx_gone.assetbundle", (byte[])null);
             w.Add("Effect/fx_c.assetbundle", "fx_c.prefab", "");
-            ResourcePreLoader stopped = new ResourcePreLoader(ResourcePreLoaderType.Effect);
-            stopped.addStr("Effect/fx_gone.assetbundle");
-            stopped.addStr("Effect/fx_c.assetbundle");
+            w.Add("Effect/fx_d.assetbundle", "fx_d.prefab", "");
+            Dictionary<string, List<GameObject>> pool = Singleton<ResourceManager>.Instance.EffectPool.prefabPools;
+            ResourcePreLoader skipped = new ResourcePreLoader(ResourcePreLoaderType.Effect);
+            skipped.addStr("Effect/fx_gone.assetbundle");
+            skipped.addStr("Effect/fx_c.assetbundle");
             bool done = false;
-            stopped.loadcomplete = () => done = true;
-            stopped.Load();
+            skipped.loadcomplete = () => done = true;
+            skipped.Load();
             w.Frames(5);
-            Assert.False(done);
-            Assert.Equal(new[] { "Effect/fx_c.assetbundle" }, stopped.resPaths);
+            Assert.True(done);
+            Assert.Null(skipped.resPaths);
+            Assert.True(pool.ContainsKey("fx_c"));
 
+            done = false;
             ResourcePreLoader disposed = new ResourcePreLoader(ResourcePreLoaderType.Effect);
-            disposed.addStr("Effect/fx_c.assetbundle");
+            disposed.addStr("Effect/fx_d.assetbundle");
             disposed.loadcomplete = () => done = true;
             disposed.Load();
             disposed.Dispose();
             w.Frames(5);
             Assert.False(done);
-            Assert.True(Singleton<ResourceManager>.Instance.EffectPool.prefabPools.ContainsKey("fx_c"));
+            Assert.True(pool.ContainsKey("fx_d"));
         }
     }
 
