@@ -101,6 +101,8 @@ public class CameraControl : MonoBehaviour
 	{
 		m_camera = GetComponent<Camera>();
 
+		if (m_areaMat != null)
+			UnityEngine.Object.DestroyImmediate(m_areaMat);
 		// The overlay material blends by alpha with depth writes and culling off, so the zone
 		// lines draw over the scene whichever way they face.
 		m_strShader = "Shader \"Lines/Colored Blended\" {SubShader { Pass {     Blend SrcAlpha OneMinusSrcAlpha     ZWrite Off Cull Off Fog { Mode Off }     BindChannels {    Bind \"vertex\", vertex Bind \"color\", color }} } }";
@@ -130,6 +132,8 @@ public class CameraControl : MonoBehaviour
 	{
 		m_camera = null;
 		m_strShader = string.Empty;
+		if (m_areaMat != null)
+			UnityEngine.Object.DestroyImmediate(m_areaMat);
 		m_areaMat = null;
 	}
 
@@ -269,8 +273,8 @@ public class CameraControl : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The target is in clip-space units (-1..1), so pixel sizes are divided by screen size. A
-	/// radius of 150 on a 1920-wide screen checks against 150/960 ≈ 0.156.
+	/// The target is in clip-space units (-1..1), so pixel sizes are divided by half the screen
+	/// size. A radius of 150 on a 1920-wide screen checks against 150/960 ≈ 0.156.
 	/// </summary>
 	bool IsInsideInnerArea()
 	{
@@ -292,11 +296,11 @@ public class CameraControl : MonoBehaviour
 		}
 		else if (m_moveArea == FOCUS_AREA.RECTANGLE)
 		{
-			float deltaX = m_clampedNDSPos.x / m_camera.aspect;
-			float deltaY = m_clampedNDSPos.y * m_camera.aspect;
+			float deltaX = m_clampedNDSPos.x;
+			float deltaY = m_clampedNDSPos.y;
 
-			float checkX = m_moveAreaWidth * 0.5f / (float)Screen.width;
-			float checkY = m_moveAreaHeight * 0.5f / (float)Screen.height;
+			float checkX = m_moveAreaWidth * 0.5f / ((float)Screen.width * 0.5f);
+			float checkY = m_moveAreaHeight * 0.5f / ((float)Screen.height * 0.5f);
 			if (Mathf.Abs(deltaX) > checkX || Mathf.Abs(deltaY) > checkY)
 			{
 				isInside = false;
@@ -423,6 +427,8 @@ public class CameraControl : MonoBehaviour
 	{
 		// MultiplyPoint divides by w, so x and y are normalized device coordinates. Off-screen
 		// targets are clamped to the screen edge.
+		if (null == m_targetTransform)
+			return;
 		Matrix4x4 viewProjMat = m_camera.projectionMatrix * m_camera.worldToCameraMatrix;
 		Vector3 pos = m_targetTransform.position;
 		Vector3 ndsPos = viewProjMat.MultiplyPoint(pos);
@@ -443,7 +449,7 @@ public class CameraControl : MonoBehaviour
 	/// </summary>
 	void _UpdateFollowHeight()
 	{
-		if (m_heightMode == CameraHeightFollow.NONE_HEIGHT)
+		if (m_heightMode == CameraHeightFollow.NONE_HEIGHT || null == m_targetTransform)
 			return;
 		if (GetMotion(CAMERA_MOTION.SIMPLE_FOLLOW))
 		{
@@ -479,6 +485,8 @@ public class CameraControl : MonoBehaviour
 	}
 	void _UpdateTargetPos()
 	{
+		if (null == m_targetTransform)
+			return;
 		m_targetCameraPos = m_targetTransform.position;
 		// Unlike simple follow, the offset uses the goal rotation rather than the current, partly
 		// turned one.

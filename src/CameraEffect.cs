@@ -47,6 +47,7 @@ public class CameraEffect
         params object[] args)
     {
         _cameraEffectInfo = info;
+        _cameraType = info.CameraType;
         _pCameraObj = cameraObj;
         _callback = callback;
 

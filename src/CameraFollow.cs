@@ -73,7 +73,7 @@ public class CameraFollow : MonoBehaviour
 
         m_lookPos.y += m_followHeight;
         // Aim point is 0.8 above the target plus m_followHeight. UpdateCameraImmediately uses 0.5
-        // and no m_followHeight.
+        // plus m_followHeight.
         m_lookPos += new Vector3(0, 0.8f, 0);
         
         m_lookPos -= transform.forward * (m_followDistance);
@@ -150,6 +150,7 @@ public class CameraFollow : MonoBehaviour
             return;
 
         m_lookPos = TargetTransform.position + new Vector3(0f, 0.5f, 0);
+        m_lookPos.y += m_followHeight;
 
         var direction = Quaternion.Euler(m_XRotate, m_YRotate, 0) * Vector3.forward;
         m_lookPos -= direction * (m_followDistance);

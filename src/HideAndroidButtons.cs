@@ -23,6 +23,7 @@ public class HideAndroidButtons : MonoBehaviour
 		
 		AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"); 
 		AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity"); 
+		activity = jo;
 		AndroidJavaObject window = jo.Call<AndroidJavaObject>("getWindow"); 
 		decorView = window.Call<AndroidJavaObject>("getDecorView"); 
 		TurnImmersiveModeOn ();
@@ -46,6 +47,7 @@ public class HideAndroidButtons : MonoBehaviour
 	}
 
 	AndroidJavaObject decorView; 
+	AndroidJavaObject activity;
 
 	void OnApplicationFocus(bool focusStatus){
 		if(decorView!=null && focusStatus) 
@@ -58,7 +60,9 @@ public class HideAndroidButtons : MonoBehaviour
 	{
 		if(decorView!=null) 
 		{ 
-			decorView.Call("setSystemUiVisibility", SYSTEM_UI_FLAG_FULLSCREEN | SYSTEM_UI_FLAG_HIDE_NAVIGATION|SYSTEM_UI_FLAG_IMMERSIVE_STICKY);
+			// A view may only be changed on the Android UI thread, not on the engine's.
+			activity.Call("runOnUiThread", new AndroidJavaRunnable(() =>
+				decorView.Call("setSystemUiVisibility", SYSTEM_UI_FLAG_FULLSCREEN | SYSTEM_UI_FLAG_HIDE_NAVIGATION|SYSTEM_UI_FLAG_IMMERSIVE_STICKY)));
 			
 			int currentWidth = Screen.currentResolution.width;
 			int currentHeigh = Screen.currentResolution.height;

@@ -266,11 +266,15 @@ public class PathGridFile
     /// <param name="path"></param>
     public void ReadDataFromFile(string path)
     {
-        FileStream file = new FileStream(path, FileMode.Open, FileAccess.ReadWrite);
-
-        ReadDataFromStream(file);
-
-        file.Close();
+        FileStream file = new FileStream(path, FileMode.Open, FileAccess.Read);
+        try
+        {
+            ReadDataFromStream(file);
+        }
+        finally
+        {
+            file.Close();
+        }
         file = null;
     }
 

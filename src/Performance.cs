@@ -44,8 +44,9 @@ public class Performance
         ms_instance = new Performance();
     }
     /// <summary>
-    /// The same scene id does nothing. A new id clears all ids and registers only the GameObjects
-    /// that exist now, so objects spawned later need AddGameObject.
+    /// The same scene id does nothing. A new id closes the pass (the unseen objects get their own
+    /// materials back), clears all ids and registers only the GameObjects that exist now, so
+    /// objects spawned later need AddGameObject.
     /// </summary>
     public void Initialize(string sceneID)
     {
@@ -103,6 +104,8 @@ public class Performance
         foreach(var temp in obj_not_show_id_mat_list)
         {
             matInfo info = temp.Value;
+            if (info.game_obj == null)
+                continue;
             info.game_obj.renderer.material = info.un_show_material;
         }
 
@@ -123,6 +126,8 @@ public class Performance
         foreach (var temp in obj_not_show_id_mat_list)
         {
             matInfo info = temp.Value;
+            if (info.game_obj == null)
+                continue;
             info.game_obj.renderer.material = info.material;
         }
         is_open = false;
@@ -130,6 +135,7 @@ public class Performance
 
     public void UnInitialize()
     {
+        Close();
         UnityEngine.Object.Destroy(m_camera_obj);
         object_id =0;
         obj_name_id_list.Clear();
@@ -225,7 +231,7 @@ public class Performance
                 matInfo info;
                 if (obj_not_show_id_mat_list.TryGetValue(id, out info))
                 {
-                    if (info.game_obj.renderer != null)
+                    if (info.game_obj != null && info.game_obj.renderer != null)
                     {
                         info.game_obj.renderer.material = info.material;
                     }

@@ -109,16 +109,16 @@ public class PerformanceCameraFollow : MonoBehaviour
 		{
             return;
 		}
-		//在跟随高度的基础上绕xyz运动
-		m_lookPos.y += m_followHeight;
-		
 		//跟随位置 = 玩家位置
 		m_lookPos = TargetTransform.position;
 		
+		//在跟随高度的基础上绕xyz运动
+		m_lookPos.y += m_followHeight;
+		
 		//抬高0.8m，再沿摄像机朝向后退跟随距离
 		m_lookPos += new Vector3 (0, 0.8f, 0);
-		// The goal is the target raised 0.8, then pushed back along the camera's current forward
-		// by the clamped distance.
+		// The goal is the target raised 0.8 and the follow height, then pushed back along the
+		// camera's current forward by the clamped distance.
 		m_lookPos -= transform.forward * m_followDistance;
 
 		dis = Vector3.Magnitude(transform.position - m_lookPos);
@@ -196,6 +196,7 @@ public class PerformanceCameraFollow : MonoBehaviour
 		// The target is raised 0.5 here, not 0.8. The camera snaps to the spot at once with no
 		// smoothing.
 		m_lookPos = TargetTransform.position + new Vector3(0,0.5f,0);
+		m_lookPos.y += m_followHeight;
 		
 		Vector3 look = Quaternion.Euler(m_XRotate,m_YRotate,0) * Vector3.forward;
 		m_lookPos = m_lookPos - look * m_followDistance;

@@ -64,6 +64,9 @@ public class SceneLoader
         this._sceneName = sceneName;
         this._isLoginScene = loginScene;
         this._preloadResources = null;
+        this._unLoadAsync = null;
+        this._loadEmptyAsync = null;
+        this._loadLevelAsync = null;
         this._currentStatus = SceneLoader.StepStatus.Step0Complete;
     }
 

@@ -139,6 +139,35 @@ public class CameraTests
     }
 
     [Fact]
+    public void CameraControlWithoutATargetNeitherFailsNorClimbs()
+    {
+        using (GameWorld world = new GameWorld())
+        {
+            CameraControl control;
+            GameObject cam = MainCamera(out control);
+            control.SetMotion_Off(CAMERA_MOTION.SCROLL_FOLLOW);
+            control.m_heightMode = CameraHeightFollow.HEIGHT;
+            control.m_followHeight = 2;
+            foreach (CAMERA_MOTION mode in new[] { CAMERA_MOTION.SIMPLE_FOLLOW, CAMERA_MOTION.AREA_FOLLOW, CAMERA_MOTION.SMOTH_FOLLOW })
+            {
+                control.SetMotion_Off(CAMERA_MOTION.SIMPLE_FOLLOW);
+                control.SetMotion_Off(CAMERA_MOTION.AREA_FOLLOW);
+                control.SetMotion_On(mode);
+                for (int i = 0; i < 20; i++) EngineLoop.RunFrame(Step);
+                Same(Vector3.zero, cam.transform.position);
+            }
+            Assert.Empty(world.Errors);
+
+            // Once a target is given, the camera settles behind it at the follow height.
+            Transform target = new GameObject("target").transform;
+            target.position = new Vector3(3, 0, 4);
+            control.TargetTransform = target;
+            Walk(target, Vector3.zero, 200);
+            Same(Behind(target, Quaternion.Euler(45, 20, 0), 20) + new Vector3(0, 2, 0), cam.transform.position);
+        }
+    }
+
+    [Fact]
     public void AreaFollowEasesToRecoverSpeedInsideTheZoneAndToFollowSpeedOutside()
     {
         using (new GameWorld())
@@ -150,20 +179,22 @@ public class CameraTests
             control.SetMotion_On(CAMERA_MOTION.AREA_FOLLOW);
             control.m_areaRecoverSpeed = 0f;
             control.m_areaFollowSpeed = 100f;
-            // A target 3 to the side at 20 ahead is 15% of the way to the screen's edge: inside the
-            // 150-pixel circle, outside the 200-pixel square; 6 to the side is outside both.
+            // On the 1280 x 720 screen a target 3 to the side at 20 ahead is about 94 pixels from the
+            // centre: inside the 150-pixel circle and the 200-pixel square; 6 to the side is outside
+            // both. 3 above is about 94 pixels up: inside the square too.
             foreach (FOCUS_AREA shape in new[] { FOCUS_AREA.CIRCLE, FOCUS_AREA.RECTANGLE })
             {
                 control.m_moveArea = shape;
-                foreach (float side in new[] { 0f, 3f, 6f })
+                foreach (Vector3 side in new[] { Vector3.zero, Vector3.right * 3, Vector3.right * 6, Vector3.up * 3 })
                 {
+                    if (shape == FOCUS_AREA.CIRCLE && side.y != 0) continue;
                     target.position = Vector3.zero;
                     control.m_smoothFollowSpeed = 1000f;
                     Walk(target, Vector3.zero, 50);
                     control.m_smoothFollowSpeed = 50f;
-                    target.position = cam.transform.position + cam.transform.forward * 20 + cam.transform.right * side;
+                    target.position = cam.transform.position + cam.transform.forward * 20 + cam.transform.rotation * side;
                     EngineLoop.RunFrame(Step);
-                    bool inside = side == 0 || (side == 3 && shape == FOCUS_AREA.CIRCLE);
+                    bool inside = side.x < 5;
                     Assert.Equal(inside ? 50f * (1 - Step) : 50f + 50f * Step, control.m_smoothFollowSpeed, 3);
                 }
             }

@@ -88,6 +88,8 @@ public class SceneToolTests
                 hide.hideBar();
                 const string view = "com.unity3d.player.UnityPlayer.currentActivity.getWindow().getDecorView()";
                 Assert.Equal(view + ".setSystemUiVisibility(4102)", AndroidJavaObject.Calls.Last());
+                // The view is changed from the runnable handed to the activity's UI thread.
+                Assert.Equal("com.unity3d.player.UnityPlayer.currentActivity.runOnUiThread(UnityEngine.AndroidJavaRunnable)", AndroidJavaObject.Calls[AndroidJavaObject.Calls.Count - 2]);
                 Assert.Contains(view, AndroidJavaObject.Calls);
                 Assert.Equal(1280, Screen.currentResolution.width);
                 hide.SendMessage("OnApplicationFocus", false);
@@ -149,18 +151,18 @@ public class SceneToolTests
     [Fact]
     public void PerformanceInitMovesThePlayerAndFindsTheObjectsNotSeen()
     {
-        using (new GameWorld())
+        using (GameWorld world = new GameWorld())
         {
             GameObject cam = new GameObject("Main Camera", typeof(Camera));
             cam.tag = "MainCamera";
             cam.GetComponent<Camera>().targetTexture = new RenderTexture(8, 4, 24);
-            GameObject rockA = Rock("rockA", "Diffuse"), rockB = Rock("rockB", "Diffuse"), water = Rock("water", "Custom/distortadd");
+            GameObject rockA = Rock("rockA", "Diffuse"), rockB = Rock("rockB", "Diffuse"), water = Rock("water", "Custom/distortadd"), rockC = Rock("rockC", "Diffuse");
             PerformanceInit init = new GameObject("player").AddComponent<PerformanceInit>();
             init.un_show_gameobject_list = new List<GameObject>();
             for (int i = 0; i < 3; i++) EngineLoop.RunFrame(0.1f);
 
             // Every renderer but the distortion ones now draws with the unseen material.
-            Assert.Equal(new[] { "Performance/SceneIdUnShow", "Performance/SceneIdUnShow", "Custom/distortadd" }, new[] { rockA, rockB, water }.Select(ShaderOf));
+            Assert.Equal(new[] { "Performance/SceneIdUnShow", "Performance/SceneIdUnShow", "Custom/distortadd", "Performance/SceneIdUnShow" }, new[] { rockA, rockB, water, rockC }.Select(ShaderOf));
             Assert.True(cam.GetComponent<PerformanceCameraFollow>().CanUpdate);
 
             // The id camera's read-back shows rockA (id 1) at one pixel: it gets its own material back.
@@ -174,7 +176,7 @@ public class SceneToolTests
             Assert.False(Performance.Instance.CheckCurrentRenderObject(rockB.GetInstanceID()));
             init.un_show_gameobject_list.Add(water);
             Press(KeyCode.N);
-            Assert.Equal(new[] { rockB }, init.un_show_gameobject_list);
+            Assert.Equal(new[] { rockB, rockC }, init.un_show_gameobject_list);
 
             // Closing puts every material back; opening again hides the unseen ones.
             init.enabled_check = false;
@@ -183,6 +185,26 @@ public class SceneToolTests
             init.enabled_check = true;
             EngineLoop.RunFrame(0.1f);
             Assert.Equal("Performance/SceneIdUnShow", ShaderOf(rockB));
+
+            // A new scene id registers the objects anew (rockA 1, rockB 2, rockC 3) with their own
+            // materials, under a new id camera whose read-back gives them back when seen.
+            Performance.Instance.Initialize("2");
+            EngineLoop.RunFrame(0.1f);
+            Assert.Equal(new[] { "Performance/SceneIdUnShow", "Performance/SceneIdUnShow", "Performance/SceneIdUnShow" }, new[] { rockA, rockB, rockC }.Select(ShaderOf));
+            GameObject.Find("SceneIdCamera").GetComponent<Camera>().targetTexture.Draw(new[] { new Color32(0, 0, 2, 0) });
+            EngineLoop.RunFrame(0.1f);
+            Assert.Equal("Diffuse", ShaderOf(rockB));
+
+            // With an unseen object destroyed, closing still gives the others their materials and
+            // opening hides them again.
+            Object.DestroyImmediate(rockA);
+            init.enabled_check = false;
+            EngineLoop.RunFrame(0.1f);
+            Assert.Equal("Diffuse", ShaderOf(rockC));
+            init.enabled_check = true;
+            EngineLoop.RunFrame(0.1f);
+            Assert.Equal("Performance/SceneIdUnShow", ShaderOf(rockC));
+            Assert.Empty(world.Errors);
 
             // M switches the depth view on (the main camera off) and off again.
             Press(KeyCode.M);

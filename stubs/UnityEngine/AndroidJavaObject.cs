@@ -1,11 +1,15 @@
 // Stand-in of the Unity engine: AndroidJavaObject, the bridge to Java objects. No Java runs: each call is
-// recorded in Calls, and an object returned stands for the Java value reached that way.
+// recorded in Calls, a runnable handed to runOnUiThread runs at once, and an object returned stands for
+// the Java value reached that way.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace UnityEngine
 {
+    /// <summary>The work handed to the Java side, e.g. to an activity's runOnUiThread.</summary>
+    public delegate void AndroidJavaRunnable();
+
     public class AndroidJavaObject : IDisposable
     {
         /// <summary>Every call made on the bridge, as "path.method(args)", e.g.
@@ -19,9 +23,11 @@ namespace UnityEngine
             m_path = className;
         }
 
+        /// <summary>runOnUiThread with an AndroidJavaRunnable runs it at once, after the call is listed.</summary>
         public void Call(string methodName, params object[] args)
         {
             Record(methodName, args);
+            if (methodName == "runOnUiThread" && args != null && args.Length == 1 && args[0] is AndroidJavaRunnable runnable) runnable();
         }
 
         /// <summary>Returns, for an object type, the object reached by the call; otherwise the type's default.</summary>
