@@ -4,8 +4,8 @@ using UnityEngine;
 /// The common part of the character builders (NPCBuilder, PlayerBuilder, WeaponBuilder, WingBuilder).
 /// CreateWithConfig(id) looks up the id's pieces (bone prefab, mesh, material, animation clips) in
 /// the builder's cache or queues their bundles in one batch; once they are there, or a pooled
-/// character was found, CallLoadCompleteEvent raises OnLoadComplete, and the user calls Generate to
-/// get the character.
+/// character (or, without a bundle path for the bone, a bare stand-in) was set, CallLoadCompleteEvent
+/// raises OnLoadComplete, and the user calls Generate to get the character.
 /// </summary>
 public abstract class CharacterBuilder
 {
@@ -20,15 +20,16 @@ public abstract class CharacterBuilder
 
     public delegate void LoadCompleteDelegate(CharacterBuilder builder);
 
-    /// <summary>Set by the builder's user: called when Generate can be called (or, without a bundle
-    /// path, when mCharacterAssetSO holds a bare stand-in).</summary>
+    /// <summary>Set by the builder's user: called when Generate can be called (without a bundle
+    /// path, mCharacterAssetSO holds a bare stand-in, which Generate hands out).</summary>
     public LoadCompleteDelegate OnLoadComplete;
 
     /// <summary>The character: a pooled one, a bare stand-in, or the one Generate built.</summary>
     public GameObject mCharacterAssetSO;
     /// <summary>The name the character is built and pooled under.</summary>
     public string spwanId;
-    /// <summary>mCharacterAssetSO is a pooled instance: Generate hands it out as it is.</summary>
+    /// <summary>mCharacterAssetSO is a pooled instance or the bare stand-in: Generate hands it out as
+    /// it is.</summary>
     public bool spwan;
     /// <summary>Generate hands the built character to ResourceManager.SpawnCharacter.</summary>
     public bool useSpwan;
@@ -46,7 +47,8 @@ public abstract class CharacterBuilder
     protected Object mMaterial;
     protected Object[] mAnim;
 
-    /// <summary>The pooled character that CreateWithConfig found (or the one spawned before).</summary>
+    /// <summary>The pooled character or bare stand-in that CreateWithConfig set (or the one spawned
+    /// before).</summary>
     public virtual GameObject Generate()
     {
         return mCharacterAssetSO;

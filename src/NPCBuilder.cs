@@ -88,8 +88,8 @@ public class NPCBuilder : CharacterBuilder
     }
 
     /// <summary>
-    /// With spwan set, the base class produces the pooled instance. Otherwise a pooled character is
-    /// preferred, and only then is the bone prefab instantiated and dressed.
+    /// With spwan set, the base class produces the pooled instance or the bare stand-in. Otherwise a
+    /// pooled character is preferred, and only then is the bone prefab instantiated and dressed.
     /// </summary>
     public override GameObject Generate()
     {
@@ -197,6 +197,7 @@ public class NPCBuilder : CharacterBuilder
                 if (string.IsNullOrEmpty(ModelPath))
                 {
                     mCharacterAssetSO = new GameObject();
+                    spwan = true;
                     CallLoadCompleteEvent();
                     return;
                 }

@@ -82,8 +82,8 @@ public class WeaponBuilder : CharacterBuilder
     }
 
     /// <summary>
-    /// spwan means the base class produces the pooled instance. Otherwise a pooled weapon is
-    /// preferred over instantiating the bone prefab.
+    /// spwan means the base class produces the pooled instance or the bare stand-in. Otherwise a
+    /// pooled weapon is preferred over instantiating the bone prefab.
     /// </summary>
     public override GameObject Generate()
     {
@@ -180,6 +180,7 @@ public class WeaponBuilder : CharacterBuilder
                 if (string.IsNullOrEmpty(ModelPath))
                 {
                     mCharacterAssetSO = new GameObject();
+                    spwan = true;
                     CallLoadCompleteEvent();
                     return;
                 }

@@ -86,8 +86,8 @@ public class WingBuilder : CharacterBuilder
     }
 
     /// <summary>
-    /// Reuses the spawned or pooled instance when there is one. Otherwise it instantiates mBone, so
-    /// mBone must be loaded before this call.
+    /// Reuses the spawned or pooled instance, or the bare stand-in, when there is one. Otherwise it
+    /// instantiates mBone, so mBone must be loaded before this call.
     /// </summary>
     public override GameObject Generate()
     {
@@ -176,6 +176,7 @@ public class WingBuilder : CharacterBuilder
                     // With no bundle path for the bone, an empty GameObject becomes the result and
                     // completion fires at once. Mesh, material and animation are not queued.
                     mCharacterAssetSO = new GameObject();
+                    spwan = true;
                     CallLoadCompleteEvent();
                     return;
                 }

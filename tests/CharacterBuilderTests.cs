@@ -146,7 +146,7 @@ public class CharacterBuilderRuleTests
     [Fact]
     public void NoResourceDataOrNoBundlePathLoadsNothing()
     {
-        using (BundleWorld w = CharacterBuilderTests.Models("none:lost"))
+        using (BundleWorld w = CharacterBuilderTests.Models("none:lost", "none:lost_weapon", "none:lost_wing"))
         {
             // No data: no call back and the id is kept, so it is not tried again; NPCBuilder logs it.
             NPCBuilder npc = new NPCBuilder();
@@ -156,10 +156,15 @@ public class CharacterBuilderRuleTests
             Assert.Equal("id=nobodyResource is NULL", Assert.Single(w.World.Errors, e => e.Contains("Resource is NULL")));
             Assert.Equal("nobody", player.spwanId);
 
-            // No bundle path: a bare object at once (for an NPC in update mode: the default model, here without data).
-            PlayerBuilder lost = new PlayerBuilder();
-            Assert.Equal(0, CharacterBuilderTests.Create(lost, "lost"));
-            Assert.Equal("New Game Object", lost.mCharacterAssetSO.name);
+            // No bundle path: a bare object at once, which a listener's Generate hands out (for an NPC in update mode: the default model, here without data).
+            foreach (CharacterBuilder lost in new CharacterBuilder[] { new PlayerBuilder(), new WeaponBuilder(), new WingBuilder() })
+            {
+                GameObject built = null;
+                lost.OnLoadComplete = b => built = b.Generate();
+                lost.CreateWithConfig("lost");
+                Assert.Equal("New Game Object", built.name);
+                Assert.Same(lost.mCharacterAssetSO, built);
+            }
             Assert.Equal(-1, CharacterBuilderTests.Create(npc, "lost"));
             Assert.Equal("304009", npc.spwanId);
             GameSetting.IsUpdateCode = false;
@@ -167,6 +172,7 @@ public class CharacterBuilderRuleTests
             Assert.Equal(0, CharacterBuilderTests.Create(plain, "lost"));
             Assert.True(plain.hasRes);
             Assert.NotNull(plain.mCharacterAssetSO);
+            Assert.Same(plain.mCharacterAssetSO, plain.Generate());
             npc.Dispose();
             plain.Dispose();
         }
