@@ -123,22 +123,32 @@ public class BrowseTree : UTree
     }
 
     /// <summary>
-    /// The last matching parent in the list wins. Selection simulates a click on its item. testList
-    /// must already exist.
+    /// The last matching parent in the list wins. Selection simulates a click on its item, then on
+    /// the item of its child childIndex; a parent already expanded is not clicked again when that
+    /// child is asked for. testList must already exist.
     /// </summary>
     public void SelectItem(string parentIndex, string childIndex)
     {
         UTreeData uTreeData = null;
+        UTreeData child = null;
         foreach (UTreeData current in BrowseTree.testList)
         {
             if (current.data != null && current.id == parentIndex && current.isParent)
             {
                 uTreeData = current;
             }
+            else if (current.id == childIndex && current.parentID == parentIndex)
+            {
+                child = current;
+            }
         }
-        if (uTreeData != null && uTreeData.itemObj != null)
+        if (uTreeData != null && uTreeData.itemObj != null && !(uTreeData.expand && child != null))
         {
             uTreeData.itemObj.OnClickHandler(null);
+        }
+        if (uTreeData != null && child != null && child.itemObj != null)
+        {
+            child.itemObj.OnClickHandler(null);
         }
     }
 }

@@ -181,13 +181,14 @@ public class RoleModelNGUI : MonoBehaviour {
             if (MainCamera != null)
                 MainCamera.enabled = false;
 
-            if (MainHtt != null)
-            {
-                Destroy(MainHtt);
-                MainHtt = null;
-            }
-
             RoleRootNode = null;
+        }
+
+        // The render target is freed even when no model was placed (ShowModel with a null model).
+        if (MainHtt != null)
+        {
+            Destroy(MainHtt);
+            MainHtt = null;
         }
     }
 

@@ -41,7 +41,7 @@ public class SellMoveItem : MonoBehaviour
 
     private void OnPress()
     {
-        if (SellMoveUtils.list_currentIndex < SellMoveUtils.list_count && this.isLeft)
+        if (SellMoveUtils.list_currentIndex < SellMoveUtils.list_count - 1 && this.isLeft)
         {
             if (SellMoveUtils.face != null)
             {

@@ -106,9 +106,8 @@ public class UIEffectParticleClip : MonoBehaviour {
 
     void updateShader(Material mat)
     {
-        Shader newShader = null;
-        // Materials already on a clip variant leave newShader null and so also end on the
-        // alpha-clip fallback.
+        // Materials already on a clip variant keep their shader.
+        Shader newShader = mat.shader;
         if (string.Equals(mat.shader.name, "Particles/Alpha BlendedUI"))//偷懒的热修复（崩溃的原因替换的材质没有修改shader），判断了替换的材质是那个
         {
             newShader = Shader.Find("Particles/Alpha BlendedUI3");

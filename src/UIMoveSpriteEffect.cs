@@ -56,8 +56,8 @@ public class UIMoveSpriteEffect : MonoBehaviour
 		
 		m_params =new TweenParms();
 		Vector3 vtype=Vector3.zero;
-		// Positions 1 and 2 move along y; every other value moves along x.
-		if (m_ArrowPosition == 1 || m_ArrowPosition == 2)
+		// Positions 1 and 3 (up and down) move along y; every other value moves along x.
+		if (m_ArrowPosition == 1 || m_ArrowPosition == 3)
 		{
 			vtype=new Vector3(transform.localPosition.x, transform.localPosition.y + m_MoveNum, transform.localPosition.z);
 		}

@@ -74,8 +74,8 @@ public class UITreeView : MonoBehaviour
 
     private void ReadXML2Data(XmlNode node, TreeViewItemData parentData)
     {
-        // Every node reached here, including every child, must be an element with a Name
-        // attribute.
+        // Every node reached here must be an element with a Name attribute; child nodes that are
+        // not elements (comments, text) are skipped below.
         string name = node.Attributes["Name"].Value.ToString();
         TreeViewItemData data = new TreeViewItemData();
         if (parentData == null)
@@ -96,7 +96,10 @@ public class UITreeView : MonoBehaviour
         for (int i = 0; i < node.ChildNodes.Count; i++)
         {
             XmlNode childNode = node.ChildNodes[i];
-            ReadXML2Data(childNode, data);
+            if (childNode.NodeType == XmlNodeType.Element)
+            {
+                ReadXML2Data(childNode, data);
+            }
         }
     }
     /// <summary>
@@ -155,7 +158,7 @@ public class UITreeView : MonoBehaviour
     {
         GameObject itemObj = CreateItem(item);
         CreateIcons(itemObj, item);
-        if(m_useCheckbox)
+        if(useCheckBox)
         {
             CreateCheckBox(itemObj, item);
         }
@@ -309,7 +312,7 @@ public class UITreeView : MonoBehaviour
 	//生成节点类
     private void GenerateTreeNode(TreeViewItemData treeItem,GameObject parent)
     {
-        GameObject item = CreateItemContentFromTemplate(false, treeItem);
+        GameObject item = CreateItemContentFromTemplate(m_useCheckbox, treeItem);
         if(parent == null)
         {
             m_itemRoot = item;

@@ -71,9 +71,9 @@ public class TreeTests
             Assert.False(weapons.selectBorder.gameObject.activeSelf);
 
             tree.SelectItem("1", "11");
-            Assert.Equal("0,0,0", calls.Last());
-            Assert.False(Row(tree, "11").activeSelf);
-            Assert.Equal(-80f, Row(tree, "2").transform.localPosition.y);
+            Assert.Equal("1,11,0", calls.Last());
+            Assert.True(Row(tree, "11").activeSelf && swords.selectBorder.gameObject.activeSelf);
+            Assert.Equal(-180f, Row(tree, "2").transform.localPosition.y);
             Assert.Empty(world.Errors);
         }
     }
@@ -102,7 +102,7 @@ public class TreeTests
         }
     }
 
-    const string TreeXml = "<Root Name=\"Root\">\n  <Node Name=\"A\">\n    <Node Name=\"A1\" />\n    <Node Name=\"A2\" />\n  </Node>\n  <Node Name=\"B\" />\n</Root>\n";
+    const string TreeXml = "<Root Name=\"Root\">\n  <Node Name=\"A\">\n    <Node Name=\"A1\" />\n    <Node Name=\"A2\" />\n    <!-- leaves -->\n  </Node>\n  <Node Name=\"B\">last</Node>\n</Root>\n";
 
     /// <summary>A UITreeView over an XML under Resources, its item template holding Icon, Checkbox and
     /// Text (a label LabelForeground and the highlight texture); two frames build it and start its rows.</summary>

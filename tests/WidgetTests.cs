@@ -44,6 +44,11 @@ public class WidgetTests
             go.SetActive(true);
             EngineLoop.RunFrame(0.25f);
             Assert.Equal(new Vector3(0.25f, 0f, 0f), go.transform.localPosition);
+            GameObject right = new GameObject("right"), down = new GameObject("down");
+            right.AddComponent<UIMoveSpriteEffect>().StartMove(2, -1);
+            down.AddComponent<UIMoveSpriteEffect>().StartMove(3, -1);
+            EngineLoop.RunFrame(0.25f);
+            Assert.Equal(new[] { new Vector3(0.25f, 0f, 0f), new Vector3(0f, 0.25f, 0f) }, new[] { right.transform.localPosition, down.transform.localPosition });
         }
     }
 
@@ -108,6 +113,13 @@ public class WidgetTests
             Assert.Equal(new[] { "0:False", "1:True", "1:True", "1:False", "0:True", "0:True" }, faces);
             EngineLoop.RunFrame(0.1f);
             Assert.Equal(-300f, SellMoveUtils.ListPanel.transform.localPosition.x, 3);
+            faces.Clear();
+            for (int i = 0; i < 3; i++)
+            {
+                item.Drag(new Vector2(-2f, 0f));
+                item.press();
+            }
+            Assert.Equal(new[] { "0:False", "1:True", "1:False", "2:True", "2:True" }, faces);
             SellMoveUtils.ListPanel = null;
             SellMoveUtils.face = null;
         }
@@ -138,7 +150,7 @@ public class WidgetTests
         panel.baseClipRegion = new Vector4(100f, 0f, 400f, 200f);
         panel.clipSoftness = new Vector2(20f, 0f);
         GameObject go = new GameObject("fx");
-        shared = new[] { ParticleMaterial(go, "ps", "Particles/AdditiveUI", true), ParticleMaterial(go, "ani", "Particles/Alpha BlendedUI", false), ParticleMaterial(go, "odd", "Mobile/Diffuse", false) };
+        shared = new[] { ParticleMaterial(go, "ps", "Particles/AdditiveUI", true), ParticleMaterial(go, "ani", "Particles/Alpha BlendedUI", false), ParticleMaterial(go, "odd", "Mobile/Diffuse", false), ParticleMaterial(go, "clipped", "Particles/Alpha BlendedUI3", false) };
         new GameObject("no renderer").AddComponent<NcEffectAniBehaviour>().transform.parent = go.transform;
         UIEffectParticleClip clip = go.AddComponent<UIEffectParticleClip>();
         clip.panel = panel;
@@ -156,7 +168,7 @@ public class WidgetTests
             UIEffectParticleClip clip = NewClip(out shared);
             EngineLoop.RunFrame(0.1f);
             Material[] mats = Materials(clip);
-            Assert.Equal(new[] { "Particles/AdditiveUI(clip)", "Particles/Alpha BlendedUI3", "Custom/ClipShader (AlphaClip)" }, mats.Select(m => m.shader.name));
+            Assert.Equal(new[] { "Particles/AdditiveUI(clip)", "Particles/Alpha BlendedUI3", "Custom/ClipShader (AlphaClip)", "Particles/Alpha BlendedUI3" }, mats.Select(m => m.shader.name));
             Assert.Equal("Particles/AdditiveUI", shared[0].shader.name);
             Assert.All(mats, m =>
             {
@@ -167,7 +179,7 @@ public class WidgetTests
                 Assert.Equal(new[] { 0.6f, 0.5f, 20f, 1000f }, new[] { rect.x, rect.y, rect.z, rect.w }.Select(v => (float)System.Math.Round(v, 4)));
             });
             Object.DestroyImmediate(clip.gameObject);
-            Assert.Equal(new[] { "Particles/AdditiveUI", "Particles/Alpha BlendedUI", "Particles/AdditiveUI" }, mats.Select(m => m.shader.name));
+            Assert.Equal(new[] { "Particles/AdditiveUI", "Particles/Alpha BlendedUI", "Particles/AdditiveUI", "Particles/Alpha BlendedUI" }, mats.Select(m => m.shader.name));
             UICamera.currentCamera = null;
             Assert.Empty(world.Errors);
         }
