@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Globalization;
 
 /// 通过反射读取结构的字段信息转成Lua代码
 public class ScriptObject2Lua
@@ -65,6 +66,8 @@ public class ScriptObject2Lua
                 Array array = (Array)field.GetValue(obj);
                 SO2LuaConfig subRoot = new SO2LuaConfig(field.Name);
                 root.subList.Add(subRoot);
+                if (array == null)
+                    continue;
                 string arrayType = field.FieldType.ToString().Replace("[]", string.Empty);
                 // Type.GetType with a bare name only searches the calling assembly and mscorlib.
                 // Element types such as Vector3 need the UnityEngine assembly lookup below.
@@ -151,12 +154,12 @@ public class ScriptObject2Lua
         }
         if (value.GetType() == typeof(string))
         {
-            // Newlines are escaped so the literal stays on one line.
-            return "\"" + value.ToString().Replace("\n", "\\n") + "\"";
+            // Backslashes, quotes and line breaks are escaped so the literal stays whole and on one line.
+            return "\"" + value.ToString().Replace("\\", "\\\\").Replace("\"", "\\\"").Replace("\r", "\\r").Replace("\n", "\\n") + "\"";
         }
         else
         {
-            return value.ToString().Replace("\n", "\\n");
+            return Convert.ToString(value, CultureInfo.InvariantCulture).Replace("\n", "\\n");
         }
     }
 
@@ -172,9 +175,9 @@ public class ScriptObject2Lua
 
     private static bool isClassOrSrtuct(Type nodelType)
     {
-        // String counts as a scalar even though it is a class. Non-enum, non-primitive structs
-        // such as Vector3 are recursed into and become nested tables of their public fields.
-        if ((nodelType.IsClass && nodelType.Name != "String") || (nodelType.IsValueType && !nodelType.IsEnum && !nodelType.IsPrimitive))
+        // String and decimal count as scalars. Other non-enum, non-primitive structs such as
+        // Vector3 are recursed into and become nested tables of their public fields.
+        if ((nodelType.IsClass && nodelType.Name != "String") || (nodelType.IsValueType && !nodelType.IsEnum && !nodelType.IsPrimitive && nodelType != typeof(decimal)))
             return true;
         else
             return false;

@@ -2,6 +2,7 @@ using System;
 using System.Xml;
 using System.Linq;
 using System.Reflection;
+using System.Globalization;
 
 /// 通过反射读取结构的字段信息转成XML读取代码
 public class ScriptObject2XML
@@ -16,7 +17,7 @@ public class ScriptObject2XML
 	{
 		XmlDocument _xmlDoc = new XmlDocument();
 		ScriptObject2XML._xmlDoc = _xmlDoc;
-		_xmlDoc.CreateXmlDeclaration("1.0","uft-8","yes");		
+		_xmlDoc.AppendChild(_xmlDoc.CreateXmlDeclaration("1.0","utf-8","yes"));		
 		XmlElement root = _xmlDoc.CreateElement("data");
 		_xmlDoc.AppendChild(root);		
 		ParserCommonObj(root, obj);
@@ -42,6 +43,8 @@ public class ScriptObject2XML
 			if (field.FieldType.IsArray)
 			{
 				Array array = (Array)field.GetValue(obj);
+				if (array == null)
+					continue;
 				XmlElement subRoot;
 				string arrayType = field.FieldType.ToString().Replace("[]", string.Empty);
 				Type itemType = Type.GetType(arrayType);
@@ -106,7 +109,7 @@ public class ScriptObject2XML
 		{
 		    return ((int) value).ToString();
 		}
-		return value.ToString();
+		return Convert.ToString(value, CultureInfo.InvariantCulture);
 	}
 	
 	private static object ConvertType(string value, Type sType)
@@ -119,12 +122,12 @@ public class ScriptObject2XML
 		{
 		    return Enum.Parse(sType, value);
 		}
-		return Convert.ChangeType(value, sType);
+		return Convert.ChangeType(value, sType, CultureInfo.InvariantCulture);
 	}
 	
 	private static bool isClassOrSrtuct(Type nodelType)
 	{
-		if ((nodelType.IsClass && nodelType.Name != "String") || (nodelType.IsValueType && !nodelType.IsEnum && !nodelType.IsPrimitive)) 
+		if ((nodelType.IsClass && nodelType.Name != "String") || (nodelType.IsValueType && !nodelType.IsEnum && !nodelType.IsPrimitive && nodelType != typeof(decimal) && nodelType != typeof(DateTime))) 
 			return true;
 		else
 			return false;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Xml;
 using System.Linq;
 using System.Reflection;
+using System.Globalization;
 using UnityEngine;
 /// <summary>
 /// Reverse of ScriptObject2XML. Scalars come from attributes, or from a same-named child's text.
@@ -20,7 +21,7 @@ public class XMLParser
         _xmlDoc.XmlResolver = null;
         _xmlDoc.LoadXml(xmlContent);
         XmlElement root = _xmlDoc.DocumentElement;
-        return ParserCommonXML(root, typeof(T).Name, null) as T;
+        return ParserCommonXML(root, typeof(T).FullName, null) as T;
     }
     public static object ParserCommonXML(XmlDocument xmlDoc, string className)
     {
@@ -93,7 +94,7 @@ public class XMLParser
                         XmlElement node = (XmlElement)enumerator.Current;
                         // The full type name is passed so that element types from the UnityEngine
                         // assembly resolve through CustomGetType.
-                        array.SetValue(ParserCommonXML(node, itemType.ToString()), i++);
+                        array.SetValue(ParserCommonXML(node, itemType.ToString(), callbackFunc), i++);
                     }
                 }
                 else
@@ -116,7 +117,7 @@ public class XMLParser
                 if (e1.MoveNext())
                 {
                     XmlElement node = (XmlElement)e1.Current;
-                    object value = ParserCommonXML(node, field.FieldType.ToString());
+                    object value = ParserCommonXML(node, field.FieldType.ToString(), callbackFunc);
                     field.SetValue(obj, value);
                 }
             }
@@ -162,8 +163,8 @@ public class XMLParser
             {
                 return Enum.Parse(sType, value);
             }
-            // Convert.ChangeType parses numbers with the current thread culture.
-            return Convert.ChangeType(value, sType);
+            // Numbers are parsed with the invariant culture, as the tables write them.
+            return Convert.ChangeType(value, sType, CultureInfo.InvariantCulture);
         }
         catch (Exception e)
         {
@@ -175,7 +176,7 @@ public class XMLParser
 
     private static bool isClassOrSrtuct(Type nodelType)
     {
-        if ((nodelType.IsClass && nodelType.Name != "String") || (nodelType.IsValueType && !nodelType.IsEnum && !nodelType.IsPrimitive))
+        if ((nodelType.IsClass && nodelType.Name != "String") || (nodelType.IsValueType && !nodelType.IsEnum && !nodelType.IsPrimitive && nodelType != typeof(decimal) && nodelType != typeof(DateTime)))
             return true;
         else
             return false;

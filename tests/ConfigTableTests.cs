@@ -57,6 +57,19 @@ public class ConfigTableTests
         Assert.Equal("cat", horse.GetHorsePetVo(13).Name);
         Assert.Equal("r", horse.GetHorseTasteVo(14).ResId);
         Assert.Null(horse.GetHorsePetVo(11));
+
+        // The tables' decimal point reads the same under a culture with a decimal comma.
+        System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+        System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+        try
+        {
+            horse = XMLParser.ParserCommonXML<HorseLoader>("<data><HorsePosition ResId='12' PosX='1.5'/></data>");
+            Assert.Equal(1.5f, horse.HorsePosition[0].PosX);
+        }
+        finally
+        {
+            System.Globalization.CultureInfo.CurrentCulture = culture;
+        }
     }
 
     [Fact]
@@ -92,7 +105,7 @@ public class ConfigTableTests
     {
         Dungeon d = new Dungeon
         {
-            title = "line\nnext",
+            title = "say \"hi\" C:\\dir\nnext",
             rewards = new[] { new TaskDungeonRewardConfig { level = 3, star = 2 } },
             items = new[] { new GoodsNum { id = 40, num = 1 }, new GoodsNum { id = 50, num = 6 } },
             ids = new[] { 4, 5 },
@@ -105,7 +118,7 @@ public class ConfigTableTests
             state.SetGlobal("cfg");
             Assert.Equal(LuaStatus.OK, state.LoadString("return cfg.title, cfg.rewards[32].star, cfg.items[50].num, cfg.ids[1] + cfg.ids[2]"));
             Assert.Equal(LuaStatus.OK, state.PCall(0, 4, 0));
-            Assert.Equal("line\nnext", state.ToString(-4));
+            Assert.Equal("say \"hi\" C:\\dir\nnext", state.ToString(-4));
             Assert.Equal(2, state.ToInteger(-3));
             Assert.Equal(6, state.ToInteger(-2));
             Assert.Equal(9, state.ToInteger(-1));

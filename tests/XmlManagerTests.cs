@@ -111,6 +111,14 @@ public class XmlManagerTests
             GoodsNum leaf = (GoodsNum)XMLParser.ParserCommonXML("<n><id>3</id><num>8</num></n>", "GoodsNum");
             Assert.Equal(3, leaf.id);
             Assert.Equal(8, leaf.num);
+
+            // A class inside a namespace resolves by its full name.
+            Assert.NotNull(XMLParser.ParserCommonXML<AnimationCurve>("<curve/>"));
+            // decimal and DateTime are read as values, from an attribute or a child's text.
+            (decimal, System.DateTime) row = ((decimal, System.DateTime))XMLParser.ParserCommonXML(
+                "<row Item1='2.5'><Item2>2020-01-02</Item2></row>", "System.ValueTuple`2[System.Decimal,System.DateTime]");
+            Assert.Equal(2.5m, row.Item1);
+            Assert.Equal(new System.DateTime(2020, 1, 2), row.Item2);
         }
     }
 }
