@@ -45,13 +45,13 @@ public class TextureManager : Singleton<TextureManager> {
             }
             else
             {
-                // Every uncached request counts a reference and starts its own load, even while an
-                // earlier load of the same path is pending.
+                // Every uncached request starts its own load, even while an earlier load of the same
+                // path is pending; as above, only one that opted out of autoDispose counts a reference.
                 if(!refCountMap.ContainsKey(path))
                 {
-                    refCountMap.Add(path, 1);
+                    refCountMap.Add(path, autoDispose ? 0 : 1);
                 }
-                else
+                else if (!autoDispose)
                 {
                     refCountMap[path]++;
                 }
