@@ -66,7 +66,7 @@ public class HideAndroidButtons : MonoBehaviour
 			
 			int currentWidth = Screen.currentResolution.width;
 			int currentHeigh = Screen.currentResolution.height;
-			Screen.SetResolution(1280,720,true);
+			Screen.SetResolution(currentWidth,currentHeigh,true);
 		}
 		
 	} 

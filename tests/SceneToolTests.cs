@@ -91,20 +91,20 @@ public class SceneToolTests
                 // The view is changed from the runnable handed to the activity's UI thread.
                 Assert.Equal("com.unity3d.player.UnityPlayer.currentActivity.runOnUiThread(UnityEngine.AndroidJavaRunnable)", AndroidJavaObject.Calls[AndroidJavaObject.Calls.Count - 2]);
                 Assert.Contains(view, AndroidJavaObject.Calls);
-                Assert.Equal(1280, Screen.currentResolution.width);
+                Assert.Equal(1920, Screen.currentResolution.width);
                 hide.SendMessage("OnApplicationFocus", false);
                 hide.SendMessage("OnApplicationFocus", true);
                 Assert.Equal(2, AndroidJavaObject.Calls.Count(c => c.EndsWith("setSystemUiVisibility(4102)")));
 
                 hide.SendMessage("sdkCallBack", "hideBar");
-                Assert.Equal(1280, Screen.currentResolution.width);
+                Assert.Equal(1920, Screen.currentResolution.width);
                 SystemInfo.deviceModel = "HUAWEI MLA-AL10";
                 SystemGlobalSetting.Instance.Initialize();
                 hide.SendMessage("sdkCallBack", "other");
-                Assert.Equal(1280, Screen.currentResolution.width);
+                Assert.Equal(1920, Screen.currentResolution.width);
                 hide.SendMessage("sdkCallBack", "hideBar");
-                Assert.Equal(1279, Screen.currentResolution.width);
-                Assert.Equal(720, Screen.currentResolution.height);
+                Assert.Equal(1919, Screen.currentResolution.width);
+                Assert.Equal(1080, Screen.currentResolution.height);
             }
             finally
             {
