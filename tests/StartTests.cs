@@ -105,8 +105,6 @@ public class StartTests
             string cached = Path.Combine(Application.persistentDataPath, "AssetBundles/Android/Font.assetbundle");
             Assert.Equal(File.ReadAllBytes(Path.Combine(world.Assets, "CDN/Font.assetbundle")), File.ReadAllBytes(cached));
             Assert.Equal(1, PlayerPrefs.GetInt(GameSetting.LoadCompete));
-            Assert.True(EngineLoop.RunUntil(() => world.Server.FormsTo("stat").Count == 3, 100));
-            Assert.Equal(new[] { "2", "3", "4" }, world.Server.FormsTo("stat").ConvertAll(f => f["step"]).ToArray());
             Assert.NotNull(Launch.FindObjectOfType<Client_Main>());
 
             LuaUnitySocket socket = LuaUnitySocket.GetInstance();
@@ -115,6 +113,8 @@ public class StartTests
             EngineLoop.RunFrame(0.1f);
             // The start's last frame (LateUpdate only), then two: the socket's message after GameLoop.
             Assert.Equal("2,3,4 2 1 -1 2 1", GameURL.getINITIP);
+            Assert.True(EngineLoop.RunUntil(() => world.Server.FormsTo("stat").Count == 3, 100));
+            Assert.Equal(new[] { "2", "3", "4" }, world.Server.FormsTo("stat").ConvertAll(f => f["step"]).ToArray());
 
             Application.Quit();
             Assert.Equal("lua destroyed", GameURL.apk);
