@@ -4,7 +4,7 @@
 /// </summary>
 public static class ByteArrayHelper
 {
-    private static void writeBits(byte[] buf, ulong value, int size)
+    private static void writeBigEndian(byte[] buf, ulong value, int size)
     {
         for (int i = 0; i < size; i++)
         {
@@ -12,7 +12,7 @@ public static class ByteArrayHelper
         }
     }
 
-    private static ulong readBits(byte[] buf, uint index, int size)
+    private static ulong readBigEndian(byte[] buf, uint index, int size)
     {
         ulong value = 0;
         for (int i = 0; i < size; i++)
@@ -34,17 +34,17 @@ public static class ByteArrayHelper
 
     public static void write(byte[] buf, short value)
     {
-        writeBits(buf, (ulong)value, 2);
+        writeBigEndian(buf, (ulong)value, 2);
     }
 
     public static void write(byte[] buf, int value)
     {
-        writeBits(buf, (ulong)value, 4);
+        writeBigEndian(buf, (ulong)value, 4);
     }
 
     public static void write(byte[] buf, long value)
     {
-        writeBits(buf, (ulong)value, 8);
+        writeBigEndian(buf, (ulong)value, 8);
     }
 
     public static bool toBool(byte[] buf, uint index)
@@ -64,31 +64,31 @@ public static class ByteArrayHelper
 
     public static short toShort(byte[] buf, uint index)
     {
-        return (short)readBits(buf, index, 2);
+        return (short)readBigEndian(buf, index, 2);
     }
 
     public static ushort toUShort(byte[] buf, uint index)
     {
-        return (ushort)readBits(buf, index, 2);
+        return (ushort)readBigEndian(buf, index, 2);
     }
 
     public static int toInt(byte[] buf, uint index)
     {
-        return (int)readBits(buf, index, 4);
+        return (int)readBigEndian(buf, index, 4);
     }
 
     public static uint toUInt(byte[] buf, uint index)
     {
-        return (uint)readBits(buf, index, 4);
+        return (uint)readBigEndian(buf, index, 4);
     }
 
     public static long toLong(byte[] buf, uint index)
     {
-        return (long)readBits(buf, index, 8);
+        return (long)readBigEndian(buf, index, 8);
     }
 
     public static ulong toULong(byte[] buf, uint index)
     {
-        return readBits(buf, index, 8);
+        return readBigEndian(buf, index, 8);
     }
 }
