@@ -30,8 +30,7 @@ public class ByteBuffer
 
 	public int GetSize()
 	{
-		int size = (int)stream.Seek(0, SeekOrigin.Current);
-		return size;
+		return (int)stream.Seek(0, SeekOrigin.Current);
 	}
 
 	public void Seek( long offset, SeekOrigin loc )
@@ -188,8 +187,7 @@ public class ByteBuffer
 		byte[] tempBytes = new byte[len];
 		Array.Copy(m_data, (int)index, tempBytes, 0, len);
 		index += (uint)len;
-		string value = Encoding.GetEncoding(65001).GetString(tempBytes);
-		return value;
+		return Encoding.GetEncoding(65001).GetString(tempBytes);
 	}
 
     public VoiceString ReadVoiceString()

@@ -21,8 +21,7 @@ public class SequenceMsg
 
 	public MsgObject Pop()
 	{
-		MsgObject cmsg = readMsg.Read(ref readMsg);
-		return cmsg;
+		return readMsg.Read(ref readMsg);
 	}
 
 	public void Clear()
