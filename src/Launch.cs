@@ -412,18 +412,17 @@ public class Launch : MonoBehaviour
         info.Invoke(obj, args);
     }
 
-    public static string UserMd5(string str1)
+    public static string UserMd5(string text)
     {
-        string cl = str1;
         MD5 md5 = MD5.Create();//实例化一个md5对像
         // 加密后是一个字节类型的数组，这里要注意编码UTF8/Unicode等的选择　
-        byte[] s = md5.ComputeHash(Encoding.UTF8.GetBytes(cl));
+        byte[] hash = md5.ComputeHash(Encoding.UTF8.GetBytes(text));
         // 通过使用循环，将字节类型的数组转换为字符串，此字符串是常规字符格式化所得
         StringBuilder sb = new StringBuilder();
-        for (int i = 0; i < s.Length; i++)
+        for (int i = 0; i < hash.Length; i++)
         {
             // 将得到的字符串使用十六进制类型格式。格式后的字符是小写的字母，如果使用大写（X）则格式后的字符是大写字符 
-            sb.Append(s[i].ToString("x2"));
+            sb.Append(hash[i].ToString("x2"));
         }
         return sb.ToString();
     }

@@ -29,10 +29,10 @@ public class SystemAgent
         return (int)field.GetValue(null);
     }
 
-    /// <summary>The MD5 of the UTF-8 bytes of str1 as lower-case hex, as Launch signs its requests.</summary>
-    public static string UserMd5(string str1)
+    /// <summary>The MD5 of the UTF-8 bytes of text as lower-case hex, as Launch signs its requests.</summary>
+    public static string UserMd5(string text)
     {
-        return Launch.UserMd5(str1);
+        return Launch.UserMd5(text);
     }
 
     /// <summary>The time now in whole seconds since 1970-01-01 UTC, as the server counts it.</summary>
