@@ -50,7 +50,7 @@ public class IphoneLaunch : MonoBehaviour
         GameSetting.Develop = developType;
         if (publish)
         {
-            GameSetting.Develop = 2;
+            GameSetting.Develop = (int)DevelopMode.developType_Computer;
             m_update.InitView();
             GameSetting.DevelopEnv = "pro";
 

@@ -63,7 +63,7 @@ public class Launch : MonoBehaviour
 		string ischina = "0";
 		if (publish == true)
 		{
-				GameSetting.Develop = 2;
+				GameSetting.Develop = (int)DevelopMode.developType_Computer;
 				m_update.InitView();
 				GameSetting.DevelopEnv = "pro";
 				try 
