@@ -39,7 +39,7 @@ public class IphoneLaunch : MonoBehaviour
         Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
 
-        PlatformSdkManager m_sdkmanager = this.gameObject.AddComponent<AndroidSdkManager>();
+        PlatformSdkManager sdkManager = this.gameObject.AddComponent<AndroidSdkManager>();
         m_update = this.gameObject.GetComponent<UpdateManager>();
 
         if (m_update == null)
@@ -63,7 +63,7 @@ public class IphoneLaunch : MonoBehaviour
             }
         }
 
-        phpSdkManager.platformSdkManager = m_sdkmanager;
+        phpSdkManager.platformSdkManager = sdkManager;
         if (GameSetting.region == "china" || GameSetting.region == string.Empty)
         {
             phpSdkManager.Instance.sendStatistics(string.Empty, (int)statisticsType.EnterGame);
@@ -151,7 +151,7 @@ public class IphoneLaunch : MonoBehaviour
         }
     }
 
-    private void requestUrls(bool isUserIp = false)
+    private void requestUrls(bool useIp = false)
     {
         int s = (int)((System.DateTime.Now.ToUniversalTime().Ticks - new System.DateTime(1970, 1, 1).Ticks) / 10000000);
 
@@ -165,7 +165,7 @@ public class IphoneLaunch : MonoBehaviour
         form.AddField("sign", UserMd5(s + "SIGN_SECRET_PLACEHOLDER"));
         form.AddField("system", GameSetting.OS);
         form.AddField("gameId", GameURL.gameId);
-        if (isUserIp)
+        if (useIp)
         {
             StartCoroutine(postHttp(GameURL.getINITIP, form));
         }

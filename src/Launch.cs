@@ -46,7 +46,7 @@ public class Launch : MonoBehaviour
 		//屏幕常亮
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
-		PlatformSdkManager m_sdkmanager = this.gameObject.AddComponent<AndroidSdkManager>();
+		PlatformSdkManager sdkManager = this.gameObject.AddComponent<AndroidSdkManager>();
 		m_update = this.gameObject.GetComponent<UpdateManager>();
 
 		if (m_update == null)
@@ -103,7 +103,7 @@ public class Launch : MonoBehaviour
 			GameURL.getURL = "https://api.example/?s=game/index/init";
 
 		}
-		phpSdkManager.platformSdkManager = m_sdkmanager;
+		phpSdkManager.platformSdkManager = sdkManager;
 		if (GameSetting.region == "china" || GameSetting.region == string.Empty)
 		{
 			phpSdkManager.Instance.sendStatistics(string.Empty, (int)statisticsType.EnterGame);
@@ -156,7 +156,7 @@ public class Launch : MonoBehaviour
 		www.Dispose();
 	}
 
-    private void requestUrls(bool isUserIp = false)
+    private void requestUrls(bool useIp = false)
     {
         int s = (int)((System.DateTime.Now.ToUniversalTime().Ticks - new System.DateTime(1970, 1, 1).Ticks) / 10000000);
 
@@ -183,7 +183,7 @@ public class Launch : MonoBehaviour
             Debug.Log("not find LN_VERSIONCODE");
         }
         form.AddField("verstionCode",vc);
-        if (isUserIp)
+        if (useIp)
         {
           
             if (GameSetting.isMix == true)
