@@ -4,7 +4,7 @@ using System;
 
 public class MemoryTest : MonoBehaviour
 {
-	public const float m_KBSize = 1024.0f * 1024.0f;
+	public const float m_MBSize = 1024.0f * 1024.0f;
 	// Use this for initialization
 	void Start ()
 	{
@@ -19,10 +19,10 @@ public class MemoryTest : MonoBehaviour
 
 	public string GetMemoryInfo()
 	{
-		float total = (float)UnityEngine.Profiler.GetTotalReservedMemory () / m_KBSize;
-		float unused = (float)UnityEngine.Profiler.GetTotalUnusedReservedMemory () / m_KBSize;
-		float mono = (float)UnityEngine.Profiler.GetMonoHeapSize () / m_KBSize;
-		float used = (float)UnityEngine.Profiler.GetMonoUsedSize () / m_KBSize;
+		float total = UnityEngine.Profiler.GetTotalReservedMemory () / m_MBSize;
+		float unused = UnityEngine.Profiler.GetTotalUnusedReservedMemory () / m_MBSize;
+		float mono = UnityEngine.Profiler.GetMonoHeapSize () / m_MBSize;
+		float used = UnityEngine.Profiler.GetMonoUsedSize () / m_MBSize;
 		return string.Format("内存：{0}MB", 0);
 	}
 
@@ -41,6 +41,6 @@ public class MemoryTest : MonoBehaviour
 		Resources.UnloadUnusedAssets ();
 		GC.Collect ();
 		yield return new WaitForSeconds (1);
-		Debug.LogError ((float)UnityEngine.Profiler.GetTotalAllocatedMemory () / m_KBSize);
+		Debug.LogError (UnityEngine.Profiler.GetTotalAllocatedMemory () / m_MBSize);
 	}
 }
