@@ -5,7 +5,7 @@ public class ConfigDownload
 {
 	public string xmlStr;
 	public string path;
-	public object obj;
+	public object config;
 	public string className;
 
 	public bool isForceXml = true;
@@ -29,7 +29,7 @@ public class ConfigDownload
 			Debuger.Log(">>>>>>>>>>>>>>>>xml length" + xmlStr.Length + "<<<<<<<<<<<<<<<<<");
 			try
 			{
-				obj = XMLParser.ParserCommonXML(xmlStr, className);
+				config = XMLParser.ParserCommonXML(xmlStr, className);
 			} catch (System.Exception ex)
 			{
 				Debuger.LogError("Log XML error:" + path + "\n" + ex.Message);
@@ -39,7 +39,7 @@ public class ConfigDownload
 		{
 			Debuger.Log("Log XML Object:" + path + "Asset");
 			// The Resources path is the path plus the suffix Asset, with no separator.
-			obj = Resources.Load(path + "Asset");
+			config = Resources.Load(path + "Asset");
 		}
 		
 		yield return null;

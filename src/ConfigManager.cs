@@ -14,7 +14,7 @@ public class ConfigManager
         XMLManager.Create();
         ConfigDownload download = new ConfigDownload(PRELOADER_PATH, typeof(PreLoader).Name);
         yield return download.Load();
-        preLoader = download.obj as PreLoader;
+        preLoader = download.config as PreLoader;
         if (preLoader == null)
         {
             Debuger.LogError("ConfigManager: no preloader config at " + PRELOADER_PATH);

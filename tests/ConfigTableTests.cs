@@ -150,7 +150,7 @@ public class ConfigTableTests
             host.download = new ConfigDownload("Config/goods", "GoodsBasicLoader");
             host.StartCoroutine(host.Run());
             Assert.True(EngineLoop.RunUntil(() => host.done, 10));
-            GoodsBasicLoader loader = (GoodsBasicLoader)host.download.obj;
+            GoodsBasicLoader loader = (GoodsBasicLoader)host.download.config;
             loader.process();
             Assert.Equal("Gem", loader.GetGoodsBasic(9).name);
         }
