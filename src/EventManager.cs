@@ -11,14 +11,14 @@ public class SingletonEventDispatcher<T> : Singleton<T> where T : new()
     }
 
     /// <summary>Once initialized, hands the event (its id, then its arguments) to Lua.</summary>
-    public void dispatchEvent(int name, params object[] args)
+    public void dispatchEvent(int eventId, params object[] args)
     {
         if (!inited)
         {
             return;
         }
         object[] eventArgs = new object[args.Length + 1];
-        eventArgs[0] = name;
+        eventArgs[0] = eventId;
         args.CopyTo(eventArgs, 1);
         Singleton<LuaClient>.Instance.dispatchEvent(eventArgs);
     }
