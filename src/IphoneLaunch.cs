@@ -39,7 +39,7 @@ public class IphoneLaunch : MonoBehaviour
         Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
 
-        PlatformSdkManager m_sdkmanager = this.gameObject.AddComponent<AndroidSdkManager>();
+        PlatformSdkManager sdkManager = this.gameObject.AddComponent<AndroidSdkManager>();
         m_update = this.gameObject.GetComponent<UpdateManager>();
 
         if (m_update == null)
@@ -50,7 +50,7 @@ public class IphoneLaunch : MonoBehaviour
         GameSetting.Develop = developType;
         if (publish)
         {
-            GameSetting.Develop = 2;
+            GameSetting.Develop = (int)DevelopMode.developType_Computer;
             m_update.InitView();
             GameSetting.DevelopEnv = "pro";
 
@@ -63,7 +63,7 @@ public class IphoneLaunch : MonoBehaviour
             }
         }
 
-        phpSdkManager.platformSdkManager = m_sdkmanager;
+        phpSdkManager.platformSdkManager = sdkManager;
         if (GameSetting.region == "china" || GameSetting.region == string.Empty)
         {
             phpSdkManager.Instance.sendStatistics(string.Empty, (int)statisticsType.EnterGame);
@@ -151,7 +151,7 @@ public class IphoneLaunch : MonoBehaviour
         }
     }
 
-    private void requestUrls(bool isUserIp = false)
+    private void requestUrls(bool useIp = false)
     {
         int s = (int)((System.DateTime.Now.ToUniversalTime().Ticks - new System.DateTime(1970, 1, 1).Ticks) / 10000000);
 
@@ -165,7 +165,7 @@ public class IphoneLaunch : MonoBehaviour
         form.AddField("sign", UserMd5(s + "SIGN_SECRET_PLACEHOLDER"));
         form.AddField("system", GameSetting.OS);
         form.AddField("gameId", GameURL.gameId);
-        if (isUserIp)
+        if (useIp)
         {
             StartCoroutine(postHttp(GameURL.getINITIP, form));
         }
@@ -376,18 +376,17 @@ public class IphoneLaunch : MonoBehaviour
 
 
 
-    public static string UserMd5(string str1)
+    public static string UserMd5(string text)
     {
-        string cl = str1;
         System.Security.Cryptography.MD5 md5 = System.Security.Cryptography.MD5.Create();//实例化一个md5对像
         // 加密后是一个字节类型的数组，这里要注意编码UTF8/Unicode等的选择　
-        byte[] s = md5.ComputeHash(System.Text.Encoding.UTF8.GetBytes(cl));
+        byte[] hash = md5.ComputeHash(System.Text.Encoding.UTF8.GetBytes(text));
         // 通过使用循环，将字节类型的数组转换为字符串，此字符串是常规字符格式化所得
         System.Text.StringBuilder sb = new System.Text.StringBuilder();
-        for (int i = 0; i < s.Length; i++)
+        for (int i = 0; i < hash.Length; i++)
         {
             // 将得到的字符串使用十六进制类型格式。格式后的字符是小写的字母，如果使用大写（X）则格式后的字符是大写字符 
-            sb.Append(s[i].ToString("x2"));
+            sb.Append(hash[i].ToString("x2"));
         }
         return sb.ToString();
     }
