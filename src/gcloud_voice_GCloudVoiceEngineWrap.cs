@@ -74,10 +74,10 @@ public class gcloud_voice_GCloudVoiceEngineWrap
 		int result;
 		try
 		{
-			int num = LuaDLL.lua_gettop(L);
+			int count = LuaDLL.lua_gettop(L);
 			// Any argument at all is rejected, so New(x) raises a Lua error rather than ignoring
 			// x.
-			if (num == 0)
+			if (count == 0)
 			{
 				gcloud_voice.GCloudVoiceEngine o = new gcloud_voice.GCloudVoiceEngine();
 				ToLua.PushObject(L, o);
@@ -300,11 +300,11 @@ public class gcloud_voice_GCloudVoiceEngineWrap
 		int result;
 		try
 		{
-			int num = LuaDLL.lua_gettop(L);
+			int count = LuaDLL.lua_gettop(L);
 			// Overloads are told apart by exact argument count and types, self included. The
 			// 3-value form is (engine, roomName, memberID); the 5-value form is (engine, roomName,
 			// authBuffer, memberID, timeout). Any other shape raises the error below.
-			if (num == 3 && TypeChecker.CheckTypes(L, 1, typeof(gcloud_voice.GCloudVoiceEngine), typeof(string), typeof(int)))
+			if (count == 3 && TypeChecker.CheckTypes(L, 1, typeof(gcloud_voice.GCloudVoiceEngine), typeof(string), typeof(int)))
 			{
 				// The types were already validated by CheckTypes, so the non-checking To* readers
 				// are used from here on.
@@ -317,7 +317,7 @@ public class gcloud_voice_GCloudVoiceEngineWrap
 				LuaDLL.lua_pushinteger(L, value);
 				result = 1;
 			}
-			else if (num == 5 && TypeChecker.CheckTypes(L, 1, typeof(gcloud_voice.GCloudVoiceEngine), typeof(string), typeof(string), typeof(int), typeof(int)))
+			else if (count == 5 && TypeChecker.CheckTypes(L, 1, typeof(gcloud_voice.GCloudVoiceEngine), typeof(string), typeof(string), typeof(int), typeof(int)))
 			{
 				gcloud_voice.GCloudVoiceEngine gcloudVoiceEngine2 = (gcloud_voice.GCloudVoiceEngine)ToLua.ToObject(L, 1);
 				string roomName2 = ToLua.ToString(L, 2);
@@ -346,9 +346,9 @@ public class gcloud_voice_GCloudVoiceEngineWrap
 		int result;
 		try
 		{
-			int num = LuaDLL.lua_gettop(L);
+			int count = LuaDLL.lua_gettop(L);
 			// The short form is (engine, roomName, role, memberID), with the role third.
-			if (num == 4 && TypeChecker.CheckTypes(L, 1, typeof(gcloud_voice.GCloudVoiceEngine), typeof(string), typeof(gcloud_voice.GCloudVoiceRole), typeof(int)))
+			if (count == 4 && TypeChecker.CheckTypes(L, 1, typeof(gcloud_voice.GCloudVoiceEngine), typeof(string), typeof(gcloud_voice.GCloudVoiceRole), typeof(int)))
 			{
 				gcloud_voice.GCloudVoiceEngine gcloudVoiceEngine = (gcloud_voice.GCloudVoiceEngine)ToLua.ToObject(L, 1);
 				string roomName = ToLua.ToString(L, 2);
@@ -360,7 +360,7 @@ public class gcloud_voice_GCloudVoiceEngineWrap
 				LuaDLL.lua_pushinteger(L, value);
 				result = 1;
 			}
-			else if (num == 6 && TypeChecker.CheckTypes(L, 1, typeof(gcloud_voice.GCloudVoiceEngine), typeof(string), typeof(string), typeof(int), typeof(gcloud_voice.GCloudVoiceRole), typeof(int)))
+			else if (count == 6 && TypeChecker.CheckTypes(L, 1, typeof(gcloud_voice.GCloudVoiceEngine), typeof(string), typeof(string), typeof(int), typeof(gcloud_voice.GCloudVoiceRole), typeof(int)))
 			{
 				gcloud_voice.GCloudVoiceEngine gcloudVoiceEngine2 = (gcloud_voice.GCloudVoiceEngine)ToLua.ToObject(L, 1);
 				string roomName2 = ToLua.ToString(L, 2);
@@ -490,10 +490,10 @@ public class gcloud_voice_GCloudVoiceEngineWrap
 		int result;
 		try
 		{
-			int num = LuaDLL.lua_gettop(L);
+			int count = LuaDLL.lua_gettop(L);
 			// Two shapes are accepted: (engine, timeout) and (engine, authBuffer, memberID,
 			// timeout). A 3-value call matches neither and raises an error.
-			if (num == 2 && TypeChecker.CheckTypes(L, 1, typeof(gcloud_voice.GCloudVoiceEngine), typeof(int)))
+			if (count == 2 && TypeChecker.CheckTypes(L, 1, typeof(gcloud_voice.GCloudVoiceEngine), typeof(int)))
 			{
 				gcloud_voice.GCloudVoiceEngine gcloudVoiceEngine = (gcloud_voice.GCloudVoiceEngine)ToLua.ToObject(L, 1);
 				int timeout = (int)LuaDLL.lua_tonumber(L, 2);
@@ -501,7 +501,7 @@ public class gcloud_voice_GCloudVoiceEngineWrap
 				LuaDLL.lua_pushinteger(L, value);
 				result = 1;
 			}
-			else if (num == 4 && TypeChecker.CheckTypes(L, 1, typeof(gcloud_voice.GCloudVoiceEngine), typeof(string), typeof(int), typeof(int)))
+			else if (count == 4 && TypeChecker.CheckTypes(L, 1, typeof(gcloud_voice.GCloudVoiceEngine), typeof(string), typeof(int), typeof(int)))
 			{
 				gcloud_voice.GCloudVoiceEngine gcloudVoiceEngine2 = (gcloud_voice.GCloudVoiceEngine)ToLua.ToObject(L, 1);
 				string authBuffer = ToLua.ToString(L, 2);
@@ -678,9 +678,9 @@ public class gcloud_voice_GCloudVoiceEngineWrap
 		int result;
 		try
 		{
-			int num = LuaDLL.lua_gettop(L);
+			int count = LuaDLL.lua_gettop(L);
 			// Short form: (engine, fileID, serial, timeout).
-			if (num == 4 && TypeChecker.CheckTypes(L, 1, typeof(gcloud_voice.GCloudVoiceEngine), typeof(string), typeof(int), typeof(int)))
+			if (count == 4 && TypeChecker.CheckTypes(L, 1, typeof(gcloud_voice.GCloudVoiceEngine), typeof(string), typeof(int), typeof(int)))
 			{
 				gcloud_voice.GCloudVoiceEngine gcloudVoiceEngine = (gcloud_voice.GCloudVoiceEngine)ToLua.ToObject(L, 1);
 				string fileID = ToLua.ToString(L, 2);
@@ -692,7 +692,7 @@ public class gcloud_voice_GCloudVoiceEngineWrap
 				LuaDLL.lua_pushinteger(L, value);
 				result = 1;
 			}
-			else if (num == 6 && TypeChecker.CheckTypes(L, 1, typeof(gcloud_voice.GCloudVoiceEngine), typeof(string), typeof(string), typeof(int), typeof(int), typeof(int)))
+			else if (count == 6 && TypeChecker.CheckTypes(L, 1, typeof(gcloud_voice.GCloudVoiceEngine), typeof(string), typeof(string), typeof(int), typeof(int), typeof(int)))
 			{
 				gcloud_voice.GCloudVoiceEngine gcloudVoiceEngine2 = (gcloud_voice.GCloudVoiceEngine)ToLua.ToObject(L, 1);
 				string fileID2 = ToLua.ToString(L, 2);
