@@ -220,11 +220,11 @@ public class gcloud_voice_GCloudVoiceEngineWrap
 			// The buffer is read from the Lua value at index 2. The separate count at index 3 is
 			// passed through unchanged, and this wrapper does not compare it with the buffer's
 			// length.
-			byte[] array = ToLua.CheckByteBuffer(L, 2);
-			int num = (int)LuaDLL.luaL_checknumber(L, 3);
+			byte[] buffer = ToLua.CheckByteBuffer(L, 2);
+			int length = (int)LuaDLL.luaL_checknumber(L, 3);
 			// The parsed NoticeMessage is pushed as a C# object, so scripts read its fields
 			// through its own binding.
-			gcloud_voice.GCloudVoiceEngine.NoticeMessage o = gcloudVoiceEngine.NoticeMessage_ParseFrom(array, num);
+			gcloud_voice.GCloudVoiceEngine.NoticeMessage o = gcloudVoiceEngine.NoticeMessage_ParseFrom(buffer, length);
 			ToLua.PushObject(L, o);
 			result = 1;
 		}
@@ -881,8 +881,8 @@ public class gcloud_voice_GCloudVoiceEngineWrap
 			uint msgType = (uint)LuaDLL.luaL_checknumber(L, 2);
 			uint commandID = (uint)LuaDLL.luaL_checknumber(L, 3);
 			uint callID = (uint)LuaDLL.luaL_checknumber(L, 4);
-			uint[] array = ToLua.CheckNumberArray<uint>(L, 5);
-			int value = gcloudVoiceEngine.invoke(msgType, commandID, callID, array);
+			uint[] data = ToLua.CheckNumberArray<uint>(L, 5);
+			int value = gcloudVoiceEngine.invoke(msgType, commandID, callID, data);
 			LuaDLL.lua_pushinteger(L, value);
 			result = 1;
 		}
