@@ -133,8 +133,8 @@ public class gcloud_voice_GCloudVoiceEngineWrap
 			string openID = ToLua.CheckString(L, 4);
 			// The engine's int result code is returned to Lua unchanged, and no success check is
 			// done here. The same holds for every int-returning wrapper below.
-			int appInfo = gcloudVoiceEngine.SetAppInfo(appID, appKey, openID);
-			LuaDLL.lua_pushinteger(L, appInfo);
+			int value = gcloudVoiceEngine.SetAppInfo(appID, appKey, openID);
+			LuaDLL.lua_pushinteger(L, value);
 			result = 1;
 		}
 		catch (Exception e)
@@ -155,8 +155,8 @@ public class gcloud_voice_GCloudVoiceEngineWrap
 			// The URL is handed to the engine as given; this wrapper does not parse or validate
 			// it.
 			string server_url = ToLua.CheckString(L, 2);
-			int serverInfo = gcloudVoiceEngine.SetServerInfo(server_url);
-			LuaDLL.lua_pushinteger(L, serverInfo);
+			int value = gcloudVoiceEngine.SetServerInfo(server_url);
+			LuaDLL.lua_pushinteger(L, value);
 			result = 1;
 		}
 		catch (Exception e)
@@ -198,8 +198,8 @@ public class gcloud_voice_GCloudVoiceEngineWrap
 			// The mode must be a GCloudVoiceMode value as ToLua pushes it. Unboxing to int
 			// requires the enum's underlying type to be int.
 			gcloud_voice.GCloudVoiceMode mode = (gcloud_voice.GCloudVoiceMode)((int)ToLua.CheckObject(L, 2, typeof(gcloud_voice.GCloudVoiceMode)));
-			int mode2 = gcloudVoiceEngine.SetMode(mode);
-			LuaDLL.lua_pushinteger(L, mode2);
+			int value = gcloudVoiceEngine.SetMode(mode);
+			LuaDLL.lua_pushinteger(L, value);
 			result = 1;
 		}
 		catch (Exception e)
@@ -534,8 +534,8 @@ public class gcloud_voice_GCloudVoiceEngineWrap
 			// The requested length reaches the engine after truncation to int, and no range check
 			// is done here.
 			int length = (int)LuaDLL.luaL_checknumber(L, 2);
-			int maxMessageLength = gcloudVoiceEngine.SetMaxMessageLength(length);
-			LuaDLL.lua_pushinteger(L, maxMessageLength);
+			int value = gcloudVoiceEngine.SetMaxMessageLength(length);
+			LuaDLL.lua_pushinteger(L, value);
 			result = 1;
 		}
 		catch (Exception e)
@@ -854,10 +854,10 @@ public class gcloud_voice_GCloudVoiceEngineWrap
 			// durationMs is truncated element by element to int.
 			int[] durationMs = ToLua.CheckNumberArray<int>(L, 3);
 			float[] fileSize = ToLua.CheckNumberArray<float>(L, 4);
-			int fileParam = gcloudVoiceEngine.GetFileParam(file_path, durationMs, fileSize);
+			int value = gcloudVoiceEngine.GetFileParam(file_path, durationMs, fileSize);
 			// Only the engine's result code is pushed. The two arrays are not returned to Lua by
 			// this wrapper.
-			LuaDLL.lua_pushinteger(L, fileParam);
+			LuaDLL.lua_pushinteger(L, value);
 			result = 1;
 		}
 		catch (Exception e)
