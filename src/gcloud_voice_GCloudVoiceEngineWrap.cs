@@ -319,13 +319,13 @@ public class gcloud_voice_GCloudVoiceEngineWrap
 			}
 			else if (count == 5 && TypeChecker.CheckTypes(L, 1, typeof(gcloud_voice.GCloudVoiceEngine), typeof(string), typeof(string), typeof(int), typeof(int)))
 			{
-				gcloud_voice.GCloudVoiceEngine gcloudVoiceEngine2 = (gcloud_voice.GCloudVoiceEngine)ToLua.ToObject(L, 1);
-				string roomName2 = ToLua.ToString(L, 2);
+				gcloud_voice.GCloudVoiceEngine gcloudVoiceEngine = (gcloud_voice.GCloudVoiceEngine)ToLua.ToObject(L, 1);
+				string roomName = ToLua.ToString(L, 2);
 				string authBuffer = ToLua.ToString(L, 3);
-				int memberID2 = (int)LuaDLL.lua_tonumber(L, 4);
+				int memberID = (int)LuaDLL.lua_tonumber(L, 4);
 				int timeout = (int)LuaDLL.lua_tonumber(L, 5);
-				int value2 = gcloudVoiceEngine2.JoinTeamRoom(roomName2, authBuffer, memberID2, timeout);
-				LuaDLL.lua_pushinteger(L, value2);
+				int value = gcloudVoiceEngine.JoinTeamRoom(roomName, authBuffer, memberID, timeout);
+				LuaDLL.lua_pushinteger(L, value);
 				result = 1;
 			}
 			else
@@ -362,14 +362,14 @@ public class gcloud_voice_GCloudVoiceEngineWrap
 			}
 			else if (count == 6 && TypeChecker.CheckTypes(L, 1, typeof(gcloud_voice.GCloudVoiceEngine), typeof(string), typeof(string), typeof(int), typeof(gcloud_voice.GCloudVoiceRole), typeof(int)))
 			{
-				gcloud_voice.GCloudVoiceEngine gcloudVoiceEngine2 = (gcloud_voice.GCloudVoiceEngine)ToLua.ToObject(L, 1);
-				string roomName2 = ToLua.ToString(L, 2);
+				gcloud_voice.GCloudVoiceEngine gcloudVoiceEngine = (gcloud_voice.GCloudVoiceEngine)ToLua.ToObject(L, 1);
+				string roomName = ToLua.ToString(L, 2);
 				string authBuffer = ToLua.ToString(L, 3);
-				int memberID2 = (int)LuaDLL.lua_tonumber(L, 4);
-				gcloud_voice.GCloudVoiceRole role2 = (gcloud_voice.GCloudVoiceRole)((int)ToLua.ToObject(L, 5));
+				int memberID = (int)LuaDLL.lua_tonumber(L, 4);
+				gcloud_voice.GCloudVoiceRole role = (gcloud_voice.GCloudVoiceRole)((int)ToLua.ToObject(L, 5));
 				int timeout = (int)LuaDLL.lua_tonumber(L, 6);
-				int value2 = gcloudVoiceEngine2.JoinNationalRoom(roomName2, authBuffer, memberID2, role2, timeout);
-				LuaDLL.lua_pushinteger(L, value2);
+				int value = gcloudVoiceEngine.JoinNationalRoom(roomName, authBuffer, memberID, role, timeout);
+				LuaDLL.lua_pushinteger(L, value);
 				result = 1;
 			}
 			else
@@ -503,12 +503,12 @@ public class gcloud_voice_GCloudVoiceEngineWrap
 			}
 			else if (count == 4 && TypeChecker.CheckTypes(L, 1, typeof(gcloud_voice.GCloudVoiceEngine), typeof(string), typeof(int), typeof(int)))
 			{
-				gcloud_voice.GCloudVoiceEngine gcloudVoiceEngine2 = (gcloud_voice.GCloudVoiceEngine)ToLua.ToObject(L, 1);
+				gcloud_voice.GCloudVoiceEngine gcloudVoiceEngine = (gcloud_voice.GCloudVoiceEngine)ToLua.ToObject(L, 1);
 				string authBuffer = ToLua.ToString(L, 2);
 				int memberID = (int)LuaDLL.lua_tonumber(L, 3);
-				int timeout2 = (int)LuaDLL.lua_tonumber(L, 4);
-				int value2 = gcloudVoiceEngine2.ApplyMessageKey(authBuffer, memberID, timeout2);
-				LuaDLL.lua_pushinteger(L, value2);
+				int timeout = (int)LuaDLL.lua_tonumber(L, 4);
+				int value = gcloudVoiceEngine.ApplyMessageKey(authBuffer, memberID, timeout);
+				LuaDLL.lua_pushinteger(L, value);
 				result = 1;
 			}
 			else
@@ -694,16 +694,16 @@ public class gcloud_voice_GCloudVoiceEngineWrap
 			}
 			else if (count == 6 && TypeChecker.CheckTypes(L, 1, typeof(gcloud_voice.GCloudVoiceEngine), typeof(string), typeof(string), typeof(int), typeof(int), typeof(int)))
 			{
-				gcloud_voice.GCloudVoiceEngine gcloudVoiceEngine2 = (gcloud_voice.GCloudVoiceEngine)ToLua.ToObject(L, 1);
-				string fileID2 = ToLua.ToString(L, 2);
+				gcloud_voice.GCloudVoiceEngine gcloudVoiceEngine = (gcloud_voice.GCloudVoiceEngine)ToLua.ToObject(L, 1);
+				string fileID = ToLua.ToString(L, 2);
 				string text = ToLua.ToString(L, 3);
-				int serial2 = (int)LuaDLL.lua_tonumber(L, 4);
-				int timeout2 = (int)LuaDLL.lua_tonumber(L, 5);
+				int serial = (int)LuaDLL.lua_tonumber(L, 4);
+				int timeout = (int)LuaDLL.lua_tonumber(L, 5);
 				// The last argument is passed to the engine as an int, so a fractional value is
 				// truncated.
 				int foriegnLanguage = (int)LuaDLL.lua_tonumber(L, 6);
-				int value2 = gcloudVoiceEngine2.SpeechToText(fileID2, text, serial2, timeout2, foriegnLanguage);
-				LuaDLL.lua_pushinteger(L, value2);
+				int value = gcloudVoiceEngine.SpeechToText(fileID, text, serial, timeout, foriegnLanguage);
+				LuaDLL.lua_pushinteger(L, value);
 				result = 1;
 			}
 			else
