@@ -1011,19 +1011,19 @@ public class gcloud_voice_GCloudVoiceEngineWrap
 				// its invocation list is searched for the entry whose Lua target wraps the same
 				// function the script passed. The name string must match the engine's event member
 				// exactly, because the lookup is by name.
-				gcloud_voice.IGCloudVoice.JoinRoomCompleteHandler joinRoomCompleteHandler2 = (gcloud_voice.IGCloudVoice.JoinRoomCompleteHandler)LuaMisc.GetEventHandler(gcloudVoiceEngine, typeof(gcloud_voice.GCloudVoiceEngine), "OnJoinRoomComplete");
-				Delegate[] invocationList = joinRoomCompleteHandler2.GetInvocationList();
+				gcloud_voice.IGCloudVoice.JoinRoomCompleteHandler joinRoomCompleteHandler = (gcloud_voice.IGCloudVoice.JoinRoomCompleteHandler)LuaMisc.GetEventHandler(gcloudVoiceEngine, typeof(gcloud_voice.GCloudVoiceEngine), "OnJoinRoomComplete");
+				Delegate[] invocationList = joinRoomCompleteHandler.GetInvocationList();
 				LuaState luaState = LuaState.Get(L);
 				for (int i = 0; i < invocationList.Length; i++)
 				{
-					joinRoomCompleteHandler2 = (gcloud_voice.IGCloudVoice.JoinRoomCompleteHandler)invocationList[i];
-					LuaDelegate luaDelegate = joinRoomCompleteHandler2.Target as LuaDelegate;
+					joinRoomCompleteHandler = (gcloud_voice.IGCloudVoice.JoinRoomCompleteHandler)invocationList[i];
+					LuaDelegate luaDelegate = joinRoomCompleteHandler.Target as LuaDelegate;
 					// Only the first matching entry is removed before the loop stops. A function
 					// added twice therefore stays registered once after a single -=, the same as
 					// with C# delegates.
 					if (luaDelegate != null && luaDelegate.func == eventObject.func)
 					{
-						gcloudVoiceEngine.OnJoinRoomComplete -= joinRoomCompleteHandler2;
+						gcloudVoiceEngine.OnJoinRoomComplete -= joinRoomCompleteHandler;
 						// The registered function reference is handed to DelayDispose rather than
 						// released here, so the Lua state decides when it is freed.
 						luaState.DelayDispose(luaDelegate.func);
@@ -1070,16 +1070,16 @@ public class gcloud_voice_GCloudVoiceEngineWrap
 			}
 			else if (eventObject.op == EventOp.Sub)
 			{
-				gcloud_voice.IGCloudVoice.QuitRoomCompleteHandler quitRoomCompleteHandler2 = (gcloud_voice.IGCloudVoice.QuitRoomCompleteHandler)LuaMisc.GetEventHandler(gcloudVoiceEngine, typeof(gcloud_voice.GCloudVoiceEngine), "OnQuitRoomComplete");
-				Delegate[] invocationList = quitRoomCompleteHandler2.GetInvocationList();
+				gcloud_voice.IGCloudVoice.QuitRoomCompleteHandler quitRoomCompleteHandler = (gcloud_voice.IGCloudVoice.QuitRoomCompleteHandler)LuaMisc.GetEventHandler(gcloudVoiceEngine, typeof(gcloud_voice.GCloudVoiceEngine), "OnQuitRoomComplete");
+				Delegate[] invocationList = quitRoomCompleteHandler.GetInvocationList();
 				LuaState luaState = LuaState.Get(L);
 				for (int i = 0; i < invocationList.Length; i++)
 				{
-					quitRoomCompleteHandler2 = (gcloud_voice.IGCloudVoice.QuitRoomCompleteHandler)invocationList[i];
-					LuaDelegate luaDelegate = quitRoomCompleteHandler2.Target as LuaDelegate;
+					quitRoomCompleteHandler = (gcloud_voice.IGCloudVoice.QuitRoomCompleteHandler)invocationList[i];
+					LuaDelegate luaDelegate = quitRoomCompleteHandler.Target as LuaDelegate;
 					if (luaDelegate != null && luaDelegate.func == eventObject.func)
 					{
-						gcloudVoiceEngine.OnQuitRoomComplete -= quitRoomCompleteHandler2;
+						gcloudVoiceEngine.OnQuitRoomComplete -= quitRoomCompleteHandler;
 						luaState.DelayDispose(luaDelegate.func);
 						break;
 					}
@@ -1121,16 +1121,16 @@ public class gcloud_voice_GCloudVoiceEngineWrap
 			}
 			else if (eventObject.op == EventOp.Sub)
 			{
-				gcloud_voice.IGCloudVoice.MemberVoiceHandler memberVoiceHandler2 = (gcloud_voice.IGCloudVoice.MemberVoiceHandler)LuaMisc.GetEventHandler(gcloudVoiceEngine, typeof(gcloud_voice.GCloudVoiceEngine), "OnMemberVoice");
-				Delegate[] invocationList = memberVoiceHandler2.GetInvocationList();
+				gcloud_voice.IGCloudVoice.MemberVoiceHandler memberVoiceHandler = (gcloud_voice.IGCloudVoice.MemberVoiceHandler)LuaMisc.GetEventHandler(gcloudVoiceEngine, typeof(gcloud_voice.GCloudVoiceEngine), "OnMemberVoice");
+				Delegate[] invocationList = memberVoiceHandler.GetInvocationList();
 				LuaState luaState = LuaState.Get(L);
 				for (int i = 0; i < invocationList.Length; i++)
 				{
-					memberVoiceHandler2 = (gcloud_voice.IGCloudVoice.MemberVoiceHandler)invocationList[i];
-					LuaDelegate luaDelegate = memberVoiceHandler2.Target as LuaDelegate;
+					memberVoiceHandler = (gcloud_voice.IGCloudVoice.MemberVoiceHandler)invocationList[i];
+					LuaDelegate luaDelegate = memberVoiceHandler.Target as LuaDelegate;
 					if (luaDelegate != null && luaDelegate.func == eventObject.func)
 					{
-						gcloudVoiceEngine.OnMemberVoice -= memberVoiceHandler2;
+						gcloudVoiceEngine.OnMemberVoice -= memberVoiceHandler;
 						luaState.DelayDispose(luaDelegate.func);
 						break;
 					}
@@ -1170,16 +1170,16 @@ public class gcloud_voice_GCloudVoiceEngineWrap
 			}
 			else if (eventObject.op == EventOp.Sub)
 			{
-				gcloud_voice.IGCloudVoice.ApplyMessageKeyCompleteHandler applyMessageKeyCompleteHandler2 = (gcloud_voice.IGCloudVoice.ApplyMessageKeyCompleteHandler)LuaMisc.GetEventHandler(gcloudVoiceEngine, typeof(gcloud_voice.GCloudVoiceEngine), "OnApplyMessageKeyComplete");
-				Delegate[] invocationList = applyMessageKeyCompleteHandler2.GetInvocationList();
+				gcloud_voice.IGCloudVoice.ApplyMessageKeyCompleteHandler applyMessageKeyCompleteHandler = (gcloud_voice.IGCloudVoice.ApplyMessageKeyCompleteHandler)LuaMisc.GetEventHandler(gcloudVoiceEngine, typeof(gcloud_voice.GCloudVoiceEngine), "OnApplyMessageKeyComplete");
+				Delegate[] invocationList = applyMessageKeyCompleteHandler.GetInvocationList();
 				LuaState luaState = LuaState.Get(L);
 				for (int i = 0; i < invocationList.Length; i++)
 				{
-					applyMessageKeyCompleteHandler2 = (gcloud_voice.IGCloudVoice.ApplyMessageKeyCompleteHandler)invocationList[i];
-					LuaDelegate luaDelegate = applyMessageKeyCompleteHandler2.Target as LuaDelegate;
+					applyMessageKeyCompleteHandler = (gcloud_voice.IGCloudVoice.ApplyMessageKeyCompleteHandler)invocationList[i];
+					LuaDelegate luaDelegate = applyMessageKeyCompleteHandler.Target as LuaDelegate;
 					if (luaDelegate != null && luaDelegate.func == eventObject.func)
 					{
-						gcloudVoiceEngine.OnApplyMessageKeyComplete -= applyMessageKeyCompleteHandler2;
+						gcloudVoiceEngine.OnApplyMessageKeyComplete -= applyMessageKeyCompleteHandler;
 						luaState.DelayDispose(luaDelegate.func);
 						break;
 					}
@@ -1221,16 +1221,16 @@ public class gcloud_voice_GCloudVoiceEngineWrap
 			{
 				// The name string must match the engine member exactly, as written, for the
 				// by-name lookup to find the event.
-				gcloud_voice.IGCloudVoice.UploadReccordFileCompleteHandler uploadReccordFileCompleteHandler2 = (gcloud_voice.IGCloudVoice.UploadReccordFileCompleteHandler)LuaMisc.GetEventHandler(gcloudVoiceEngine, typeof(gcloud_voice.GCloudVoiceEngine), "OnUploadReccordFileComplete");
-				Delegate[] invocationList = uploadReccordFileCompleteHandler2.GetInvocationList();
+				gcloud_voice.IGCloudVoice.UploadReccordFileCompleteHandler uploadReccordFileCompleteHandler = (gcloud_voice.IGCloudVoice.UploadReccordFileCompleteHandler)LuaMisc.GetEventHandler(gcloudVoiceEngine, typeof(gcloud_voice.GCloudVoiceEngine), "OnUploadReccordFileComplete");
+				Delegate[] invocationList = uploadReccordFileCompleteHandler.GetInvocationList();
 				LuaState luaState = LuaState.Get(L);
 				for (int i = 0; i < invocationList.Length; i++)
 				{
-					uploadReccordFileCompleteHandler2 = (gcloud_voice.IGCloudVoice.UploadReccordFileCompleteHandler)invocationList[i];
-					LuaDelegate luaDelegate = uploadReccordFileCompleteHandler2.Target as LuaDelegate;
+					uploadReccordFileCompleteHandler = (gcloud_voice.IGCloudVoice.UploadReccordFileCompleteHandler)invocationList[i];
+					LuaDelegate luaDelegate = uploadReccordFileCompleteHandler.Target as LuaDelegate;
 					if (luaDelegate != null && luaDelegate.func == eventObject.func)
 					{
-						gcloudVoiceEngine.OnUploadReccordFileComplete -= uploadReccordFileCompleteHandler2;
+						gcloudVoiceEngine.OnUploadReccordFileComplete -= uploadReccordFileCompleteHandler;
 						luaState.DelayDispose(luaDelegate.func);
 						break;
 					}
@@ -1270,16 +1270,16 @@ public class gcloud_voice_GCloudVoiceEngineWrap
 			}
 			else if (eventObject.op == EventOp.Sub)
 			{
-				gcloud_voice.IGCloudVoice.DownloadRecordFileCompleteHandler downloadRecordFileCompleteHandler2 = (gcloud_voice.IGCloudVoice.DownloadRecordFileCompleteHandler)LuaMisc.GetEventHandler(gcloudVoiceEngine, typeof(gcloud_voice.GCloudVoiceEngine), "OnDownloadRecordFileComplete");
-				Delegate[] invocationList = downloadRecordFileCompleteHandler2.GetInvocationList();
+				gcloud_voice.IGCloudVoice.DownloadRecordFileCompleteHandler downloadRecordFileCompleteHandler = (gcloud_voice.IGCloudVoice.DownloadRecordFileCompleteHandler)LuaMisc.GetEventHandler(gcloudVoiceEngine, typeof(gcloud_voice.GCloudVoiceEngine), "OnDownloadRecordFileComplete");
+				Delegate[] invocationList = downloadRecordFileCompleteHandler.GetInvocationList();
 				LuaState luaState = LuaState.Get(L);
 				for (int i = 0; i < invocationList.Length; i++)
 				{
-					downloadRecordFileCompleteHandler2 = (gcloud_voice.IGCloudVoice.DownloadRecordFileCompleteHandler)invocationList[i];
-					LuaDelegate luaDelegate = downloadRecordFileCompleteHandler2.Target as LuaDelegate;
+					downloadRecordFileCompleteHandler = (gcloud_voice.IGCloudVoice.DownloadRecordFileCompleteHandler)invocationList[i];
+					LuaDelegate luaDelegate = downloadRecordFileCompleteHandler.Target as LuaDelegate;
 					if (luaDelegate != null && luaDelegate.func == eventObject.func)
 					{
-						gcloudVoiceEngine.OnDownloadRecordFileComplete -= downloadRecordFileCompleteHandler2;
+						gcloudVoiceEngine.OnDownloadRecordFileComplete -= downloadRecordFileCompleteHandler;
 						luaState.DelayDispose(luaDelegate.func);
 						break;
 					}
@@ -1321,16 +1321,16 @@ public class gcloud_voice_GCloudVoiceEngineWrap
 			{
 				// Looked up by the exact member name OnPlayRecordFilComplete. Renaming the event
 				// on the engine would break this lookup at run time, not at compile time.
-				gcloud_voice.IGCloudVoice.PlayRecordFilCompleteHandler playRecordFilCompleteHandler2 = (gcloud_voice.IGCloudVoice.PlayRecordFilCompleteHandler)LuaMisc.GetEventHandler(gcloudVoiceEngine, typeof(gcloud_voice.GCloudVoiceEngine), "OnPlayRecordFilComplete");
-				Delegate[] invocationList = playRecordFilCompleteHandler2.GetInvocationList();
+				gcloud_voice.IGCloudVoice.PlayRecordFilCompleteHandler playRecordFilCompleteHandler = (gcloud_voice.IGCloudVoice.PlayRecordFilCompleteHandler)LuaMisc.GetEventHandler(gcloudVoiceEngine, typeof(gcloud_voice.GCloudVoiceEngine), "OnPlayRecordFilComplete");
+				Delegate[] invocationList = playRecordFilCompleteHandler.GetInvocationList();
 				LuaState luaState = LuaState.Get(L);
 				for (int i = 0; i < invocationList.Length; i++)
 				{
-					playRecordFilCompleteHandler2 = (gcloud_voice.IGCloudVoice.PlayRecordFilCompleteHandler)invocationList[i];
-					LuaDelegate luaDelegate = playRecordFilCompleteHandler2.Target as LuaDelegate;
+					playRecordFilCompleteHandler = (gcloud_voice.IGCloudVoice.PlayRecordFilCompleteHandler)invocationList[i];
+					LuaDelegate luaDelegate = playRecordFilCompleteHandler.Target as LuaDelegate;
 					if (luaDelegate != null && luaDelegate.func == eventObject.func)
 					{
-						gcloudVoiceEngine.OnPlayRecordFilComplete -= playRecordFilCompleteHandler2;
+						gcloudVoiceEngine.OnPlayRecordFilComplete -= playRecordFilCompleteHandler;
 						luaState.DelayDispose(luaDelegate.func);
 						break;
 					}
@@ -1371,16 +1371,16 @@ public class gcloud_voice_GCloudVoiceEngineWrap
 			else if (eventObject.op == EventOp.Sub)
 			{
 				// Same removal rule: only one matching registration is removed per -=.
-				gcloud_voice.IGCloudVoice.SpeechToTextHandler speechToTextHandler2 = (gcloud_voice.IGCloudVoice.SpeechToTextHandler)LuaMisc.GetEventHandler(gcloudVoiceEngine, typeof(gcloud_voice.GCloudVoiceEngine), "OnSpeechToText");
-				Delegate[] invocationList = speechToTextHandler2.GetInvocationList();
+				gcloud_voice.IGCloudVoice.SpeechToTextHandler speechToTextHandler = (gcloud_voice.IGCloudVoice.SpeechToTextHandler)LuaMisc.GetEventHandler(gcloudVoiceEngine, typeof(gcloud_voice.GCloudVoiceEngine), "OnSpeechToText");
+				Delegate[] invocationList = speechToTextHandler.GetInvocationList();
 				LuaState luaState = LuaState.Get(L);
 				for (int i = 0; i < invocationList.Length; i++)
 				{
-					speechToTextHandler2 = (gcloud_voice.IGCloudVoice.SpeechToTextHandler)invocationList[i];
-					LuaDelegate luaDelegate = speechToTextHandler2.Target as LuaDelegate;
+					speechToTextHandler = (gcloud_voice.IGCloudVoice.SpeechToTextHandler)invocationList[i];
+					LuaDelegate luaDelegate = speechToTextHandler.Target as LuaDelegate;
 					if (luaDelegate != null && luaDelegate.func == eventObject.func)
 					{
-						gcloudVoiceEngine.OnSpeechToText -= speechToTextHandler2;
+						gcloudVoiceEngine.OnSpeechToText -= speechToTextHandler;
 						luaState.DelayDispose(luaDelegate.func);
 						break;
 					}
@@ -1422,16 +1422,16 @@ public class gcloud_voice_GCloudVoiceEngineWrap
 			{
 				// Same removal rule: the first match is removed, its function's disposal is
 				// deferred, and the -= reference is released either way.
-				gcloud_voice.IGCloudVoice.StatusUpdateHandler statusUpdateHandler2 = (gcloud_voice.IGCloudVoice.StatusUpdateHandler)LuaMisc.GetEventHandler(gcloudVoiceEngine, typeof(gcloud_voice.GCloudVoiceEngine), "OnStatusUpdate");
-				Delegate[] invocationList = statusUpdateHandler2.GetInvocationList();
+				gcloud_voice.IGCloudVoice.StatusUpdateHandler statusUpdateHandler = (gcloud_voice.IGCloudVoice.StatusUpdateHandler)LuaMisc.GetEventHandler(gcloudVoiceEngine, typeof(gcloud_voice.GCloudVoiceEngine), "OnStatusUpdate");
+				Delegate[] invocationList = statusUpdateHandler.GetInvocationList();
 				LuaState luaState = LuaState.Get(L);
 				for (int i = 0; i < invocationList.Length; i++)
 				{
-					statusUpdateHandler2 = (gcloud_voice.IGCloudVoice.StatusUpdateHandler)invocationList[i];
-					LuaDelegate luaDelegate = statusUpdateHandler2.Target as LuaDelegate;
+					statusUpdateHandler = (gcloud_voice.IGCloudVoice.StatusUpdateHandler)invocationList[i];
+					LuaDelegate luaDelegate = statusUpdateHandler.Target as LuaDelegate;
 					if (luaDelegate != null && luaDelegate.func == eventObject.func)
 					{
-						gcloudVoiceEngine.OnStatusUpdate -= statusUpdateHandler2;
+						gcloudVoiceEngine.OnStatusUpdate -= statusUpdateHandler;
 						luaState.DelayDispose(luaDelegate.func);
 						break;
 					}
