@@ -74,10 +74,10 @@ public class gcloud_voice_GCloudVoiceEngineWrap
 		int result;
 		try
 		{
-			int num = LuaDLL.lua_gettop(L);
+			int count = LuaDLL.lua_gettop(L);
 			// Any argument at all is rejected, so New(x) raises a Lua error rather than ignoring
 			// x.
-			if (num == 0)
+			if (count == 0)
 			{
 				gcloud_voice.GCloudVoiceEngine o = new gcloud_voice.GCloudVoiceEngine();
 				ToLua.PushObject(L, o);
@@ -133,8 +133,8 @@ public class gcloud_voice_GCloudVoiceEngineWrap
 			string openID = ToLua.CheckString(L, 4);
 			// The engine's int result code is returned to Lua unchanged, and no success check is
 			// done here. The same holds for every int-returning wrapper below.
-			int appInfo = gcloudVoiceEngine.SetAppInfo(appID, appKey, openID);
-			LuaDLL.lua_pushinteger(L, appInfo);
+			int value = gcloudVoiceEngine.SetAppInfo(appID, appKey, openID);
+			LuaDLL.lua_pushinteger(L, value);
 			result = 1;
 		}
 		catch (Exception e)
@@ -155,8 +155,8 @@ public class gcloud_voice_GCloudVoiceEngineWrap
 			// The URL is handed to the engine as given; this wrapper does not parse or validate
 			// it.
 			string server_url = ToLua.CheckString(L, 2);
-			int serverInfo = gcloudVoiceEngine.SetServerInfo(server_url);
-			LuaDLL.lua_pushinteger(L, serverInfo);
+			int value = gcloudVoiceEngine.SetServerInfo(server_url);
+			LuaDLL.lua_pushinteger(L, value);
 			result = 1;
 		}
 		catch (Exception e)
@@ -198,8 +198,8 @@ public class gcloud_voice_GCloudVoiceEngineWrap
 			// The mode must be a GCloudVoiceMode value as ToLua pushes it. Unboxing to int
 			// requires the enum's underlying type to be int.
 			gcloud_voice.GCloudVoiceMode mode = (gcloud_voice.GCloudVoiceMode)((int)ToLua.CheckObject(L, 2, typeof(gcloud_voice.GCloudVoiceMode)));
-			int mode2 = gcloudVoiceEngine.SetMode(mode);
-			LuaDLL.lua_pushinteger(L, mode2);
+			int value = gcloudVoiceEngine.SetMode(mode);
+			LuaDLL.lua_pushinteger(L, value);
 			result = 1;
 		}
 		catch (Exception e)
@@ -220,11 +220,11 @@ public class gcloud_voice_GCloudVoiceEngineWrap
 			// The buffer is read from the Lua value at index 2. The separate count at index 3 is
 			// passed through unchanged, and this wrapper does not compare it with the buffer's
 			// length.
-			byte[] array = ToLua.CheckByteBuffer(L, 2);
-			int num = (int)LuaDLL.luaL_checknumber(L, 3);
+			byte[] buffer = ToLua.CheckByteBuffer(L, 2);
+			int length = (int)LuaDLL.luaL_checknumber(L, 3);
 			// The parsed NoticeMessage is pushed as a C# object, so scripts read its fields
 			// through its own binding.
-			gcloud_voice.GCloudVoiceEngine.NoticeMessage o = gcloudVoiceEngine.NoticeMessage_ParseFrom(array, num);
+			gcloud_voice.GCloudVoiceEngine.NoticeMessage o = gcloudVoiceEngine.NoticeMessage_ParseFrom(buffer, length);
 			ToLua.PushObject(L, o);
 			result = 1;
 		}
@@ -300,11 +300,11 @@ public class gcloud_voice_GCloudVoiceEngineWrap
 		int result;
 		try
 		{
-			int num = LuaDLL.lua_gettop(L);
+			int count = LuaDLL.lua_gettop(L);
 			// Overloads are told apart by exact argument count and types, self included. The
 			// 3-value form is (engine, roomName, memberID); the 5-value form is (engine, roomName,
 			// authBuffer, memberID, timeout). Any other shape raises the error below.
-			if (num == 3 && TypeChecker.CheckTypes(L, 1, typeof(gcloud_voice.GCloudVoiceEngine), typeof(string), typeof(int)))
+			if (count == 3 && TypeChecker.CheckTypes(L, 1, typeof(gcloud_voice.GCloudVoiceEngine), typeof(string), typeof(int)))
 			{
 				// The types were already validated by CheckTypes, so the non-checking To* readers
 				// are used from here on.
@@ -317,15 +317,15 @@ public class gcloud_voice_GCloudVoiceEngineWrap
 				LuaDLL.lua_pushinteger(L, value);
 				result = 1;
 			}
-			else if (num == 5 && TypeChecker.CheckTypes(L, 1, typeof(gcloud_voice.GCloudVoiceEngine), typeof(string), typeof(string), typeof(int), typeof(int)))
+			else if (count == 5 && TypeChecker.CheckTypes(L, 1, typeof(gcloud_voice.GCloudVoiceEngine), typeof(string), typeof(string), typeof(int), typeof(int)))
 			{
-				gcloud_voice.GCloudVoiceEngine gcloudVoiceEngine2 = (gcloud_voice.GCloudVoiceEngine)ToLua.ToObject(L, 1);
-				string roomName2 = ToLua.ToString(L, 2);
+				gcloud_voice.GCloudVoiceEngine gcloudVoiceEngine = (gcloud_voice.GCloudVoiceEngine)ToLua.ToObject(L, 1);
+				string roomName = ToLua.ToString(L, 2);
 				string authBuffer = ToLua.ToString(L, 3);
-				int memberID2 = (int)LuaDLL.lua_tonumber(L, 4);
+				int memberID = (int)LuaDLL.lua_tonumber(L, 4);
 				int timeout = (int)LuaDLL.lua_tonumber(L, 5);
-				int value2 = gcloudVoiceEngine2.JoinTeamRoom(roomName2, authBuffer, memberID2, timeout);
-				LuaDLL.lua_pushinteger(L, value2);
+				int value = gcloudVoiceEngine.JoinTeamRoom(roomName, authBuffer, memberID, timeout);
+				LuaDLL.lua_pushinteger(L, value);
 				result = 1;
 			}
 			else
@@ -346,9 +346,9 @@ public class gcloud_voice_GCloudVoiceEngineWrap
 		int result;
 		try
 		{
-			int num = LuaDLL.lua_gettop(L);
+			int count = LuaDLL.lua_gettop(L);
 			// The short form is (engine, roomName, role, memberID), with the role third.
-			if (num == 4 && TypeChecker.CheckTypes(L, 1, typeof(gcloud_voice.GCloudVoiceEngine), typeof(string), typeof(gcloud_voice.GCloudVoiceRole), typeof(int)))
+			if (count == 4 && TypeChecker.CheckTypes(L, 1, typeof(gcloud_voice.GCloudVoiceEngine), typeof(string), typeof(gcloud_voice.GCloudVoiceRole), typeof(int)))
 			{
 				gcloud_voice.GCloudVoiceEngine gcloudVoiceEngine = (gcloud_voice.GCloudVoiceEngine)ToLua.ToObject(L, 1);
 				string roomName = ToLua.ToString(L, 2);
@@ -360,16 +360,16 @@ public class gcloud_voice_GCloudVoiceEngineWrap
 				LuaDLL.lua_pushinteger(L, value);
 				result = 1;
 			}
-			else if (num == 6 && TypeChecker.CheckTypes(L, 1, typeof(gcloud_voice.GCloudVoiceEngine), typeof(string), typeof(string), typeof(int), typeof(gcloud_voice.GCloudVoiceRole), typeof(int)))
+			else if (count == 6 && TypeChecker.CheckTypes(L, 1, typeof(gcloud_voice.GCloudVoiceEngine), typeof(string), typeof(string), typeof(int), typeof(gcloud_voice.GCloudVoiceRole), typeof(int)))
 			{
-				gcloud_voice.GCloudVoiceEngine gcloudVoiceEngine2 = (gcloud_voice.GCloudVoiceEngine)ToLua.ToObject(L, 1);
-				string roomName2 = ToLua.ToString(L, 2);
+				gcloud_voice.GCloudVoiceEngine gcloudVoiceEngine = (gcloud_voice.GCloudVoiceEngine)ToLua.ToObject(L, 1);
+				string roomName = ToLua.ToString(L, 2);
 				string authBuffer = ToLua.ToString(L, 3);
-				int memberID2 = (int)LuaDLL.lua_tonumber(L, 4);
-				gcloud_voice.GCloudVoiceRole role2 = (gcloud_voice.GCloudVoiceRole)((int)ToLua.ToObject(L, 5));
+				int memberID = (int)LuaDLL.lua_tonumber(L, 4);
+				gcloud_voice.GCloudVoiceRole role = (gcloud_voice.GCloudVoiceRole)((int)ToLua.ToObject(L, 5));
 				int timeout = (int)LuaDLL.lua_tonumber(L, 6);
-				int value2 = gcloudVoiceEngine2.JoinNationalRoom(roomName2, authBuffer, memberID2, role2, timeout);
-				LuaDLL.lua_pushinteger(L, value2);
+				int value = gcloudVoiceEngine.JoinNationalRoom(roomName, authBuffer, memberID, role, timeout);
+				LuaDLL.lua_pushinteger(L, value);
 				result = 1;
 			}
 			else
@@ -490,10 +490,10 @@ public class gcloud_voice_GCloudVoiceEngineWrap
 		int result;
 		try
 		{
-			int num = LuaDLL.lua_gettop(L);
+			int count = LuaDLL.lua_gettop(L);
 			// Two shapes are accepted: (engine, timeout) and (engine, authBuffer, memberID,
 			// timeout). A 3-value call matches neither and raises an error.
-			if (num == 2 && TypeChecker.CheckTypes(L, 1, typeof(gcloud_voice.GCloudVoiceEngine), typeof(int)))
+			if (count == 2 && TypeChecker.CheckTypes(L, 1, typeof(gcloud_voice.GCloudVoiceEngine), typeof(int)))
 			{
 				gcloud_voice.GCloudVoiceEngine gcloudVoiceEngine = (gcloud_voice.GCloudVoiceEngine)ToLua.ToObject(L, 1);
 				int timeout = (int)LuaDLL.lua_tonumber(L, 2);
@@ -501,14 +501,14 @@ public class gcloud_voice_GCloudVoiceEngineWrap
 				LuaDLL.lua_pushinteger(L, value);
 				result = 1;
 			}
-			else if (num == 4 && TypeChecker.CheckTypes(L, 1, typeof(gcloud_voice.GCloudVoiceEngine), typeof(string), typeof(int), typeof(int)))
+			else if (count == 4 && TypeChecker.CheckTypes(L, 1, typeof(gcloud_voice.GCloudVoiceEngine), typeof(string), typeof(int), typeof(int)))
 			{
-				gcloud_voice.GCloudVoiceEngine gcloudVoiceEngine2 = (gcloud_voice.GCloudVoiceEngine)ToLua.ToObject(L, 1);
+				gcloud_voice.GCloudVoiceEngine gcloudVoiceEngine = (gcloud_voice.GCloudVoiceEngine)ToLua.ToObject(L, 1);
 				string authBuffer = ToLua.ToString(L, 2);
 				int memberID = (int)LuaDLL.lua_tonumber(L, 3);
-				int timeout2 = (int)LuaDLL.lua_tonumber(L, 4);
-				int value2 = gcloudVoiceEngine2.ApplyMessageKey(authBuffer, memberID, timeout2);
-				LuaDLL.lua_pushinteger(L, value2);
+				int timeout = (int)LuaDLL.lua_tonumber(L, 4);
+				int value = gcloudVoiceEngine.ApplyMessageKey(authBuffer, memberID, timeout);
+				LuaDLL.lua_pushinteger(L, value);
 				result = 1;
 			}
 			else
@@ -534,8 +534,8 @@ public class gcloud_voice_GCloudVoiceEngineWrap
 			// The requested length reaches the engine after truncation to int, and no range check
 			// is done here.
 			int length = (int)LuaDLL.luaL_checknumber(L, 2);
-			int maxMessageLength = gcloudVoiceEngine.SetMaxMessageLength(length);
-			LuaDLL.lua_pushinteger(L, maxMessageLength);
+			int value = gcloudVoiceEngine.SetMaxMessageLength(length);
+			LuaDLL.lua_pushinteger(L, value);
 			result = 1;
 		}
 		catch (Exception e)
@@ -678,9 +678,9 @@ public class gcloud_voice_GCloudVoiceEngineWrap
 		int result;
 		try
 		{
-			int num = LuaDLL.lua_gettop(L);
+			int count = LuaDLL.lua_gettop(L);
 			// Short form: (engine, fileID, serial, timeout).
-			if (num == 4 && TypeChecker.CheckTypes(L, 1, typeof(gcloud_voice.GCloudVoiceEngine), typeof(string), typeof(int), typeof(int)))
+			if (count == 4 && TypeChecker.CheckTypes(L, 1, typeof(gcloud_voice.GCloudVoiceEngine), typeof(string), typeof(int), typeof(int)))
 			{
 				gcloud_voice.GCloudVoiceEngine gcloudVoiceEngine = (gcloud_voice.GCloudVoiceEngine)ToLua.ToObject(L, 1);
 				string fileID = ToLua.ToString(L, 2);
@@ -692,18 +692,18 @@ public class gcloud_voice_GCloudVoiceEngineWrap
 				LuaDLL.lua_pushinteger(L, value);
 				result = 1;
 			}
-			else if (num == 6 && TypeChecker.CheckTypes(L, 1, typeof(gcloud_voice.GCloudVoiceEngine), typeof(string), typeof(string), typeof(int), typeof(int), typeof(int)))
+			else if (count == 6 && TypeChecker.CheckTypes(L, 1, typeof(gcloud_voice.GCloudVoiceEngine), typeof(string), typeof(string), typeof(int), typeof(int), typeof(int)))
 			{
-				gcloud_voice.GCloudVoiceEngine gcloudVoiceEngine2 = (gcloud_voice.GCloudVoiceEngine)ToLua.ToObject(L, 1);
-				string fileID2 = ToLua.ToString(L, 2);
+				gcloud_voice.GCloudVoiceEngine gcloudVoiceEngine = (gcloud_voice.GCloudVoiceEngine)ToLua.ToObject(L, 1);
+				string fileID = ToLua.ToString(L, 2);
 				string text = ToLua.ToString(L, 3);
-				int serial2 = (int)LuaDLL.lua_tonumber(L, 4);
-				int timeout2 = (int)LuaDLL.lua_tonumber(L, 5);
+				int serial = (int)LuaDLL.lua_tonumber(L, 4);
+				int timeout = (int)LuaDLL.lua_tonumber(L, 5);
 				// The last argument is passed to the engine as an int, so a fractional value is
 				// truncated.
 				int foriegnLanguage = (int)LuaDLL.lua_tonumber(L, 6);
-				int value2 = gcloudVoiceEngine2.SpeechToText(fileID2, text, serial2, timeout2, foriegnLanguage);
-				LuaDLL.lua_pushinteger(L, value2);
+				int value = gcloudVoiceEngine.SpeechToText(fileID, text, serial, timeout, foriegnLanguage);
+				LuaDLL.lua_pushinteger(L, value);
 				result = 1;
 			}
 			else
@@ -854,10 +854,10 @@ public class gcloud_voice_GCloudVoiceEngineWrap
 			// durationMs is truncated element by element to int.
 			int[] durationMs = ToLua.CheckNumberArray<int>(L, 3);
 			float[] fileSize = ToLua.CheckNumberArray<float>(L, 4);
-			int fileParam = gcloudVoiceEngine.GetFileParam(file_path, durationMs, fileSize);
+			int value = gcloudVoiceEngine.GetFileParam(file_path, durationMs, fileSize);
 			// Only the engine's result code is pushed. The two arrays are not returned to Lua by
 			// this wrapper.
-			LuaDLL.lua_pushinteger(L, fileParam);
+			LuaDLL.lua_pushinteger(L, value);
 			result = 1;
 		}
 		catch (Exception e)
@@ -881,8 +881,8 @@ public class gcloud_voice_GCloudVoiceEngineWrap
 			uint msgType = (uint)LuaDLL.luaL_checknumber(L, 2);
 			uint commandID = (uint)LuaDLL.luaL_checknumber(L, 3);
 			uint callID = (uint)LuaDLL.luaL_checknumber(L, 4);
-			uint[] array = ToLua.CheckNumberArray<uint>(L, 5);
-			int value = gcloudVoiceEngine.invoke(msgType, commandID, callID, array);
+			uint[] data = ToLua.CheckNumberArray<uint>(L, 5);
+			int value = gcloudVoiceEngine.invoke(msgType, commandID, callID, data);
 			LuaDLL.lua_pushinteger(L, value);
 			result = 1;
 		}
@@ -1011,19 +1011,19 @@ public class gcloud_voice_GCloudVoiceEngineWrap
 				// its invocation list is searched for the entry whose Lua target wraps the same
 				// function the script passed. The name string must match the engine's event member
 				// exactly, because the lookup is by name.
-				gcloud_voice.IGCloudVoice.JoinRoomCompleteHandler joinRoomCompleteHandler2 = (gcloud_voice.IGCloudVoice.JoinRoomCompleteHandler)LuaMisc.GetEventHandler(gcloudVoiceEngine, typeof(gcloud_voice.GCloudVoiceEngine), "OnJoinRoomComplete");
-				Delegate[] invocationList = joinRoomCompleteHandler2.GetInvocationList();
+				gcloud_voice.IGCloudVoice.JoinRoomCompleteHandler joinRoomCompleteHandler = (gcloud_voice.IGCloudVoice.JoinRoomCompleteHandler)LuaMisc.GetEventHandler(gcloudVoiceEngine, typeof(gcloud_voice.GCloudVoiceEngine), "OnJoinRoomComplete");
+				Delegate[] invocationList = joinRoomCompleteHandler.GetInvocationList();
 				LuaState luaState = LuaState.Get(L);
 				for (int i = 0; i < invocationList.Length; i++)
 				{
-					joinRoomCompleteHandler2 = (gcloud_voice.IGCloudVoice.JoinRoomCompleteHandler)invocationList[i];
-					LuaDelegate luaDelegate = joinRoomCompleteHandler2.Target as LuaDelegate;
+					joinRoomCompleteHandler = (gcloud_voice.IGCloudVoice.JoinRoomCompleteHandler)invocationList[i];
+					LuaDelegate luaDelegate = joinRoomCompleteHandler.Target as LuaDelegate;
 					// Only the first matching entry is removed before the loop stops. A function
 					// added twice therefore stays registered once after a single -=, the same as
 					// with C# delegates.
 					if (luaDelegate != null && luaDelegate.func == eventObject.func)
 					{
-						gcloudVoiceEngine.OnJoinRoomComplete -= joinRoomCompleteHandler2;
+						gcloudVoiceEngine.OnJoinRoomComplete -= joinRoomCompleteHandler;
 						// The registered function reference is handed to DelayDispose rather than
 						// released here, so the Lua state decides when it is freed.
 						luaState.DelayDispose(luaDelegate.func);
@@ -1070,16 +1070,16 @@ public class gcloud_voice_GCloudVoiceEngineWrap
 			}
 			else if (eventObject.op == EventOp.Sub)
 			{
-				gcloud_voice.IGCloudVoice.QuitRoomCompleteHandler quitRoomCompleteHandler2 = (gcloud_voice.IGCloudVoice.QuitRoomCompleteHandler)LuaMisc.GetEventHandler(gcloudVoiceEngine, typeof(gcloud_voice.GCloudVoiceEngine), "OnQuitRoomComplete");
-				Delegate[] invocationList = quitRoomCompleteHandler2.GetInvocationList();
+				gcloud_voice.IGCloudVoice.QuitRoomCompleteHandler quitRoomCompleteHandler = (gcloud_voice.IGCloudVoice.QuitRoomCompleteHandler)LuaMisc.GetEventHandler(gcloudVoiceEngine, typeof(gcloud_voice.GCloudVoiceEngine), "OnQuitRoomComplete");
+				Delegate[] invocationList = quitRoomCompleteHandler.GetInvocationList();
 				LuaState luaState = LuaState.Get(L);
 				for (int i = 0; i < invocationList.Length; i++)
 				{
-					quitRoomCompleteHandler2 = (gcloud_voice.IGCloudVoice.QuitRoomCompleteHandler)invocationList[i];
-					LuaDelegate luaDelegate = quitRoomCompleteHandler2.Target as LuaDelegate;
+					quitRoomCompleteHandler = (gcloud_voice.IGCloudVoice.QuitRoomCompleteHandler)invocationList[i];
+					LuaDelegate luaDelegate = quitRoomCompleteHandler.Target as LuaDelegate;
 					if (luaDelegate != null && luaDelegate.func == eventObject.func)
 					{
-						gcloudVoiceEngine.OnQuitRoomComplete -= quitRoomCompleteHandler2;
+						gcloudVoiceEngine.OnQuitRoomComplete -= quitRoomCompleteHandler;
 						luaState.DelayDispose(luaDelegate.func);
 						break;
 					}
@@ -1121,16 +1121,16 @@ public class gcloud_voice_GCloudVoiceEngineWrap
 			}
 			else if (eventObject.op == EventOp.Sub)
 			{
-				gcloud_voice.IGCloudVoice.MemberVoiceHandler memberVoiceHandler2 = (gcloud_voice.IGCloudVoice.MemberVoiceHandler)LuaMisc.GetEventHandler(gcloudVoiceEngine, typeof(gcloud_voice.GCloudVoiceEngine), "OnMemberVoice");
-				Delegate[] invocationList = memberVoiceHandler2.GetInvocationList();
+				gcloud_voice.IGCloudVoice.MemberVoiceHandler memberVoiceHandler = (gcloud_voice.IGCloudVoice.MemberVoiceHandler)LuaMisc.GetEventHandler(gcloudVoiceEngine, typeof(gcloud_voice.GCloudVoiceEngine), "OnMemberVoice");
+				Delegate[] invocationList = memberVoiceHandler.GetInvocationList();
 				LuaState luaState = LuaState.Get(L);
 				for (int i = 0; i < invocationList.Length; i++)
 				{
-					memberVoiceHandler2 = (gcloud_voice.IGCloudVoice.MemberVoiceHandler)invocationList[i];
-					LuaDelegate luaDelegate = memberVoiceHandler2.Target as LuaDelegate;
+					memberVoiceHandler = (gcloud_voice.IGCloudVoice.MemberVoiceHandler)invocationList[i];
+					LuaDelegate luaDelegate = memberVoiceHandler.Target as LuaDelegate;
 					if (luaDelegate != null && luaDelegate.func == eventObject.func)
 					{
-						gcloudVoiceEngine.OnMemberVoice -= memberVoiceHandler2;
+						gcloudVoiceEngine.OnMemberVoice -= memberVoiceHandler;
 						luaState.DelayDispose(luaDelegate.func);
 						break;
 					}
@@ -1170,16 +1170,16 @@ public class gcloud_voice_GCloudVoiceEngineWrap
 			}
 			else if (eventObject.op == EventOp.Sub)
 			{
-				gcloud_voice.IGCloudVoice.ApplyMessageKeyCompleteHandler applyMessageKeyCompleteHandler2 = (gcloud_voice.IGCloudVoice.ApplyMessageKeyCompleteHandler)LuaMisc.GetEventHandler(gcloudVoiceEngine, typeof(gcloud_voice.GCloudVoiceEngine), "OnApplyMessageKeyComplete");
-				Delegate[] invocationList = applyMessageKeyCompleteHandler2.GetInvocationList();
+				gcloud_voice.IGCloudVoice.ApplyMessageKeyCompleteHandler applyMessageKeyCompleteHandler = (gcloud_voice.IGCloudVoice.ApplyMessageKeyCompleteHandler)LuaMisc.GetEventHandler(gcloudVoiceEngine, typeof(gcloud_voice.GCloudVoiceEngine), "OnApplyMessageKeyComplete");
+				Delegate[] invocationList = applyMessageKeyCompleteHandler.GetInvocationList();
 				LuaState luaState = LuaState.Get(L);
 				for (int i = 0; i < invocationList.Length; i++)
 				{
-					applyMessageKeyCompleteHandler2 = (gcloud_voice.IGCloudVoice.ApplyMessageKeyCompleteHandler)invocationList[i];
-					LuaDelegate luaDelegate = applyMessageKeyCompleteHandler2.Target as LuaDelegate;
+					applyMessageKeyCompleteHandler = (gcloud_voice.IGCloudVoice.ApplyMessageKeyCompleteHandler)invocationList[i];
+					LuaDelegate luaDelegate = applyMessageKeyCompleteHandler.Target as LuaDelegate;
 					if (luaDelegate != null && luaDelegate.func == eventObject.func)
 					{
-						gcloudVoiceEngine.OnApplyMessageKeyComplete -= applyMessageKeyCompleteHandler2;
+						gcloudVoiceEngine.OnApplyMessageKeyComplete -= applyMessageKeyCompleteHandler;
 						luaState.DelayDispose(luaDelegate.func);
 						break;
 					}
@@ -1221,16 +1221,16 @@ public class gcloud_voice_GCloudVoiceEngineWrap
 			{
 				// The name string must match the engine member exactly, as written, for the
 				// by-name lookup to find the event.
-				gcloud_voice.IGCloudVoice.UploadReccordFileCompleteHandler uploadReccordFileCompleteHandler2 = (gcloud_voice.IGCloudVoice.UploadReccordFileCompleteHandler)LuaMisc.GetEventHandler(gcloudVoiceEngine, typeof(gcloud_voice.GCloudVoiceEngine), "OnUploadReccordFileComplete");
-				Delegate[] invocationList = uploadReccordFileCompleteHandler2.GetInvocationList();
+				gcloud_voice.IGCloudVoice.UploadReccordFileCompleteHandler uploadReccordFileCompleteHandler = (gcloud_voice.IGCloudVoice.UploadReccordFileCompleteHandler)LuaMisc.GetEventHandler(gcloudVoiceEngine, typeof(gcloud_voice.GCloudVoiceEngine), "OnUploadReccordFileComplete");
+				Delegate[] invocationList = uploadReccordFileCompleteHandler.GetInvocationList();
 				LuaState luaState = LuaState.Get(L);
 				for (int i = 0; i < invocationList.Length; i++)
 				{
-					uploadReccordFileCompleteHandler2 = (gcloud_voice.IGCloudVoice.UploadReccordFileCompleteHandler)invocationList[i];
-					LuaDelegate luaDelegate = uploadReccordFileCompleteHandler2.Target as LuaDelegate;
+					uploadReccordFileCompleteHandler = (gcloud_voice.IGCloudVoice.UploadReccordFileCompleteHandler)invocationList[i];
+					LuaDelegate luaDelegate = uploadReccordFileCompleteHandler.Target as LuaDelegate;
 					if (luaDelegate != null && luaDelegate.func == eventObject.func)
 					{
-						gcloudVoiceEngine.OnUploadReccordFileComplete -= uploadReccordFileCompleteHandler2;
+						gcloudVoiceEngine.OnUploadReccordFileComplete -= uploadReccordFileCompleteHandler;
 						luaState.DelayDispose(luaDelegate.func);
 						break;
 					}
@@ -1270,16 +1270,16 @@ public class gcloud_voice_GCloudVoiceEngineWrap
 			}
 			else if (eventObject.op == EventOp.Sub)
 			{
-				gcloud_voice.IGCloudVoice.DownloadRecordFileCompleteHandler downloadRecordFileCompleteHandler2 = (gcloud_voice.IGCloudVoice.DownloadRecordFileCompleteHandler)LuaMisc.GetEventHandler(gcloudVoiceEngine, typeof(gcloud_voice.GCloudVoiceEngine), "OnDownloadRecordFileComplete");
-				Delegate[] invocationList = downloadRecordFileCompleteHandler2.GetInvocationList();
+				gcloud_voice.IGCloudVoice.DownloadRecordFileCompleteHandler downloadRecordFileCompleteHandler = (gcloud_voice.IGCloudVoice.DownloadRecordFileCompleteHandler)LuaMisc.GetEventHandler(gcloudVoiceEngine, typeof(gcloud_voice.GCloudVoiceEngine), "OnDownloadRecordFileComplete");
+				Delegate[] invocationList = downloadRecordFileCompleteHandler.GetInvocationList();
 				LuaState luaState = LuaState.Get(L);
 				for (int i = 0; i < invocationList.Length; i++)
 				{
-					downloadRecordFileCompleteHandler2 = (gcloud_voice.IGCloudVoice.DownloadRecordFileCompleteHandler)invocationList[i];
-					LuaDelegate luaDelegate = downloadRecordFileCompleteHandler2.Target as LuaDelegate;
+					downloadRecordFileCompleteHandler = (gcloud_voice.IGCloudVoice.DownloadRecordFileCompleteHandler)invocationList[i];
+					LuaDelegate luaDelegate = downloadRecordFileCompleteHandler.Target as LuaDelegate;
 					if (luaDelegate != null && luaDelegate.func == eventObject.func)
 					{
-						gcloudVoiceEngine.OnDownloadRecordFileComplete -= downloadRecordFileCompleteHandler2;
+						gcloudVoiceEngine.OnDownloadRecordFileComplete -= downloadRecordFileCompleteHandler;
 						luaState.DelayDispose(luaDelegate.func);
 						break;
 					}
@@ -1321,16 +1321,16 @@ public class gcloud_voice_GCloudVoiceEngineWrap
 			{
 				// Looked up by the exact member name OnPlayRecordFilComplete. Renaming the event
 				// on the engine would break this lookup at run time, not at compile time.
-				gcloud_voice.IGCloudVoice.PlayRecordFilCompleteHandler playRecordFilCompleteHandler2 = (gcloud_voice.IGCloudVoice.PlayRecordFilCompleteHandler)LuaMisc.GetEventHandler(gcloudVoiceEngine, typeof(gcloud_voice.GCloudVoiceEngine), "OnPlayRecordFilComplete");
-				Delegate[] invocationList = playRecordFilCompleteHandler2.GetInvocationList();
+				gcloud_voice.IGCloudVoice.PlayRecordFilCompleteHandler playRecordFilCompleteHandler = (gcloud_voice.IGCloudVoice.PlayRecordFilCompleteHandler)LuaMisc.GetEventHandler(gcloudVoiceEngine, typeof(gcloud_voice.GCloudVoiceEngine), "OnPlayRecordFilComplete");
+				Delegate[] invocationList = playRecordFilCompleteHandler.GetInvocationList();
 				LuaState luaState = LuaState.Get(L);
 				for (int i = 0; i < invocationList.Length; i++)
 				{
-					playRecordFilCompleteHandler2 = (gcloud_voice.IGCloudVoice.PlayRecordFilCompleteHandler)invocationList[i];
-					LuaDelegate luaDelegate = playRecordFilCompleteHandler2.Target as LuaDelegate;
+					playRecordFilCompleteHandler = (gcloud_voice.IGCloudVoice.PlayRecordFilCompleteHandler)invocationList[i];
+					LuaDelegate luaDelegate = playRecordFilCompleteHandler.Target as LuaDelegate;
 					if (luaDelegate != null && luaDelegate.func == eventObject.func)
 					{
-						gcloudVoiceEngine.OnPlayRecordFilComplete -= playRecordFilCompleteHandler2;
+						gcloudVoiceEngine.OnPlayRecordFilComplete -= playRecordFilCompleteHandler;
 						luaState.DelayDispose(luaDelegate.func);
 						break;
 					}
@@ -1371,16 +1371,16 @@ public class gcloud_voice_GCloudVoiceEngineWrap
 			else if (eventObject.op == EventOp.Sub)
 			{
 				// Same removal rule: only one matching registration is removed per -=.
-				gcloud_voice.IGCloudVoice.SpeechToTextHandler speechToTextHandler2 = (gcloud_voice.IGCloudVoice.SpeechToTextHandler)LuaMisc.GetEventHandler(gcloudVoiceEngine, typeof(gcloud_voice.GCloudVoiceEngine), "OnSpeechToText");
-				Delegate[] invocationList = speechToTextHandler2.GetInvocationList();
+				gcloud_voice.IGCloudVoice.SpeechToTextHandler speechToTextHandler = (gcloud_voice.IGCloudVoice.SpeechToTextHandler)LuaMisc.GetEventHandler(gcloudVoiceEngine, typeof(gcloud_voice.GCloudVoiceEngine), "OnSpeechToText");
+				Delegate[] invocationList = speechToTextHandler.GetInvocationList();
 				LuaState luaState = LuaState.Get(L);
 				for (int i = 0; i < invocationList.Length; i++)
 				{
-					speechToTextHandler2 = (gcloud_voice.IGCloudVoice.SpeechToTextHandler)invocationList[i];
-					LuaDelegate luaDelegate = speechToTextHandler2.Target as LuaDelegate;
+					speechToTextHandler = (gcloud_voice.IGCloudVoice.SpeechToTextHandler)invocationList[i];
+					LuaDelegate luaDelegate = speechToTextHandler.Target as LuaDelegate;
 					if (luaDelegate != null && luaDelegate.func == eventObject.func)
 					{
-						gcloudVoiceEngine.OnSpeechToText -= speechToTextHandler2;
+						gcloudVoiceEngine.OnSpeechToText -= speechToTextHandler;
 						luaState.DelayDispose(luaDelegate.func);
 						break;
 					}
@@ -1422,16 +1422,16 @@ public class gcloud_voice_GCloudVoiceEngineWrap
 			{
 				// Same removal rule: the first match is removed, its function's disposal is
 				// deferred, and the -= reference is released either way.
-				gcloud_voice.IGCloudVoice.StatusUpdateHandler statusUpdateHandler2 = (gcloud_voice.IGCloudVoice.StatusUpdateHandler)LuaMisc.GetEventHandler(gcloudVoiceEngine, typeof(gcloud_voice.GCloudVoiceEngine), "OnStatusUpdate");
-				Delegate[] invocationList = statusUpdateHandler2.GetInvocationList();
+				gcloud_voice.IGCloudVoice.StatusUpdateHandler statusUpdateHandler = (gcloud_voice.IGCloudVoice.StatusUpdateHandler)LuaMisc.GetEventHandler(gcloudVoiceEngine, typeof(gcloud_voice.GCloudVoiceEngine), "OnStatusUpdate");
+				Delegate[] invocationList = statusUpdateHandler.GetInvocationList();
 				LuaState luaState = LuaState.Get(L);
 				for (int i = 0; i < invocationList.Length; i++)
 				{
-					statusUpdateHandler2 = (gcloud_voice.IGCloudVoice.StatusUpdateHandler)invocationList[i];
-					LuaDelegate luaDelegate = statusUpdateHandler2.Target as LuaDelegate;
+					statusUpdateHandler = (gcloud_voice.IGCloudVoice.StatusUpdateHandler)invocationList[i];
+					LuaDelegate luaDelegate = statusUpdateHandler.Target as LuaDelegate;
 					if (luaDelegate != null && luaDelegate.func == eventObject.func)
 					{
-						gcloudVoiceEngine.OnStatusUpdate -= statusUpdateHandler2;
+						gcloudVoiceEngine.OnStatusUpdate -= statusUpdateHandler;
 						luaState.DelayDispose(luaDelegate.func);
 						break;
 					}
