@@ -18,7 +18,7 @@ public class AssetBundleInfo
         AssetType_Movie
     }
 
-    public delegate void LoadComplete(AssetBundleInfo assetSO);
+    public delegate void LoadComplete(AssetBundleInfo assetInfo);
 
 
     //-------------------------资源信息
@@ -252,7 +252,7 @@ public class AssetBundleInfo
             if (result == null)
                 return null;
 
-            UnityEngine.Object go = GameObject.Instantiate(result) as UnityEngine.Object;
+            UnityEngine.Object go = GameObject.Instantiate(result);
             // Unity appends "(Clone)" to copies. This restores the source name.
             go.name = result.name;
             return go;
@@ -294,8 +294,7 @@ public class AssetBundleInfo
                 return null;
             }
 
-            UnityEngine.Object result = assetBundle.Load(name);
-            return result;
+            return assetBundle.Load(name);
         }
         catch (OutOfMemoryException ex)
         {
@@ -322,8 +321,7 @@ public class AssetBundleInfo
                 return null;
             }
 
-            UnityEngine.Object result = assetBundle.Load(name, type);
-            return result;
+            return assetBundle.Load(name, type);
         }
         catch (OutOfMemoryException ex)
         {
