@@ -334,7 +334,7 @@ public class AssetBundleManager : MonoBehaviour
         }
 
         int level = -1;
-        AssetBundleInfo temp = null;
+        AssetBundleInfo nextAsset = null;
         int count = mAssets.Count;
         for (int i = 0; i < count; ++i)
         {
@@ -344,21 +344,21 @@ public class AssetBundleManager : MonoBehaviour
             if (!mCurAssets.Contains(assetInfo) && (int)assetInfo.assetQualityLevel > level)
             {
                 level = (int)assetInfo.assetQualityLevel;
-                temp = assetInfo;
+                nextAsset = assetInfo;
             }
         }
 
         mDownloadedSize += asset.size / 1024.0f;
 
 
-        if (temp != null)
+        if (nextAsset != null)
         {
             // Only one new download starts per completion.
-            if (mCurAssets.Count < mMaxCount && !mCurAssets.Contains(temp))
+            if (mCurAssets.Count < mMaxCount && !mCurAssets.Contains(nextAsset))
             {
-                mCurAssets.Add(temp);
-                mCurrentAsset = temp;
-                temp.BeginDownLoad(2);
+                mCurAssets.Add(nextAsset);
+                mCurrentAsset = nextAsset;
+                nextAsset.BeginDownLoad(2);
             }
         }
         else
