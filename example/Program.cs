@@ -74,7 +74,7 @@ static class Program
             {
                 string[] tables = { AssetPathSetting.ITEM_RES_CONFIG_NAME, AssetPathSetting.EFFECT_RES_CONFIG_NAME, AssetPathSetting.UI_RES_CONFIG_NAME, AssetPathSetting.CHARACTER_RES_CONFIG_NAME };
                 Console.WriteLine("bundle mode: resource configs " + string.Join(", ", tables.Where(t => configs.GetConfig(t) != null)) + "; font " + (configs.font != null ? configs.font.name : "none"));
-                Console.WriteLine("bundles loaded: " + AssetBundleManager.instance.UnLoadAssets().Split('\n')[0]);
+                Console.WriteLine("bundles loaded: " + AssetBundleManager.instance.ListLoadedAssets().Split('\n')[0]);
                 foreach (string line in BuildCharacters()) Console.WriteLine(line);
             }
             Application.Quit();

@@ -95,7 +95,7 @@ public class AssetBundleManager : MonoBehaviour
         }
     }
 
-    public string UnLoadAssets()
+    public string ListLoadedAssets()
     {
         string ret = string.Empty;
         for(int i = 0; i < mDownloadedAssets.Count; i++)

@@ -107,11 +107,11 @@ public class AssetBundleTests
             Assert.Null(unlisted.mainAsset);
 
             a.refCount--;
-            Assert.Contains("a.assetbundle\n", w.Manager.UnLoadAssets());
+            Assert.Contains("a.assetbundle\n", w.Manager.ListLoadedAssets());
             w.Frames(5);
             Assert.Null(a.url);
             Assert.False(a.isDone);
-            Assert.StartsWith("none.assetbundle\nc.assetbundle\nb.assetbundle\nSpecial effect cache", w.Manager.UnLoadAssets());
+            Assert.StartsWith("none.assetbundle\nc.assetbundle\nb.assetbundle\nSpecial effect cache", w.Manager.ListLoadedAssets());
 
             // A reset while its download runs stops that download: no bundle comes in afterwards.
             w.Add("d.assetbundle", "d.txt", "text d");
@@ -266,7 +266,7 @@ public class AssetBundleTests
             Dictionary<string, List<GameObject>> pool = Singleton<ResourceManager>.Instance.EffectPool.prefabPools;
             Assert.Equal(new[] { "fx_a", "fx_b" }, pool.Keys.OrderBy(k => k));
             Assert.False(pool["fx_a"][0].activeSelf);
-            Assert.Contains("Special effect cache \nfx_a\nfx_b\n", w.Manager.UnLoadAssets());
+            Assert.Contains("Special effect cache \nfx_a\nfx_b\n", w.Manager.ListLoadedAssets());
         }
     }
 }

@@ -59,7 +59,7 @@ public class CharacterBuilderTests
             GameObject guard = first.Generate();
             Material material = Dressed(guard, "guard");
             w.Frames(20);
-            Assert.DoesNotContain("Character/guard", w.Manager.UnLoadAssets());
+            Assert.DoesNotContain("Character/guard", w.Manager.ListLoadedAssets());
 
             // The bundles are unloaded: the second builder is done at once from the cache.
             NPCBuilder second = new NPCBuilder();

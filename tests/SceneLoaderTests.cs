@@ -31,7 +31,7 @@ public class SceneLoaderTests
             SceneLoader loader = new SceneLoader();
             List<string> steps = new List<string>();
             loader.OnStartLoadEmptyHandler = () => steps.Add("empty");
-            loader.OnLoadLevelCompleteHandler = () => steps.Add("level " + loader.progress.ToString("0.00") + " " + w.Manager.UnLoadAssets().Contains("tree"));
+            loader.OnLoadLevelCompleteHandler = () => steps.Add("level " + loader.progress.ToString("0.00") + " " + w.Manager.ListLoadedAssets().Contains("tree"));
             loader.Start("town");
             loader.OnUpdate();
             Assert.Equal(new[] { "empty" }, steps);
@@ -52,7 +52,7 @@ public class SceneLoaderTests
 
             loader.OnUpdate();
             w.Frames(10);
-            Assert.DoesNotContain("tree", w.Manager.UnLoadAssets());
+            Assert.DoesNotContain("tree", w.Manager.ListLoadedAssets());
             loader.OnUpdate();
             Assert.Equal(2, steps.Count);
             Assert.Empty(w.World.Errors.FindAll(e => !e.EndsWith(".assetbundle")));
