@@ -27,7 +27,6 @@ public class AssetLoader
     /// </summary>
     public string GetBasePath(AssetSource sourceType)
     {
-        string ret = string.Empty;
         switch (sourceType)
         {
             case AssetSource.Cache:
