@@ -22,10 +22,10 @@ public class ItemDataManager : Singleton<ItemDataManager>
 
     protected void ParseResource()
     {
-        var animConfig = Singleton<ResourceConfigManager>.Instance.GetConfig(AssetPathSetting.ITEM_RES_CONFIG_NAME);
-        if (animConfig != null)
+        var itemConfig = Singleton<ResourceConfigManager>.Instance.GetConfig(AssetPathSetting.ITEM_RES_CONFIG_NAME);
+        if (itemConfig != null)
         {
-            data = LitJson.JsonMapper.ToObject<ItemData>(animConfig.content);
+            data = LitJson.JsonMapper.ToObject<ItemData>(itemConfig.content);
         }
     }
 }

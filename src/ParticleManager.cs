@@ -24,10 +24,10 @@ public class ParticleManager : Singleton<ParticleManager>
 
     protected void ParseParticleResource()
     {
-        var animConfig = Singleton<ResourceConfigManager>.Instance.GetConfig(AssetPathSetting.EFFECT_RES_CONFIG_NAME);
-        if (animConfig != null)
+        var effectConfig = Singleton<ResourceConfigManager>.Instance.GetConfig(AssetPathSetting.EFFECT_RES_CONFIG_NAME);
+        if (effectConfig != null)
         {
-            mParticleData = LitJson.JsonMapper.ToObject<ParticleData>(animConfig.content);
+            mParticleData = LitJson.JsonMapper.ToObject<ParticleData>(effectConfig.content);
         }
     }
 }
