@@ -48,9 +48,9 @@ public class ResourceConfigManager : Singleton<ResourceConfigManager>
         {
             if (ConfigManager.preLoader.Resource[i].name == "Font")
             {
-                AssetBundleInfo mbundle = AssetBundleManager.instance.GetAsset(ConfigManager.preLoader.Resource[i].url, mBatch.AssetComplete, AssetQuality.High, false, true, null);
+                AssetBundleInfo fontBundle = AssetBundleManager.instance.GetAsset(ConfigManager.preLoader.Resource[i].url, mBatch.AssetComplete, AssetQuality.High, false, true, null);
                 mBatch.url = ConfigManager.preLoader.Resource[i].url;
-                mBatch.SetAsset(mbundle);
+                mBatch.SetAsset(fontBundle);
                 continue;
             }
             AssetBundleManager.instance.AddAsset2Batch(mBatch, ConfigManager.preLoader.Resource[i].url, AssetQuality.High, true);
