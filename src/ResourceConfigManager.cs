@@ -29,7 +29,7 @@ public class ResourceConfigManager : Singleton<ResourceConfigManager>
 		}
 		progress = Client.loadView.ProgressValue + 10;
 		Client.loadView.setProgress(progress);
-		m_configAsset = AssetBundleManager.instance.GetAsset("GlobalConfig.assetbundle", OnConfigLoadComplete, AssetQuality.Plain, false, false, null);
+		m_configAsset = AssetBundleManager.instance.GetAsset(AssetPathSetting.GLOBLE_CONFIG_RES_NAME, OnConfigLoadComplete, AssetQuality.Plain, false, false, null);
 
     }
 
