@@ -26,7 +26,7 @@ public class ResourceManager : Singleton<ResourceManager>
     /// Starts loading an effect bundle together with the bundles that the Effect table lists for it
     /// (by the bundle's name); handler gets the group once all are done.
     /// </summary>
-    public void LoadEffectAsyn(string url, AssetBundleDep.AssetCollectDepComplete handler, out AssetBundleDep assetBundle)
+    public void LoadEffectAsyn(string url, AssetBundleDep.AssetCollectDepComplete handler, out AssetBundleDep assetDep)
     {
         List<string> deps = null;
         ParticleResourceData data = Singleton<ParticleManager>.Instance.GetParticleResourceData(Path.GetFileNameWithoutExtension(url));
@@ -34,7 +34,7 @@ public class ResourceManager : Singleton<ResourceManager>
         {
             deps = new List<string>(data.deps);
         }
-        assetBundle = AssetBundleManager.instance.GetCollectDepAsset(url, deps, handler, AssetQuality.High);
+        assetDep = AssetBundleManager.instance.GetCollectDepAsset(url, deps, handler, AssetQuality.High);
     }
 
     /// <summary>

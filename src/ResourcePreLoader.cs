@@ -7,7 +7,7 @@ public class ResourcePreLoader
     public CallBack loadcomplete;
     private ResourcePreLoaderType _type;
 	public List<string> resPaths = new List<string>();
-	private AssetBundleDep m_assetBundle;
+	private AssetBundleDep m_assetDep;
 
 	public ResourcePreLoader(ResourcePreLoaderType type)
     {
@@ -36,7 +36,7 @@ public class ResourcePreLoader
 		switch(_type)
 		{
 			case ResourcePreLoaderType.Effect:
-				Singleton<ResourceManager>.Instance.LoadEffectAsyn(uri, LoadEffectComplete, out m_assetBundle);
+				Singleton<ResourceManager>.Instance.LoadEffectAsyn(uri, LoadEffectComplete, out m_assetDep);
 			break;
 		}
        
@@ -44,10 +44,10 @@ public class ResourcePreLoader
 
     public void Dispose()
     {
-		if (m_assetBundle != null)
+		if (m_assetDep != null)
 		{
 			if (_type == ResourcePreLoaderType.Effect)
-				m_assetBundle.mLoadedCompleteHandler = Singleton<ResourceManager>.Instance.LoadResourceComplete;
+				m_assetDep.mLoadedCompleteHandler = Singleton<ResourceManager>.Instance.LoadResourceComplete;
 		}		
         loadcomplete = null;
     }
@@ -57,13 +57,13 @@ public class ResourcePreLoader
 	{
 		if (assetDep == null || !assetDep.isDone || assetDep.error || assetDep.GetAsset() == null)
 		{
-			m_assetBundle = null;
+			m_assetDep = null;
 			Load();
 			return;
 		}
 
 		Singleton<ResourceManager>.Instance.LoadResourceComplete(assetDep);
-		m_assetBundle = null;
+		m_assetDep = null;
 
 		Load();
 	}
