@@ -55,7 +55,7 @@ public class TextureManager : Singleton<TextureManager> {
                 {
                     refCountMap[path]++;
                 }
-                AssetBundleInfo assetInfo = AssetBundleManager.instance.GetAsset(
+                AssetBundleManager.instance.GetAsset(
                         path, OnLoadComplete, AssetQuality.Plain, allowAssetNotFound, false,
                         new LoadUITexture_assetParams(texture, isMf, autoDispose));
             }
