@@ -29,7 +29,7 @@ public class ResourceConfigManager : Singleton<ResourceConfigManager>
 		}
 		progress = Client.loadView.ProgressValue + 10;
 		Client.loadView.setProgress(progress);
-		m_configAsset = AssetBundleManager.instance.GetAsset("GlobalConfig.assetbundle", OnConfigLoadComplete, AssetQuality.Plain, false, false, null);
+		m_configAsset = AssetBundleManager.instance.GetAsset(AssetPathSetting.GLOBLE_CONFIG_RES_NAME, OnConfigLoadComplete, AssetQuality.Plain, false, false, null);
 
     }
 
@@ -48,9 +48,9 @@ public class ResourceConfigManager : Singleton<ResourceConfigManager>
         {
             if (ConfigManager.preLoader.Resource[i].name == "Font")
             {
-                AssetBundleInfo mbundle = AssetBundleManager.instance.GetAsset(ConfigManager.preLoader.Resource[i].url, mBatch.AssetComplete, AssetQuality.High, false, true, null);
+                AssetBundleInfo fontBundle = AssetBundleManager.instance.GetAsset(ConfigManager.preLoader.Resource[i].url, mBatch.AssetComplete, AssetQuality.High, false, true, null);
                 mBatch.url = ConfigManager.preLoader.Resource[i].url;
-                mBatch.SetAsset(mbundle);
+                mBatch.SetAsset(fontBundle);
                 continue;
             }
             AssetBundleManager.instance.AddAsset2Batch(mBatch, ConfigManager.preLoader.Resource[i].url, AssetQuality.High, true);
