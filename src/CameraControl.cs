@@ -97,7 +97,7 @@ public class CameraControl : MonoBehaviour
 	/// Runs from OnEnable, so re-enabling clears every motion flag except m_defaultMotion and
 	/// resets the scene bounds to 0..100 on x and z.
 	/// </summary>
-	public void Intialize()
+	public void Initialize()
 	{
 		m_camera = GetComponent<Camera>();
 
@@ -113,7 +113,7 @@ public class CameraControl : MonoBehaviour
 		m_motionList.Clear();
 		// One slot per motion index. SetMotion and GetMotion ignore any CAMERA_MOTION whose int
 		// value falls outside 0..3.
-		int motionNum = 4;
+		int motionNum = (int)CAMERA_MOTION.END;
 		for (int motionIdx = 0; motionIdx < motionNum; motionIdx++)
 		{
 			m_motionList.Add(false);
@@ -216,7 +216,6 @@ public class CameraControl : MonoBehaviour
 	void _UpdateScrollFollow()
 	{
 		Vector3 newPos = GetGoalPosition();
-		float backUpDx = newPos.x;
 
 		Vector3 curPos = transform.position;
 
@@ -255,8 +254,7 @@ public class CameraControl : MonoBehaviour
 		int type = (int)motionType;
 		if (type < 0 || type >= m_motionList.Count)
 			return false;
-		bool state = m_motionList[type];
-		return state;
+		return m_motionList[type];
 	}
 
 	//权宜之计
@@ -265,7 +263,7 @@ public class CameraControl : MonoBehaviour
 
 	void OnEnable()
 	{
-		Intialize();
+		Initialize();
 	}
 	void OnDestroy()
 	{
@@ -282,7 +280,7 @@ public class CameraControl : MonoBehaviour
 		if (m_moveArea == FOCUS_AREA.CIRCLE)
 		{
 			float curRadius = Vector2.Distance(m_clampedNDSPos, m_ndsCenter);
-			float halfWidth = (float)Screen.width * 0.5f;
+			float halfWidth = Screen.width * 0.5f;
 			float checkRadius = m_moveAreaInnerRadius / halfWidth;
 
 			if (curRadius <= checkRadius)
@@ -299,8 +297,8 @@ public class CameraControl : MonoBehaviour
 			float deltaX = m_clampedNDSPos.x;
 			float deltaY = m_clampedNDSPos.y;
 
-			float checkX = m_moveAreaWidth * 0.5f / ((float)Screen.width * 0.5f);
-			float checkY = m_moveAreaHeight * 0.5f / ((float)Screen.height * 0.5f);
+			float checkX = m_moveAreaWidth * 0.5f / (Screen.width * 0.5f);
+			float checkY = m_moveAreaHeight * 0.5f / (Screen.height * 0.5f);
 			if (Mathf.Abs(deltaX) > checkX || Mathf.Abs(deltaY) > checkY)
 			{
 				isInside = false;
@@ -535,8 +533,6 @@ public class CameraControl : MonoBehaviour
 		// 32 segments of 2π/32 ≈ 0.196 rad each. Segment i joins angle i to i+1, and the last one
 		// closes back to 0.
 		m_deltaSegAngle = 2 * Mathf.PI / m_cycleSegment;
-
-		float bound = (2.0f * Mathf.PI / m_cycleSegment);
 
 		for (int i = 0; i < m_cycleSegment; i++)
 		{
