@@ -90,9 +90,9 @@ public class CameraFollow : MonoBehaviour
 
         float deltaRatio = UnityEngine.Time.deltaTime / dis;
 
-        float chasepossiblity = deltaRatio * m_followPositionSpeed;
+        float chaseFactor = deltaRatio * m_followPositionSpeed;
 
-        transform.position = Vector3.Slerp(transform.position, m_lookPos,chasepossiblity);
+        transform.position = Vector3.Slerp(transform.position, m_lookPos,chaseFactor);
 
 
     }
@@ -121,14 +121,12 @@ public class CameraFollow : MonoBehaviour
 
         float deltaRatio = UnityEngine.Time.deltaTime / angle;
 
-        float chasepossiblity = deltaRatio * m_followRotationSpeed;
+        float chaseFactor = deltaRatio * m_followRotationSpeed;
 
-        transform.rotation = UnityEngine.Quaternion.Slerp(transform.rotation, m_targetCameraRotation, chasepossiblity);
+        transform.rotation = UnityEngine.Quaternion.Slerp(transform.rotation, m_targetCameraRotation, chaseFactor);
         // Field of view eases only on frames where the rotation still differs from the goal. The
         // camera field must be assigned.
-        float fID = Mathf.Lerp(camera.fieldOfView, DefaultFieldofView, UnityEngine.Time.deltaTime * m_followfieldSpeed); ;
-      
-         camera.fieldOfView = fID;
+        camera.fieldOfView = Mathf.Lerp(camera.fieldOfView, DefaultFieldofView, UnityEngine.Time.deltaTime * m_followfieldSpeed);
     }
 
     void LookAtTarget()

@@ -170,8 +170,7 @@ public class PerformanceCameraFollow : MonoBehaviour
 		transform.rotation = Quaternion.Slerp(transform.rotation,m_targetCameraRotation,fSpeedFactor);
 		// The field of view eases back toward DefaultFieldofView only on frames where a rotation
 		// remains.
-		float _field = Mathf.Lerp(camera.fieldOfView, DefaultFieldofView, Time.deltaTime * m_followfieldSpeed);
-		camera.fieldOfView = _field;
+		camera.fieldOfView = Mathf.Lerp(camera.fieldOfView, DefaultFieldofView, Time.deltaTime * m_followfieldSpeed);
 	}
 
 	//看向目标
