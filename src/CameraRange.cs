@@ -4,22 +4,22 @@ using System.Collections.Generic;
 public class CameraRange
 {
     public List<float> limits;
-    public CameraRange(float mapWidth, int num)
+    public CameraRange(float mapWidth, int rangeCount)
     {
-        Initilize(mapWidth, num);
+        Initialize(mapWidth, rangeCount);
     }
 
     /// <summary>
-    /// num equal ranges give num + 1 limits; width 90 with num 3 gives 0, 30, 60, 90. Width ≤ 0
-    /// leaves limits empty, and getRange then indexes an empty list.
+    /// rangeCount equal ranges give rangeCount + 1 limits; width 90 with rangeCount 3 gives 0, 30,
+    /// 60, 90. Width ≤ 0 leaves limits empty, and getRange then indexes an empty list.
     /// </summary>
-    public void Initilize(float width,int num = 1)
+    public void Initialize(float width,int rangeCount = 1)
     {
         limits = new List<float>();
         if(width>0)
         {
-            float cut = 1.0f/num;
-            for (int i = 0; i <= num; i++)
+            float cut = 1.0f/rangeCount;
+            for (int i = 0; i <= rangeCount; i++)
             {
                 limits.Add(width*cut*i);
             }
