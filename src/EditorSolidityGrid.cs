@@ -34,8 +34,8 @@ public class EditorSolidityGrid : EditorGrid {
 				// Bits 0 and 1 start cleared, so every cell is unblocked for those types until
 				// marked.
 				byte cellInfo = 0x00;
-				cellInfo = ByteUtil.SetByteBit( cellInfo, 0, false );
-				cellInfo = ByteUtil.SetByteBit( cellInfo, 1, false );
+				cellInfo = ByteUtil.SetByteBit( cellInfo, (int)TERRAIN_CELL_TYPE.OBSTRUCTED, false );
+				cellInfo = ByteUtil.SetByteBit( cellInfo, (int)TERRAIN_CELL_TYPE.SAFE_AREA, false );
 				m_terrainInfoList[i, j] = cellInfo;
 			}
 		}
@@ -93,8 +93,7 @@ public class EditorSolidityGrid : EditorGrid {
 		if(!inBounds)	return true;
 		int column = GetColumn(cellIndex);
 		int row = GetRow(cellIndex);
-		bool block = Convert.ToBoolean(ByteUtil.GetByteBit(m_terrainInfoList[row,column], (int)type));
-		return block;
+		return Convert.ToBoolean(ByteUtil.GetByteBit(m_terrainInfoList[row,column], (int)type));
 	}
 
 	public bool IsBlocked(int index, TERRAIN_CELL_TYPE type)
@@ -103,7 +102,6 @@ public class EditorSolidityGrid : EditorGrid {
 		int column = GetColumn(index);
 		// Here the bounds check runs on the derived row and column, not on the index.
 		if(!IsInBounds(column, row))	return true;
-		bool block = Convert.ToBoolean(ByteUtil.GetByteBit(m_terrainInfoList[row,column], (int)type));
-		return block;
+		return Convert.ToBoolean(ByteUtil.GetByteBit(m_terrainInfoList[row,column], (int)type));
 	}
 }
