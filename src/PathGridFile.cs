@@ -10,12 +10,12 @@ public class PathGridFileHeader
     public uint m_version; // 版本
     public int m_numCellColumn; //格子列数
     public int m_numCellRow; //格子行数
-    public float m_numCellSize;  //格子大小
+    public float m_cellSize;  //格子大小
     public int m_heightMode; //高度模式
     public int m_axisMode; //射线检测方向
 	// row + 1 * col + 1 个（格子Point的位置(x, y, z)）
     public int m_gridCellWorldCoordinatesCount; //世界坐标 点数
-    public uint m_gridCellWorldCoordinatesCountOffset; //+ 12 * numOfCell
+    public uint m_gridCellWorldCoordinatesOffset; //+ 12 * numOfCell
 	// 世界坐标 row * col个（格子基本信息）
     public int m_numCellInfoCount;  //格子信息量
     public uint m_cellInfoOffset; // + 1 * numOfCell
@@ -40,7 +40,7 @@ public class PathGridFileHeader
 
         binaryWriter.Write(m_numCellRow);
 
-		binaryWriter.Write(m_numCellSize);
+		binaryWriter.Write(m_cellSize);
 		
 		binaryWriter.Write(m_heightMode);
 		
@@ -48,7 +48,7 @@ public class PathGridFileHeader
 		
 		binaryWriter.Write(m_gridCellWorldCoordinatesCount);
 		
-		binaryWriter.Write(m_gridCellWorldCoordinatesCountOffset);
+		binaryWriter.Write(m_gridCellWorldCoordinatesOffset);
 		
 		binaryWriter.Write(m_numCellInfoCount);
 
@@ -73,11 +73,11 @@ public class PathGridFileHeader
 		m_version = binaryReader.ReadUInt32();
 		m_numCellColumn = binaryReader.ReadInt32();
 		m_numCellRow = binaryReader.ReadInt32();
-		m_numCellSize = binaryReader.ReadSingle();
+		m_cellSize = binaryReader.ReadSingle();
 		m_heightMode = binaryReader.ReadInt32();
 		m_axisMode = binaryReader.ReadInt32();
         m_gridCellWorldCoordinatesCount = binaryReader.ReadInt32();
-        m_gridCellWorldCoordinatesCountOffset = binaryReader.ReadUInt32();
+        m_gridCellWorldCoordinatesOffset = binaryReader.ReadUInt32();
 		m_numCellInfoCount = binaryReader.ReadInt32();
         m_cellInfoOffset = binaryReader.ReadUInt32();
         m_numCellAvgHeightCount = binaryReader.ReadInt32();
@@ -169,7 +169,7 @@ public class PathGridFile
         return height;
     }
 	
-    public void SetPoinHeight(int row, int column, float height)
+    public void SetPointHeight(int row, int column, float height)
     {
         byte[] bytes = BitConverter.GetBytes(height);
         int index = row * (m_mapHeader.m_numCellColumn + 1) + column;
@@ -310,7 +310,7 @@ public class PathGridFile
         m_mapHeader.ReadFromFile(binaryReader);
         // Each section is found by its stored offset, not read in sequence, so the sections may
         // sit in any order in the file.
-        input.Position = m_mapHeader.m_gridCellWorldCoordinatesCountOffset;
+        input.Position = m_mapHeader.m_gridCellWorldCoordinatesOffset;
         // The origin is read only when the count is exactly 3 (x, y, z). Otherwise
         // m_gridWorldCoordinates keeps its previous value.
         if (m_mapHeader.m_gridCellWorldCoordinatesCount == 3)

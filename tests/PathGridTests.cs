@@ -13,8 +13,8 @@ public class PathGridTests
         int cells = Rows * Cols, points = (Rows + 1) * (Cols + 1);
         PathGridFileHeader header = new PathGridFileHeader
         {
-            m_version = 3, m_numCellColumn = Cols, m_numCellRow = Rows, m_numCellSize = 0.5f, m_heightMode = 1,
-            m_gridCellWorldCoordinatesCount = 3, m_gridCellWorldCoordinatesCountOffset = 56,
+            m_version = 3, m_numCellColumn = Cols, m_numCellRow = Rows, m_cellSize = 0.5f, m_heightMode = 1,
+            m_gridCellWorldCoordinatesCount = 3, m_gridCellWorldCoordinatesOffset = 56,
             m_numCellInfoCount = cells, m_cellInfoOffset = 68,
             m_numCellAvgHeightCount = cells, m_cellAvgHeightOffset = (uint)(68 + cells),
             m_numCellPointHeightCount = points, m_cellPointHeightOffset = (uint)(68 + cells + 4 * cells),
@@ -42,7 +42,7 @@ public class PathGridTests
             Assert.False(grid.ReadResourcesData("missing"));
             Assert.True(grid.ReadResourcesData("s1"));
             Assert.Equal(3u, grid.m_mapHeader.m_version);
-            Assert.Equal(0.5f, grid.m_mapHeader.m_numCellSize);
+            Assert.Equal(0.5f, grid.m_mapHeader.m_cellSize);
             Assert.Equal(new Vector3(10, 1, 20), grid.m_gridWorldCoordinates);
             Assert.Equal(4, grid.GetTerrainInfo(1, 1));
             Assert.Equal(2.5f, grid.GetAvgHeight(1, 2));
