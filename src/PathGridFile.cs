@@ -134,8 +134,7 @@ public class PathGridFile
         // index 23 and byte offset 92.
         int index = row * m_mapHeader.m_numCellColumn + column;
         int offset = index * 4;
-        float height = BitConverter.ToSingle(m_cellAvgHeight, offset);
-        return height;
+        return BitConverter.ToSingle(m_cellAvgHeight, offset);
     }
 
     public void SetAvgHeight(int row, int column, float height)
@@ -165,8 +164,7 @@ public class PathGridFile
         // columns, row 2 and column 3 give index 25 and byte offset 100.
         int index = row * (m_mapHeader.m_numCellColumn + 1) + column;
         int offset = index * 4;
-        float height = BitConverter.ToSingle(m_gridPointHeight, offset);
-        return height;
+        return BitConverter.ToSingle(m_gridPointHeight, offset);
     }
 	
     public void SetPointHeight(int row, int column, float height)
@@ -192,8 +190,7 @@ public class PathGridFile
         // There is one byte per cell, stored row-major, in the same layout ReadDataFromStream
         // loads.
         int index = row * m_mapHeader.m_numCellColumn + column;
-        byte info = m_terrainInfo[index];
-        return info;
+        return m_terrainInfo[index];
     }
 
     public void SetTerrainInfo(int row, int column, byte info)
@@ -255,9 +252,7 @@ public class PathGridFile
     {
         string inputPath = "SceneData/PathFinding/" + sceneName + "_PathData.pathfinding";
 		// A null result from the resource load becomes false.
-		bool ret = ReadDataFromResources(inputPath);
-        
-		return ret;
+		return ReadDataFromResources(inputPath);
     }
 
     /// <summary>
