@@ -180,7 +180,7 @@ public class SceneLoader
     private void StartUnloadUnusedAssets(SceneLoader.VoidDelegate callBack)
     {
         this._currentStatus = SceneLoader.StepStatus.Nothing;
-        SingletonManager<CoroutineCreator>.Instance.StartCoroutine(this.LoadEmptyComplete(callBack));
+        SingletonManager<CoroutineCreator>.Instance.StartCoroutine(this.UnloadUnusedAssets(callBack));
     }
 
     private void OnUnloadUnusedAssetsComplete()
@@ -201,14 +201,14 @@ public class SceneLoader
 
     private void CollectDepAssets()
     {
-        System.Collections.Generic.List<string> list = new System.Collections.Generic.List<string>();
+        System.Collections.Generic.List<string> preloadPaths = new System.Collections.Generic.List<string>();
         int count = this._sceneData.mPreloadObjs.Count;
         for (int i = 0; i < count; i++)
         {
             ResourceData resourceData = this._sceneData.mPreloadObjs[i];
-            list.Add(resourceData.mPath);
+            preloadPaths.Add(resourceData.mPath);
         }
-        this._preloadResources = AssetBundleManager.instance.GetCollectDepAsset(this._sceneData.mSceneData.mPath, list, new AssetBundleDep.AssetCollectDepComplete(this.CollectDepComplete), AssetQuality.High);
+        this._preloadResources = AssetBundleManager.instance.GetCollectDepAsset(this._sceneData.mSceneData.mPath, preloadPaths, new AssetBundleDep.AssetCollectDepComplete(this.CollectDepComplete), AssetQuality.High);
         AssetBundleManager.SetMaxThreadNum(4);
     }
 
@@ -268,19 +268,19 @@ public class SceneLoader
     {
         get
         {
-            float num = (this._loadLevelAsync != null) ? this._loadLevelAsync.progress : 0f;
-            float num2 = (this._loadEmptyAsync != null) ? this._loadEmptyAsync.progress : 1f;
-            float num3 = (this._unLoadAsync != null) ? this._unLoadAsync.progress : 0f;
-            float num4 = 0f;
+            float levelProgress = (this._loadLevelAsync != null) ? this._loadLevelAsync.progress : 0f;
+            float emptyProgress = (this._loadEmptyAsync != null) ? this._loadEmptyAsync.progress : 1f;
+            float unloadProgress = (this._unLoadAsync != null) ? this._unLoadAsync.progress : 0f;
+            float preloadProgress = 0f;
             if (this._preloadResources != null && this._preloadResources.assetCount > 0u)
             {
-                num4 = (float)this._preloadResources.completeCount / (float)this._preloadResources.assetCount;
+                preloadProgress = (float)this._preloadResources.completeCount / (float)this._preloadResources.assetCount;
             }
             if (this._isLoginScene)
             {
-                return num2 * 0.1f + num3 * 0.3f + num4 * 0.2f + num * 0.4f;
+                return emptyProgress * 0.1f + unloadProgress * 0.3f + preloadProgress * 0.2f + levelProgress * 0.4f;
             }
-            return num2 * 0.1f + num3 * 0.3f + num4 * 0.1f + num * 0.4f;
+            return emptyProgress * 0.1f + unloadProgress * 0.3f + preloadProgress * 0.1f + levelProgress * 0.4f;
         }
     }
 
@@ -295,7 +295,7 @@ public class SceneLoader
     /// <summary>
     /// Unloads unused assets, forces a GC, then waits 0.1 s before calling back.
     /// </summary>
-    private IEnumerator LoadEmptyComplete(SceneLoader.VoidDelegate callBack)
+    private IEnumerator UnloadUnusedAssets(SceneLoader.VoidDelegate callBack)
     {
         this._unLoadAsync = Resources.UnloadUnusedAssets();
         yield return this._unLoadAsync;
