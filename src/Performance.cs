@@ -57,8 +57,8 @@ public class Performance
         UnInitialize();
         m_sceneID = sceneID;
         Open();
-        GameObject[] array = (GameObject[])UnityEngine.Object.FindObjectsOfType(typeof(GameObject));
-        foreach (var obj in array)
+        GameObject[] gameObjects = (GameObject[])UnityEngine.Object.FindObjectsOfType(typeof(GameObject));
+        foreach (var obj in gameObjects)
 		{            
 			AddGameObject(obj);       
 		}
@@ -195,25 +195,25 @@ public class Performance
         m_texture_2d.ReadPixels(new Rect(0, 0, m_render_tex.width, m_render_tex.height), 0, 0, false);
         m_texture_2d.Apply();
         RenderTexture.active = null;
-        Color32[] array = m_texture_2d.GetPixels32();
+        Color32[] pixels = m_texture_2d.GetPixels32();
         current_show_list.Clear();
-        foreach (var color in array)
+        foreach (var color in pixels)
         {
             // This reverses the packing in AddGameObject. Alpha is ignored.
             int id3 = color.r << 16;
             int id2 = color.g << 8;
             int id1 = color.b;
             int id = id3 | id2 | id1;
-            int ret = 0;
-            int ret1;
-            if (find_Instanceid_list.TryGetValue(id, out ret))
+            int instanceId = 0;
+            int shownId;
+            if (find_Instanceid_list.TryGetValue(id, out instanceId))
             {
                 //保证唯一
-                if (!current_show_list.TryGetValue(ret, out ret1))
+                if (!current_show_list.TryGetValue(instanceId, out shownId))
                 {
                     // Keyed by instance id, so CheckCurrentRenderObject takes GetInstanceID(). It
                     // is rebuilt every Update and reflects only the last readback.
-                    current_show_list.Add(ret, id);
+                    current_show_list.Add(instanceId, id);
                 }
             }
 
