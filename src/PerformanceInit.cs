@@ -17,7 +17,6 @@ public class PerformanceInit : MonoBehaviour {
 	void Start()
 	{
 		//摄像机初始化
-		Camera camera = Camera.main;
 		GameObject camera_obj = Camera.main.transform.gameObject;
 		PerformanceCameraFollow performanceCameraFollow = camera_obj.AddComponent<PerformanceCameraFollow>();
 		performanceCameraFollow.TargetTransform = this.gameObject.transform;
@@ -129,24 +128,24 @@ public class PerformanceInit : MonoBehaviour {
 			
 			#region 禁行区检测
 			//当前位置
-			Vector3 v1 = this.gameObject.transform.position;
+			Vector3 currentPos = this.gameObject.transform.position;
 			//移动后位置
-			Vector3 v2 = v1 + move;
+			Vector3 nextPos = currentPos + move;
 			//禁行检测
 			NavMeshHit hit;
 			//hit.normal 法线
-			bool blocked = NavMesh.Raycast(v1, v2, out hit, -1);
+			bool blocked = NavMesh.Raycast(currentPos, nextPos, out hit, -1);
 			
 			if(blocked)
 			{
-				Vector3 normal0 = hit.normal;
-				Vector3 normal1 = new Vector3(normal0.x, 0, normal0.z);
-				normal1.Normalize();
+				Vector3 hitNormal = hit.normal;
+				Vector3 flatNormal = new Vector3(hitNormal.x, 0, hitNormal.z);
+				flatNormal.Normalize();
 				
 				// This removes the part of move that points into the wall's flat normal, so the
 				// player slides along the edge. With normal (-1,0,0), move (1,0,1) becomes
 				// (0,0,1).
-				move -= Vector3.Project(move, normal1);
+				move -= Vector3.Project(move, flatNormal);
 			}
 			#endregion
 
