@@ -39,8 +39,8 @@ public class HideAndroidButtons : MonoBehaviour
 			if (SystemGlobalSetting.IsHuaWei) {
 				
 				int currentWidth = Screen.currentResolution.width;
-				int currentHeigh = Screen.currentResolution.height;
-				Screen.SetResolution(currentWidth -1,currentHeigh,true);
+				int currentHeight = Screen.currentResolution.height;
+				Screen.SetResolution(currentWidth -1,currentHeight,true);
 			}
 			
 		}
@@ -65,8 +65,8 @@ public class HideAndroidButtons : MonoBehaviour
 				decorView.Call("setSystemUiVisibility", SYSTEM_UI_FLAG_FULLSCREEN | SYSTEM_UI_FLAG_HIDE_NAVIGATION|SYSTEM_UI_FLAG_IMMERSIVE_STICKY)));
 			
 			int currentWidth = Screen.currentResolution.width;
-			int currentHeigh = Screen.currentResolution.height;
-			Screen.SetResolution(currentWidth,currentHeigh,true);
+			int currentHeight = Screen.currentResolution.height;
+			Screen.SetResolution(currentWidth,currentHeight,true);
 		}
 		
 	} 
