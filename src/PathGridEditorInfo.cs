@@ -50,12 +50,12 @@ public class PathGridEditorInfo
 	/// Columns come before rows here, unlike the field order. AxisMode and IsOutputObstructed are
 	/// not set and keep their defaults. isGenerateSafeArea sets IsOutputSafeArea.
 	/// </summary>
-	public PathGridEditorInfo( int colums, int rows, float sizeOfCell, float heightDiff,
+	public PathGridEditorInfo( int columns, int rows, float sizeOfCell, float heightDiff,
 		PATH_HEIGHT_MODE heightMode, bool isGenerateHeightDiff, bool isGenerateFootprint,
 		bool isGenerateCellPointHeight, bool isGenerateSafeArea )
 	{
 		m_rowsOfCell = rows;
-		m_columnsOfCell = colums;
+		m_columnsOfCell = columns;
 		m_sizeOfCell = sizeOfCell;
 		
 		m_heightDiff = heightDiff;
