@@ -57,10 +57,10 @@ public class EditorSolidityGrid : EditorGrid {
 		m_terrainInfoList[row,column] = info;
 	}
 	
-	public void SetTerrainInfo( Vector3 cellPos, byte flag )
+	public void SetTerrainInfo( Vector3 cellPos, byte info )
 	{
 		int cellIndex = GetCellIndex( cellPos );
-		SetTerrainInfo( cellIndex, flag );
+		SetTerrainInfo( cellIndex, info );
 	}
 
 	/// <summary>
