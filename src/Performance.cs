@@ -174,13 +174,13 @@ public class Performance
         rd.material.SetColor("_sceneid", id);
         obj_name_id_list.Add(obj.GetInstanceID(), object_id);
         find_Instanceid_list.Add(object_id, obj.GetInstanceID());
-        Material unShowMateral = new Material(Shader.Find("Performance/SceneIdUnShow"));
-        unShowMateral.SetColor("_sceneid", id);
+        Material unShowMaterial = new Material(Shader.Find("Performance/SceneIdUnShow"));
+        unShowMaterial.SetColor("_sceneid", id);
         matInfo info;
         info.material = rd.material;
-        info.un_show_material = unShowMateral;
+        info.un_show_material = unShowMaterial;
         info.game_obj = obj;
-        obj.renderer.material = unShowMateral;
+        obj.renderer.material = unShowMaterial;
         obj_not_show_id_mat_list.Add(object_id, info);
     }
 
