@@ -44,7 +44,7 @@ public class NPCBuilder : CharacterBuilder
             {
                 // The cache is checked again because another builder may have stored the same name
                 // first. The first stored object wins and is shared.
-                mBone = NPCBuilderManager.Instance.GeNPCBone(name);
+                mBone = NPCBuilderManager.Instance.GetNPCBone(name);
                 if (null == mBone)
                 {
                     mBone = info.mainAsset;
@@ -188,7 +188,7 @@ public class NPCBuilder : CharacterBuilder
         mBatch = AssetBundleManager.instance.CreateBatchAsset(AssetLoadingComplete);
         if (!string.IsNullOrEmpty(id))
         {
-            mBone = NPCBuilderManager.Instance.GeNPCBone(mBoneName);
+            mBone = NPCBuilderManager.Instance.GetNPCBone(mBoneName);
             if (null == mBone)
             {
                 string ModelPath = CharacterResourceManager.Instance.GetNPCAssetPath(mBoneName);

@@ -34,7 +34,7 @@ public class NPCBuilderManager : Singleton<NPCBuilderManager>
     /// A missing key and a null-valued entry both return null, so callers treat either as a cache
     /// miss.
     /// </summary>
-    public Object GeNPCBone(string boneName)
+    public Object GetNPCBone(string boneName)
     {
         Object data;
         if (mNpcBoneMap != null && mNpcBoneMap.TryGetValue(boneName, out data) && data != null)

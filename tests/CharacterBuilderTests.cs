@@ -74,7 +74,7 @@ public class CharacterBuilderTests
             Dressed(ghost.Generate(), "304009");
 
             first.Dispose();
-            Assert.Null(NPCBuilderManager.Instance.GeNPCBone("guard_characterBase"));
+            Assert.Null(NPCBuilderManager.Instance.GetNPCBone("guard_characterBase"));
             Assert.Null(NPCBuilderManager.Instance.GetNPCMaterial("guard_mat"));
             Assert.Null(NPCBuilderManager.Instance.GetNPCAnimation("guard_anim"));
             Assert.True(Create(new NPCBuilder(), "guard") > 0);

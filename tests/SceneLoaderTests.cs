@@ -35,7 +35,7 @@ public class SceneLoaderTests
             loader.Start("town");
             loader.OnUpdate();
             Assert.Equal(new[] { "empty" }, steps);
-            Assert.Null(NPCBuilderManager.Instance.GeNPCBone("guard"));
+            Assert.Null(NPCBuilderManager.Instance.GetNPCBone("guard"));
             Assert.Null(CharacterBuilderManager.Instance.GetPlayerBone("hero"));
             Assert.Null(Singleton<ResourceManager>.Instance.GetCharacter("pooled"));
 
