@@ -80,13 +80,13 @@ public class NPCBuilderManager : Singleton<NPCBuilderManager>
         }
     }
 
-    public bool AddNPCMesh(string boneName, Object data)
+    public bool AddNPCMesh(string meshName, Object data)
     {
-        if (mNpcMeshMap.ContainsKey(boneName))
+        if (mNpcMeshMap.ContainsKey(meshName))
         {
             return false;
         }
-        mNpcMeshMap.Add(boneName, data);
+        mNpcMeshMap.Add(meshName, data);
         return true;
     }
 
@@ -103,13 +103,13 @@ public class NPCBuilderManager : Singleton<NPCBuilderManager>
         return null;
     }
 
-    public bool AddNPCAnimation(string boneName, Object[] data)
+    public bool AddNPCAnimation(string animName, Object[] data)
     {
-        if (mNpcAnimMap.ContainsKey(boneName))
+        if (mNpcAnimMap.ContainsKey(animName))
         {
             return false;
         }
-        mNpcAnimMap.Add(boneName, data);
+        mNpcAnimMap.Add(animName, data);
         return true;
     }
 
