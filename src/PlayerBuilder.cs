@@ -93,11 +93,11 @@ public class PlayerBuilder : CharacterBuilder
         {
             return base.Generate();
         }
-        GameObject GameObject =  ResourceManager.Instance.GetCharacter(spwanId);
-        if (GameObject != null)
+        GameObject character =  ResourceManager.Instance.GetCharacter(spwanId);
+        if (character != null)
         {
-            mCharacterAssetSO = GameObject;
-            return GameObject;
+            mCharacterAssetSO = character;
+            return character;
         }
         mCharacterAssetSO = Object.Instantiate(mBone) as GameObject;
         mCharacterAssetSO.name = spwanId;

@@ -91,11 +91,11 @@ public class WeaponBuilder : CharacterBuilder
         {
             return base.Generate();
         }
-        GameObject GameObject = ResourceManager.Instance.GetCharacter(spwanId);
-        if (GameObject != null)
+        GameObject character = ResourceManager.Instance.GetCharacter(spwanId);
+        if (character != null)
         {
-            mCharacterAssetSO = GameObject;
-            return GameObject;
+            mCharacterAssetSO = character;
+            return character;
         }
 
         
