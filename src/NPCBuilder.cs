@@ -219,10 +219,10 @@ public class NPCBuilder : CharacterBuilder
             LoadMaterial(MaterialName, mBatch);
         }
         
-        string Animation = data.anim_id; ;
-        if (!string.IsNullOrEmpty(Animation))
+        string AnimName = data.anim_id; ;
+        if (!string.IsNullOrEmpty(AnimName))
         {
-            LoadAnimation(Animation, mBatch);
+            LoadAnimation(AnimName, mBatch);
         }
         // Every piece was either cached or had no path. The handler is detached so
         // AssetLoadingComplete does not run for the empty batch; the event is raised directly

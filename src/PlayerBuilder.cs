@@ -202,10 +202,10 @@ public class PlayerBuilder : CharacterBuilder
         {
             LoadMaterial(MaterialName, mBatch);
         }
-        string Animation = data.anim_id;
-        if (!string.IsNullOrEmpty(Animation))
+        string AnimName = data.anim_id;
+        if (!string.IsNullOrEmpty(AnimName))
         {
-            LoadAnimation(Animation, mBatch);
+            LoadAnimation(AnimName, mBatch);
         }
         // Nothing was queued because every piece was cached or had no path. Detaching the handler
         // keeps AssetLoadingComplete from running on the empty batch; the event is raised below
