@@ -297,20 +297,19 @@ public class NPCBuilder : CharacterBuilder
         {
             return false;
         }
-        string mesh = meshName;
         AssetQuality q = AssetQuality.High;
         AssetBundleInfo avaterInfo=null;
-        mMesh = NPCBuilderManager.Instance.GetNPCMesh(mesh);
+        mMesh = NPCBuilderManager.Instance.GetNPCMesh(meshName);
         if (mMesh == null)
         {
-            string meshPath = CharacterResourceManager.Instance.GetNPCAssetPath(mesh);
+            string meshPath = CharacterResourceManager.Instance.GetNPCAssetPath(meshName);
             if (string.IsNullOrEmpty(meshPath))
             {
                 return false;
             }
             avaterInfo = AssetBundleManager.instance.AddAsset2Batch(matBatch, meshPath, q);
             avaterInfo.assetParams.Add(AssetType.MeshAsset);
-            avaterInfo.assetParams.Add(mesh);
+            avaterInfo.assetParams.Add(meshName);
         }
         return true;
     }

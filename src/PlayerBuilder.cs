@@ -277,20 +277,19 @@ public class PlayerBuilder : CharacterBuilder
         {
             return false;
         }
-        string mesh = meshName;
         AssetQuality q = AssetQuality.High;
         AssetBundleInfo avaterInfo = null;
-        mMesh = CharacterBuilderManager.Instance.GetPlayerMesh(mesh);
+        mMesh = CharacterBuilderManager.Instance.GetPlayerMesh(meshName);
         if (mMesh == null)
         {
-            string meshPath = CharacterResourceManager.Instance.GetAssetPath(mesh);
+            string meshPath = CharacterResourceManager.Instance.GetAssetPath(meshName);
             if (string.IsNullOrEmpty(meshPath))
             {
                 return false;
             }
             avaterInfo = AssetBundleManager.instance.AddAsset2Batch(matBatch, meshPath, q);
             avaterInfo.assetParams.Add(AssetType.MeshAsset);
-            avaterInfo.assetParams.Add(mesh);
+            avaterInfo.assetParams.Add(meshName);
         }
         return true;
     }

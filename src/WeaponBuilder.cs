@@ -276,20 +276,19 @@ public class WeaponBuilder : CharacterBuilder
         {
             return false;
         }
-        string mesh = meshName;
         AssetQuality q = AssetQuality.High;
         AssetBundleInfo avaterInfo = null;
-        mMesh = CharacterBuilderManager.Instance.GetWeaponMesh(mesh);
+        mMesh = CharacterBuilderManager.Instance.GetWeaponMesh(meshName);
         if (mMesh == null)
         {
-            string meshPath = CharacterResourceManager.Instance.GetWeaponAssetPath(mesh);
+            string meshPath = CharacterResourceManager.Instance.GetWeaponAssetPath(meshName);
             if (string.IsNullOrEmpty(meshPath))
             {
                 return false;
             }
             avaterInfo = AssetBundleManager.instance.AddAsset2Batch(matBatch, meshPath, q);
             avaterInfo.assetParams.Add(AssetType.MeshAsset);
-            avaterInfo.assetParams.Add(mesh);
+            avaterInfo.assetParams.Add(meshName);
         }
         return true;
     }

@@ -271,20 +271,19 @@ public class WingBuilder : CharacterBuilder
         {
             return false;
         }
-        string text = meshName;
         AssetQuality assetQuality = AssetQuality.High;
         AssetBundleInfo assetBundleInfo = null;
-        mMesh = Singleton<CharacterBuilderManager>.Instance.GetWingMesh(text);
+        mMesh = Singleton<CharacterBuilderManager>.Instance.GetWingMesh(meshName);
         if (mMesh == null)
         {
-            string wingAssetPath = Singleton<CharacterResourceManager>.Instance.GetWingAssetPath(text);
+            string wingAssetPath = Singleton<CharacterResourceManager>.Instance.GetWingAssetPath(meshName);
             if (string.IsNullOrEmpty(wingAssetPath))
             {
                 return false;
             }
             assetBundleInfo = AssetBundleManager.instance.AddAsset2Batch(matBatch, wingAssetPath, assetQuality, false);
             assetBundleInfo.assetParams.Add(CharacterBuilder.AssetType.MeshAsset);
-            assetBundleInfo.assetParams.Add(text);
+            assetBundleInfo.assetParams.Add(meshName);
         }
         return true;
     }
