@@ -39,45 +39,45 @@ public class WingBuilder : CharacterBuilder
                 Debuger.Log("AssetBundleInfo Count less 2");
                 return;
             }
-            string text = assetBundleInfo.assetParams[1] as string;
+            string name = assetBundleInfo.assetParams[1] as string;
             if ((AssetType)((int)assetBundleInfo.assetParams[0]) == CharacterBuilder.AssetType.BoneAsset)
             {
                 // The cache is checked again, so an entry stored under this key while the batch
                 // was loading is used instead of this bundle's copy.
-                mBone = Singleton<CharacterBuilderManager>.Instance.GetWingBone(text);
+                mBone = Singleton<CharacterBuilderManager>.Instance.GetWingBone(name);
                 if (null == mBone)
                 {
                     mBone = assetBundleInfo.mainAsset;
-                    Singleton<CharacterBuilderManager>.Instance.AddWingBone(text, assetBundleInfo.mainAsset);
+                    Singleton<CharacterBuilderManager>.Instance.AddWingBone(name, assetBundleInfo.mainAsset);
                 }
             }
             else if ((AssetType)((int)assetBundleInfo.assetParams[0]) == CharacterBuilder.AssetType.MeshAsset)
             {
-                mMesh = Singleton<CharacterBuilderManager>.Instance.GetWingMesh(text);
+                mMesh = Singleton<CharacterBuilderManager>.Instance.GetWingMesh(name);
                 if (mMesh == null)
                 {
                     mMesh = assetBundleInfo.mainAsset;
-                    Singleton<CharacterBuilderManager>.Instance.AddWingMesh(text, mMesh);
+                    Singleton<CharacterBuilderManager>.Instance.AddWingMesh(name, mMesh);
                 }
             }
             else if ((AssetType)((int)assetBundleInfo.assetParams[0]) == CharacterBuilder.AssetType.TextureAsset)
             {
-                mMaterial = Singleton<CharacterBuilderManager>.Instance.GetWingMaterial(text);
+                mMaterial = Singleton<CharacterBuilderManager>.Instance.GetWingMaterial(name);
                 if (mMaterial == null)
                 {
                     mMaterial = assetBundleInfo.mainAsset;
-                    Singleton<CharacterBuilderManager>.Instance.AddWingMaterial(text, mMaterial);
+                    Singleton<CharacterBuilderManager>.Instance.AddWingMaterial(name, mMaterial);
                 }
             }
             else if ((AssetType)((int)assetBundleInfo.assetParams[0]) == CharacterBuilder.AssetType.AnimAsset)
             {
-                mAnim = Singleton<CharacterBuilderManager>.Instance.GetPlayerWingAnimation(text);
+                mAnim = Singleton<CharacterBuilderManager>.Instance.GetPlayerWingAnimation(name);
                 if (mAnim == null)
                 {
                     // Animations take every AnimationClip in the bundle rather than the main
                     // asset, which is why mAnim is an array.
                     mAnim = assetBundleInfo.LoadAll(typeof(AnimationClip));
-                    Singleton<CharacterBuilderManager>.Instance.AddPlayerWingAnimation(text, mAnim);
+                    Singleton<CharacterBuilderManager>.Instance.AddPlayerWingAnimation(name, mAnim);
                 }
             }
         }
@@ -103,22 +103,22 @@ public class WingBuilder : CharacterBuilder
         }
         mCharacterAssetSO = (GameObject.Instantiate(mBone) as GameObject);
         mCharacterAssetSO.name = spwanId;
-        Animation component = mCharacterAssetSO.GetComponent<Animation>();
-        if (component != null && mAnim != null)
+        Animation anim = mCharacterAssetSO.GetComponent<Animation>();
+        if (anim != null && mAnim != null)
         {
             for (int i = 0; i < mAnim.Length; i++)
             {
                 // Each clip is registered under its own asset name, and that is the name used to
                 // play it.
-                component.AddClip(mAnim[i] as AnimationClip, mAnim[i].name);
+                anim.AddClip(mAnim[i] as AnimationClip, mAnim[i].name);
             }
         }
         if (mMaterial != null)
         {
-            SkinnedMeshRenderer[] componentsInChildren = mCharacterAssetSO.GetComponentsInChildren<SkinnedMeshRenderer>();
-            if (componentsInChildren.Length > 0)
+            SkinnedMeshRenderer[] skinMesh = mCharacterAssetSO.GetComponentsInChildren<SkinnedMeshRenderer>();
+            if (skinMesh.Length > 0)
             {
-                SkinnedMeshRenderer skinnedMeshRenderer = componentsInChildren[0];
+                SkinnedMeshRenderer skinnedMeshRenderer = skinMesh[0];
                 // Only the first SkinnedMeshRenderer found receives the wing material. Its whole
                 // materials array is replaced by this single entry.
                 skinnedMeshRenderer.materials = new Material[]
