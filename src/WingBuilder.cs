@@ -29,7 +29,7 @@ public class WingBuilder : CharacterBuilder
                 return;
             }
         }
-        for (int i = 0; i < (int)batch.assetCount; i++)
+        for (int i = 0; i < batch.assetCount; i++)
         {
             AssetBundleInfo assetBundleInfo = batch.mDepAssets[i];
             // A malformed entry ends the whole pass early: no completion event fires and the batch
@@ -40,7 +40,7 @@ public class WingBuilder : CharacterBuilder
                 return;
             }
             string name = assetBundleInfo.assetParams[1] as string;
-            if ((AssetType)((int)assetBundleInfo.assetParams[0]) == CharacterBuilder.AssetType.BoneAsset)
+            if ((AssetType)assetBundleInfo.assetParams[0] == CharacterBuilder.AssetType.BoneAsset)
             {
                 // The cache is checked again, so an entry stored under this key while the batch
                 // was loading is used instead of this bundle's copy.
@@ -51,7 +51,7 @@ public class WingBuilder : CharacterBuilder
                     Singleton<CharacterBuilderManager>.Instance.AddWingBone(name, assetBundleInfo.mainAsset);
                 }
             }
-            else if ((AssetType)((int)assetBundleInfo.assetParams[0]) == CharacterBuilder.AssetType.MeshAsset)
+            else if ((AssetType)assetBundleInfo.assetParams[0] == CharacterBuilder.AssetType.MeshAsset)
             {
                 mMesh = Singleton<CharacterBuilderManager>.Instance.GetWingMesh(name);
                 if (mMesh == null)
@@ -60,7 +60,7 @@ public class WingBuilder : CharacterBuilder
                     Singleton<CharacterBuilderManager>.Instance.AddWingMesh(name, mMesh);
                 }
             }
-            else if ((AssetType)((int)assetBundleInfo.assetParams[0]) == CharacterBuilder.AssetType.TextureAsset)
+            else if ((AssetType)assetBundleInfo.assetParams[0] == CharacterBuilder.AssetType.TextureAsset)
             {
                 mMaterial = Singleton<CharacterBuilderManager>.Instance.GetWingMaterial(name);
                 if (mMaterial == null)
@@ -69,7 +69,7 @@ public class WingBuilder : CharacterBuilder
                     Singleton<CharacterBuilderManager>.Instance.AddWingMaterial(name, mMaterial);
                 }
             }
-            else if ((AssetType)((int)assetBundleInfo.assetParams[0]) == CharacterBuilder.AssetType.AnimAsset)
+            else if ((AssetType)assetBundleInfo.assetParams[0] == CharacterBuilder.AssetType.AnimAsset)
             {
                 mAnim = Singleton<CharacterBuilderManager>.Instance.GetPlayerWingAnimation(name);
                 if (mAnim == null)
@@ -202,12 +202,12 @@ public class WingBuilder : CharacterBuilder
         }
         // With nothing queued, the handler is detached before CreateEnd so AssetLoadingComplete
         // cannot run for an empty batch. Completion is raised directly below instead.
-        if ((int)mBatch.assetCount < 1)
+        if (mBatch.assetCount < 1)
         {
             mBatch.mLoadedCompleteHandler = null;
         }
         mBatch.CreateEnd();
-        if (mBatch != null && (int)mBatch.assetCount < 1)
+        if (mBatch != null && mBatch.assetCount < 1)
         {
             CallLoadCompleteEvent();
         }
