@@ -44,7 +44,7 @@ public class NPCBuilder : CharacterBuilder
             {
                 // The cache is checked again because another builder may have stored the same name
                 // first. The first stored object wins and is shared.
-                mBone = NPCBuilderManager.Instance.GeNPCBone(name);
+                mBone = NPCBuilderManager.Instance.GetNPCBone(name);
                 if (null == mBone)
                 {
                     mBone = info.mainAsset;
@@ -97,11 +97,11 @@ public class NPCBuilder : CharacterBuilder
         {
             return base.Generate();
         }
-        GameObject GameObject =  ResourceManager.Instance.GetCharacter(spwanId);
-        if (GameObject != null)
+        GameObject character =  ResourceManager.Instance.GetCharacter(spwanId);
+        if (character != null)
         {
-            mCharacterAssetSO = GameObject;
-            return GameObject;
+            mCharacterAssetSO = character;
+            return character;
         }
         mCharacterAssetSO = Object.Instantiate(mBone) as GameObject;
         mCharacterAssetSO.name = spwanId;
@@ -188,7 +188,7 @@ public class NPCBuilder : CharacterBuilder
         mBatch = AssetBundleManager.instance.CreateBatchAsset(AssetLoadingComplete);
         if (!string.IsNullOrEmpty(id))
         {
-            mBone = NPCBuilderManager.Instance.GeNPCBone(mBoneName);
+            mBone = NPCBuilderManager.Instance.GetNPCBone(mBoneName);
             if (null == mBone)
             {
                 string ModelPath = CharacterResourceManager.Instance.GetNPCAssetPath(mBoneName);
@@ -219,10 +219,10 @@ public class NPCBuilder : CharacterBuilder
             LoadMaterial(MaterialName, mBatch);
         }
         
-        string Animation = data.anim_id; ;
-        if (!string.IsNullOrEmpty(Animation))
+        string AnimName = data.anim_id; ;
+        if (!string.IsNullOrEmpty(AnimName))
         {
-            LoadAnimation(Animation, mBatch);
+            LoadAnimation(AnimName, mBatch);
         }
         // Every piece was either cached or had no path. The handler is detached so
         // AssetLoadingComplete does not run for the empty batch; the event is raised directly
@@ -297,20 +297,19 @@ public class NPCBuilder : CharacterBuilder
         {
             return false;
         }
-        string mesh = meshName;
         AssetQuality q = AssetQuality.High;
         AssetBundleInfo avaterInfo=null;
-        mMesh = NPCBuilderManager.Instance.GetNPCMesh(mesh);
+        mMesh = NPCBuilderManager.Instance.GetNPCMesh(meshName);
         if (mMesh == null)
         {
-            string meshPath = CharacterResourceManager.Instance.GetNPCAssetPath(mesh);
+            string meshPath = CharacterResourceManager.Instance.GetNPCAssetPath(meshName);
             if (string.IsNullOrEmpty(meshPath))
             {
                 return false;
             }
             avaterInfo = AssetBundleManager.instance.AddAsset2Batch(matBatch, meshPath, q);
             avaterInfo.assetParams.Add(AssetType.MeshAsset);
-            avaterInfo.assetParams.Add(mesh);
+            avaterInfo.assetParams.Add(meshName);
         }
         return true;
     }

@@ -93,11 +93,11 @@ public class PlayerBuilder : CharacterBuilder
         {
             return base.Generate();
         }
-        GameObject GameObject =  ResourceManager.Instance.GetCharacter(spwanId);
-        if (GameObject != null)
+        GameObject character =  ResourceManager.Instance.GetCharacter(spwanId);
+        if (character != null)
         {
-            mCharacterAssetSO = GameObject;
-            return GameObject;
+            mCharacterAssetSO = character;
+            return character;
         }
         mCharacterAssetSO = Object.Instantiate(mBone) as GameObject;
         mCharacterAssetSO.name = spwanId;
@@ -202,10 +202,10 @@ public class PlayerBuilder : CharacterBuilder
         {
             LoadMaterial(MaterialName, mBatch);
         }
-        string Animation = data.anim_id;
-        if (!string.IsNullOrEmpty(Animation))
+        string AnimName = data.anim_id;
+        if (!string.IsNullOrEmpty(AnimName))
         {
-            LoadAnimation(Animation, mBatch);
+            LoadAnimation(AnimName, mBatch);
         }
         // Nothing was queued because every piece was cached or had no path. Detaching the handler
         // keeps AssetLoadingComplete from running on the empty batch; the event is raised below
@@ -277,20 +277,19 @@ public class PlayerBuilder : CharacterBuilder
         {
             return false;
         }
-        string mesh = meshName;
         AssetQuality q = AssetQuality.High;
         AssetBundleInfo avaterInfo = null;
-        mMesh = CharacterBuilderManager.Instance.GetPlayerMesh(mesh);
+        mMesh = CharacterBuilderManager.Instance.GetPlayerMesh(meshName);
         if (mMesh == null)
         {
-            string meshPath = CharacterResourceManager.Instance.GetAssetPath(mesh);
+            string meshPath = CharacterResourceManager.Instance.GetAssetPath(meshName);
             if (string.IsNullOrEmpty(meshPath))
             {
                 return false;
             }
             avaterInfo = AssetBundleManager.instance.AddAsset2Batch(matBatch, meshPath, q);
             avaterInfo.assetParams.Add(AssetType.MeshAsset);
-            avaterInfo.assetParams.Add(mesh);
+            avaterInfo.assetParams.Add(meshName);
         }
         return true;
     }

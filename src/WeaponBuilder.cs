@@ -91,11 +91,11 @@ public class WeaponBuilder : CharacterBuilder
         {
             return base.Generate();
         }
-        GameObject GameObject = ResourceManager.Instance.GetCharacter(spwanId);
-        if (GameObject != null)
+        GameObject character = ResourceManager.Instance.GetCharacter(spwanId);
+        if (character != null)
         {
-            mCharacterAssetSO = GameObject;
-            return GameObject;
+            mCharacterAssetSO = character;
+            return character;
         }
 
         
@@ -202,10 +202,10 @@ public class WeaponBuilder : CharacterBuilder
         {
             LoadMaterial(MaterialName, mBatch);
         }
-        string Animation = data.anim_id;
-        if (!string.IsNullOrEmpty(Animation))
+        string AnimName = data.anim_id;
+        if (!string.IsNullOrEmpty(AnimName))
         {
-            LoadAnimation(Animation, mBatch);
+            LoadAnimation(AnimName, mBatch);
         }
         // Nothing was queued because every piece was cached or had no path. The handler is
         // detached so AssetLoadingComplete does not run for the empty batch; the event is raised
@@ -276,20 +276,19 @@ public class WeaponBuilder : CharacterBuilder
         {
             return false;
         }
-        string mesh = meshName;
         AssetQuality q = AssetQuality.High;
         AssetBundleInfo avaterInfo = null;
-        mMesh = CharacterBuilderManager.Instance.GetWeaponMesh(mesh);
+        mMesh = CharacterBuilderManager.Instance.GetWeaponMesh(meshName);
         if (mMesh == null)
         {
-            string meshPath = CharacterResourceManager.Instance.GetWeaponAssetPath(mesh);
+            string meshPath = CharacterResourceManager.Instance.GetWeaponAssetPath(meshName);
             if (string.IsNullOrEmpty(meshPath))
             {
                 return false;
             }
             avaterInfo = AssetBundleManager.instance.AddAsset2Batch(matBatch, meshPath, q);
             avaterInfo.assetParams.Add(AssetType.MeshAsset);
-            avaterInfo.assetParams.Add(mesh);
+            avaterInfo.assetParams.Add(meshName);
         }
         return true;
     }
