@@ -19,15 +19,14 @@ public class BrowseData
         }
         goodsIds = goodsIds.Replace(".0", string.Empty);
         goodsIds = goodsIds.Replace("，", ",");
-        string[] array = goodsIds.Split(new char[]
+        string[] ids = goodsIds.Split(new char[]
 		{
 			','
 		});
-        string[] array2 = array;
-        for (int i = 0; i < array2.Length; i++)
+        for (int i = 0; i < ids.Length; i++)
         {
-            string text = array2[i];
-            this.list.Add(int.Parse(text));
+            string id = ids[i];
+            this.list.Add(int.Parse(id));
         }
     }
 
