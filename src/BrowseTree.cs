@@ -44,7 +44,7 @@ public class BrowseTree : UTree
     /// Static, so items added through any instance persist and are shared by all trees. addItem
     /// never checks for duplicates.
     /// </summary>
-    private static IList<UTreeData> testList;
+    private static IList<UTreeData> itemList;
 
     private UIScrollView treeView;
 
@@ -64,20 +64,20 @@ public class BrowseTree : UTree
     /// </summary>
     protected override void InitTree()
     {
-        if (BrowseTree.testList != null)
+        if (BrowseTree.itemList != null)
         {
-            base.ChangeData(BrowseTree.testList);
+            base.ChangeData(BrowseTree.itemList);
             this.requestAll();
         }
     }
 
     public void addItem(int id, int parent_id, string name, string goods_id)
     {
-        if (BrowseTree.testList == null)
+        if (BrowseTree.itemList == null)
         {
-            BrowseTree.testList = new List<UTreeData>();
+            BrowseTree.itemList = new List<UTreeData>();
         }
-        BrowseTree.testList.Add(new UTreeData(0f, id.ToString(), parent_id.ToString(), name, new BrowseData(goods_id), false));
+        BrowseTree.itemList.Add(new UTreeData(0f, id.ToString(), parent_id.ToString(), name, new BrowseData(goods_id), false));
     }
 
     protected override void ChangeTreeHeight()
@@ -124,13 +124,13 @@ public class BrowseTree : UTree
     /// <summary>
     /// The last matching parent in the list wins. Selection simulates a click on its item, then on
     /// the item of its child childIndex; a parent already expanded is not clicked again when that
-    /// child is asked for. testList must already exist.
+    /// child is asked for. itemList must already exist.
     /// </summary>
     public void SelectItem(string parentIndex, string childIndex)
     {
         UTreeData uTreeData = null;
         UTreeData child = null;
-        foreach (UTreeData current in BrowseTree.testList)
+        foreach (UTreeData current in BrowseTree.itemList)
         {
             if (current.data != null && current.id == parentIndex && current.isParent)
             {

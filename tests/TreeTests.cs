@@ -18,7 +18,7 @@ public class TreeTests
     /// <summary>A BrowseTree whose rows are copies of an inactive BrowseTreeItem template; clicks are recorded.</summary>
     static BrowseTree NewBrowseTree(List<string> calls)
     {
-        typeof(BrowseTree).GetField("testList", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        typeof(BrowseTree).GetField("itemList", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         GameObject row = new GameObject("row");
         row.SetActive(false);
         row.AddComponent<UISprite>();
