@@ -128,24 +128,24 @@ public class BrowseTree : UTree
     /// </summary>
     public void SelectItem(string parentIndex, string childIndex)
     {
-        UTreeData uTreeData = null;
+        UTreeData parent = null;
         UTreeData child = null;
         foreach (UTreeData current in BrowseTree.itemList)
         {
             if (current.data != null && current.id == parentIndex && current.isParent)
             {
-                uTreeData = current;
+                parent = current;
             }
             else if (current.id == childIndex && current.parentID == parentIndex)
             {
                 child = current;
             }
         }
-        if (uTreeData != null && uTreeData.itemObj != null && !(uTreeData.expand && child != null))
+        if (parent != null && parent.itemObj != null && !(parent.expand && child != null))
         {
-            uTreeData.itemObj.OnClickHandler(null);
+            parent.itemObj.OnClickHandler(null);
         }
-        if (uTreeData != null && child != null && child.itemObj != null)
+        if (parent != null && child != null && child.itemObj != null)
         {
             child.itemObj.OnClickHandler(null);
         }
