@@ -98,7 +98,7 @@ public class RoleModelNGUI : MonoBehaviour {
         MainCamera.enabled = true;
         // The mask holds only the bits of the given layers, so the camera sees just this object's
         // layer, where RefreshModel puts the model. Layer 5, for example, gives the mask 32.
-        MainCamera.cullingMask = EverythingBut(gameObject.layer);
+        MainCamera.cullingMask = MaskOfLayers(gameObject.layer);
 
         MainCamera.clearFlags = CameraClearFlags.SolidColor;
         // The camera clears to transparent black so only the model appears in the interface image.
@@ -192,12 +192,12 @@ public class RoleModelNGUI : MonoBehaviour {
         }
     }
 
-    public int EverythingBut(params int[] layers)
+    public int MaskOfLayers(params int[] layers)
     {
-        int l = 0;
+        int mask = 0;
         foreach (int layer in layers)
-            l |= 1 << (layer & 31);
+            mask |= 1 << (layer & 31);
 
-        return l;
+        return mask;
     }
 }
