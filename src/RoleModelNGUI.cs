@@ -38,7 +38,7 @@ public class RoleModelNGUI : MonoBehaviour {
         get;
         set;
     }
-    public RenderTexture MainHtt
+    public RenderTexture MainRenderTexture
     {
         get;
         set;
@@ -51,12 +51,12 @@ public class RoleModelNGUI : MonoBehaviour {
         m_cameraRadio = (float)width / (float)height;
         // The render target is created only on the first call. Later calls with another width or
         // height resize the UITexture but keep the first target's size.
-        if (MainHtt == null)
+        if (MainRenderTexture == null)
         {
-            MainHtt = new RenderTexture(width, height, 24, RenderTextureFormat.ARGB32);
+            MainRenderTexture = new RenderTexture(width, height, 24, RenderTextureFormat.ARGB32);
         }
-        MainHtt.useMipMap = false;
-        MainHtt.anisoLevel = 0;
+        MainRenderTexture.useMipMap = false;
+        MainRenderTexture.anisoLevel = 0;
         // MainTexture must be assigned before this call because it is used even on the failure
         // paths.
         MainTexture.width = width;
@@ -82,7 +82,7 @@ public class RoleModelNGUI : MonoBehaviour {
 
         // The texture is assigned only after every step has succeeded. On any failure the whole
         // root object is destroyed instead.
-        MainTexture.mainTexture = MainHtt;
+        MainTexture.mainTexture = MainRenderTexture;
 
         return true;
     }
@@ -107,7 +107,7 @@ public class RoleModelNGUI : MonoBehaviour {
         // A larger scale narrows the view and enlarges the model. Size 20 with scale 2 gives 10
         // degrees.
         MainCamera.fieldOfView = cameraSize / scale;
-        MainCamera.targetTexture = MainHtt;
+        MainCamera.targetTexture = MainRenderTexture;
         MainCamera.aspect = m_cameraRadio;
 
 
@@ -185,10 +185,10 @@ public class RoleModelNGUI : MonoBehaviour {
         }
 
         // The render target is freed even when no model was placed (ShowModel with a null model).
-        if (MainHtt != null)
+        if (MainRenderTexture != null)
         {
-            Destroy(MainHtt);
-            MainHtt = null;
+            Destroy(MainRenderTexture);
+            MainRenderTexture = null;
         }
     }
 

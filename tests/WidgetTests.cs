@@ -213,7 +213,7 @@ public class WidgetTests
             model.AddComponent<Rigidbody>();
             new GameObject("weapon").transform.parent = model.transform;
             Assert.True(role.ShowModel(model, 256, 128, 20, 2f, 1f));
-            RenderTexture target = role.MainHtt;
+            RenderTexture target = role.MainRenderTexture;
             Camera cam = role.MainCamera;
             Assert.Same(target, role.MainTexture.mainTexture);
             Assert.Equal(new[] { 256, 128, 256, 128 }, new[] { target.width, target.height, role.MainTexture.width, role.MainTexture.height });
@@ -247,7 +247,7 @@ public class WidgetTests
             first.MainTexture = texture;
             first.ShowModel(new GameObject("a"));
             first.ShowModel(new GameObject("b"), 64, 64);
-            Assert.Equal(new[] { 256, 64 }, new[] { first.MainHtt.width, texture.width });
+            Assert.Equal(new[] { 256, 64 }, new[] { first.MainRenderTexture.width, texture.width });
             second.MainTexture = texture;
             Assert.False(second.ShowModel(null));
             Assert.Null(texture.mainTexture);
