@@ -14,7 +14,7 @@ public class RoleModelNGUI : MonoBehaviour {
 
     static Vector3 CameraLocalPosition = new Vector3(0, 2.42f, 7.2f);
     public GameObject RoleRootNode;
-    private float m_cameraRadio;//摄像机宽高比
+    private float m_cameraAspect;//摄像机宽高比
 
     static public RoleModelNGUI CreateRoleModelGNUI(string name)
     {
@@ -48,7 +48,7 @@ public class RoleModelNGUI : MonoBehaviour {
     {
 
         // For example, 256 by 128 gives an aspect of 2.0 for the camera.
-        m_cameraRadio = (float)width / (float)height;
+        m_cameraAspect = (float)width / (float)height;
         // The render target is created only on the first call. Later calls with another width or
         // height resize the UITexture but keep the first target's size.
         if (MainRenderTexture == null)
@@ -108,7 +108,7 @@ public class RoleModelNGUI : MonoBehaviour {
         // degrees.
         MainCamera.fieldOfView = cameraSize / scale;
         MainCamera.targetTexture = MainRenderTexture;
-        MainCamera.aspect = m_cameraRadio;
+        MainCamera.aspect = m_cameraAspect;
 
 
         Transform pParent = RoleRootNode.transform;
