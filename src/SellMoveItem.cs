@@ -80,7 +80,7 @@ public class SellMoveItem : MonoBehaviour
         {
             // Target x is -index * list_offset: index 2 with offset 600 gives -1200. With a factor
             // of deltaTime * 5, each frame at 60 fps covers about 1/12 of the remaining distance.
-            SellMoveUtils.ListPanel.transform.localPosition = Vector3.Lerp(SellMoveUtils.ListPanel.transform.localPosition, new Vector3((float)(-(float)SellMoveUtils.list_currentIndex * SellMoveUtils.list_offset), 0f, 0f), Time.deltaTime * 5f);
+            SellMoveUtils.ListPanel.transform.localPosition = Vector3.Lerp(SellMoveUtils.ListPanel.transform.localPosition, new Vector3(-(float)SellMoveUtils.list_currentIndex * SellMoveUtils.list_offset, 0f, 0f), Time.deltaTime * 5f);
         }
     }
 
