@@ -55,18 +55,18 @@ public class UIMoveSpriteEffect : MonoBehaviour
 		m_MoveNum *= -1;//修改数
 		
 		m_params =new TweenParms();
-		Vector3 vtype=Vector3.zero;
+		Vector3 endPosition=Vector3.zero;
 		// Positions 1 and 3 (up and down) move along y; every other value moves along x.
 		if (m_ArrowPosition == 1 || m_ArrowPosition == 3)
 		{
-			vtype=new Vector3(transform.localPosition.x, transform.localPosition.y + m_MoveNum, transform.localPosition.z);
+			endPosition=new Vector3(transform.localPosition.x, transform.localPosition.y + m_MoveNum, transform.localPosition.z);
 		}
 		else
 		{
-			vtype=new Vector3(transform.localPosition.x + m_MoveNum, transform.localPosition.y, transform.localPosition.z);
+			endPosition=new Vector3(transform.localPosition.x + m_MoveNum, transform.localPosition.y, transform.localPosition.z);
 		}
 
-		m_params.Prop("localPosition",vtype);
+		m_params.Prop("localPosition",endPosition);
 		m_params.Ease(EaseType.Linear);
 		// Each loop lasts 1 second and yoyos between the start and the offset point, so the motion
 		// stops after 1000 loops.
