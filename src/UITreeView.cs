@@ -76,7 +76,7 @@ public class UITreeView : MonoBehaviour
     {
         // Every node reached here must be an element with a Name attribute; child nodes that are
         // not elements (comments, text) are skipped below.
-        string name = node.Attributes["Name"].Value.ToString();
+        string name = node.Attributes["Name"].Value;
         TreeViewItemData data = new TreeViewItemData();
         if (parentData == null)
         {
