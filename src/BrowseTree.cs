@@ -19,15 +19,14 @@ public class BrowseData
         }
         goodsIds = goodsIds.Replace(".0", string.Empty);
         goodsIds = goodsIds.Replace("，", ",");
-        string[] array = goodsIds.Split(new char[]
+        string[] ids = goodsIds.Split(new char[]
 		{
 			','
 		});
-        string[] array2 = array;
-        for (int i = 0; i < array2.Length; i++)
+        for (int i = 0; i < ids.Length; i++)
         {
-            string text = array2[i];
-            this.list.Add(int.Parse(text));
+            string id = ids[i];
+            this.list.Add(int.Parse(id));
         }
     }
 
@@ -45,7 +44,7 @@ public class BrowseTree : UTree
     /// Static, so items added through any instance persist and are shared by all trees. addItem
     /// never checks for duplicates.
     /// </summary>
-    private static IList<UTreeData> testList;
+    private static IList<UTreeData> itemList;
 
     private UIScrollView treeView;
 
@@ -65,20 +64,20 @@ public class BrowseTree : UTree
     /// </summary>
     protected override void InitTree()
     {
-        if (BrowseTree.testList != null)
+        if (BrowseTree.itemList != null)
         {
-            base.ChangeData(BrowseTree.testList);
+            base.ChangeData(BrowseTree.itemList);
             this.requestAll();
         }
     }
 
     public void addItem(int id, int parent_id, string name, string goods_id)
     {
-        if (BrowseTree.testList == null)
+        if (BrowseTree.itemList == null)
         {
-            BrowseTree.testList = new List<UTreeData>();
+            BrowseTree.itemList = new List<UTreeData>();
         }
-        BrowseTree.testList.Add(new UTreeData(0f, id.ToString(), parent_id.ToString(), name, new BrowseData(goods_id), false));
+        BrowseTree.itemList.Add(new UTreeData(0f, id.ToString(), parent_id.ToString(), name, new BrowseData(goods_id), false));
     }
 
     protected override void ChangeTreeHeight()
@@ -125,28 +124,28 @@ public class BrowseTree : UTree
     /// <summary>
     /// The last matching parent in the list wins. Selection simulates a click on its item, then on
     /// the item of its child childIndex; a parent already expanded is not clicked again when that
-    /// child is asked for. testList must already exist.
+    /// child is asked for. itemList must already exist.
     /// </summary>
     public void SelectItem(string parentIndex, string childIndex)
     {
-        UTreeData uTreeData = null;
+        UTreeData parent = null;
         UTreeData child = null;
-        foreach (UTreeData current in BrowseTree.testList)
+        foreach (UTreeData current in BrowseTree.itemList)
         {
             if (current.data != null && current.id == parentIndex && current.isParent)
             {
-                uTreeData = current;
+                parent = current;
             }
             else if (current.id == childIndex && current.parentID == parentIndex)
             {
                 child = current;
             }
         }
-        if (uTreeData != null && uTreeData.itemObj != null && !(uTreeData.expand && child != null))
+        if (parent != null && parent.itemObj != null && !(parent.expand && child != null))
         {
-            uTreeData.itemObj.OnClickHandler(null);
+            parent.itemObj.OnClickHandler(null);
         }
-        if (uTreeData != null && child != null && child.itemObj != null)
+        if (parent != null && child != null && child.itemObj != null)
         {
             child.itemObj.OnClickHandler(null);
         }

@@ -14,7 +14,7 @@ public class RoleModelNGUI : MonoBehaviour {
 
     static Vector3 CameraLocalPosition = new Vector3(0, 2.42f, 7.2f);
     public GameObject RoleRootNode;
-    private float m_cameraRadio;//摄像机宽高比
+    private float m_cameraAspect;//摄像机宽高比
 
     static public RoleModelNGUI CreateRoleModelGNUI(string name)
     {
@@ -38,7 +38,7 @@ public class RoleModelNGUI : MonoBehaviour {
         get;
         set;
     }
-    public RenderTexture MainHtt
+    public RenderTexture MainRenderTexture
     {
         get;
         set;
@@ -48,15 +48,15 @@ public class RoleModelNGUI : MonoBehaviour {
     {
 
         // For example, 256 by 128 gives an aspect of 2.0 for the camera.
-        m_cameraRadio = (float)width / (float)height;
+        m_cameraAspect = (float)width / (float)height;
         // The render target is created only on the first call. Later calls with another width or
         // height resize the UITexture but keep the first target's size.
-        if (MainHtt == null)
+        if (MainRenderTexture == null)
         {
-            MainHtt = new RenderTexture(width, height, 24, RenderTextureFormat.ARGB32);
+            MainRenderTexture = new RenderTexture(width, height, 24, RenderTextureFormat.ARGB32);
         }
-        MainHtt.useMipMap = false;
-        MainHtt.anisoLevel = 0;
+        MainRenderTexture.useMipMap = false;
+        MainRenderTexture.anisoLevel = 0;
         // MainTexture must be assigned before this call because it is used even on the failure
         // paths.
         MainTexture.width = width;
@@ -82,7 +82,7 @@ public class RoleModelNGUI : MonoBehaviour {
 
         // The texture is assigned only after every step has succeeded. On any failure the whole
         // root object is destroyed instead.
-        MainTexture.mainTexture = MainHtt;
+        MainTexture.mainTexture = MainRenderTexture;
 
         return true;
     }
@@ -98,7 +98,7 @@ public class RoleModelNGUI : MonoBehaviour {
         MainCamera.enabled = true;
         // The mask holds only the bits of the given layers, so the camera sees just this object's
         // layer, where RefreshModel puts the model. Layer 5, for example, gives the mask 32.
-        MainCamera.cullingMask = EverythingBut(gameObject.layer);
+        MainCamera.cullingMask = MaskOfLayers(gameObject.layer);
 
         MainCamera.clearFlags = CameraClearFlags.SolidColor;
         // The camera clears to transparent black so only the model appears in the interface image.
@@ -107,8 +107,8 @@ public class RoleModelNGUI : MonoBehaviour {
         // A larger scale narrows the view and enlarges the model. Size 20 with scale 2 gives 10
         // degrees.
         MainCamera.fieldOfView = cameraSize / scale;
-        MainCamera.targetTexture = MainHtt;
-        MainCamera.aspect = m_cameraRadio;
+        MainCamera.targetTexture = MainRenderTexture;
+        MainCamera.aspect = m_cameraAspect;
 
 
         Transform pParent = RoleRootNode.transform;
@@ -185,19 +185,19 @@ public class RoleModelNGUI : MonoBehaviour {
         }
 
         // The render target is freed even when no model was placed (ShowModel with a null model).
-        if (MainHtt != null)
+        if (MainRenderTexture != null)
         {
-            Destroy(MainHtt);
-            MainHtt = null;
+            Destroy(MainRenderTexture);
+            MainRenderTexture = null;
         }
     }
 
-    public int EverythingBut(params int[] layers)
+    public int MaskOfLayers(params int[] layers)
     {
-        int l = 0;
+        int mask = 0;
         foreach (int layer in layers)
-            l |= 1 << (layer & 31);
+            mask |= 1 << (layer & 31);
 
-        return l;
+        return mask;
     }
 }
