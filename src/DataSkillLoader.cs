@@ -59,8 +59,7 @@ public class DataSkillLoader
 		XmlDocument doc = new XmlDocument();
 		doc.LoadXml(xmlContent);
 		XmlElement rootElement = doc.DocumentElement;
-		SkillLoader skillObj = XMLParser.ParserCommonXML(rootElement,typeof(SkillLoader).Name) as SkillLoader;
-		return skillObj;
+		return XMLParser.ParserCommonXML(rootElement,typeof(SkillLoader).Name) as SkillLoader;
     }
 
 

@@ -39,8 +39,7 @@ public class ScriptObject2Lua
 
     public static string GetLuaConfigHead(string sceneId)
     {
-        string str = "Config = Config or {}\r\nConfig.Scene = Config.Scene or {}";
-        return str;
+        return "Config = Config or {}\r\nConfig.Scene = Config.Scene or {}";
     }
 
     //解析对象，转换为Lua table

@@ -32,7 +32,7 @@ public class XMLManager
 
     public static T CreateInstance<T>() where T : XMLBaseProcessor
     {
-        T processor = System.Activator.CreateInstance<T>() as T;
+        T processor = System.Activator.CreateInstance<T>();
         if (processor != null)
         {
             group.Add(processor);
