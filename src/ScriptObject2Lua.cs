@@ -76,7 +76,7 @@ public class ScriptObject2Lua
                     itemType = Assembly.GetAssembly(typeof(UnityEngine.Vector3)).GetType(field.FieldType.ToString().Replace("[]", string.Empty));
                 }
                 int i = 0;
-                if (itemType.IsArray || isClassOrSrtuct(itemType))
+                if (itemType.IsArray || isClassOrStruct(itemType))
                 {
                     subRoot.classArr = true;
                     bool ifSpc = false;
@@ -121,7 +121,7 @@ public class ScriptObject2Lua
                 }
             }
 
-            else if (isClassOrSrtuct(field.FieldType))
+            else if (isClassOrStruct(field.FieldType))
             {
                 SO2LuaConfig subRoot = new SO2LuaConfig(field.Name);
                 root.subList.Add(subRoot);
@@ -135,11 +135,11 @@ public class ScriptObject2Lua
         }
     }
 
-    private static string ConvertType(object value, Type nodelType)
+    private static string ConvertType(object value, Type nodeType)
     {
         if (value == null)
         {
-            return GetDefaultValue(nodelType);
+            return GetDefaultValue(nodeType);
         }
         if (value.GetType() == typeof(bool))
         {
@@ -172,11 +172,11 @@ public class ScriptObject2Lua
         return "nil";
     }
 
-    private static bool isClassOrSrtuct(Type nodelType)
+    private static bool isClassOrStruct(Type nodeType)
     {
         // String and decimal count as scalars. Other non-enum, non-primitive structs such as
         // Vector3 are recursed into and become nested tables of their public fields.
-        if ((nodelType.IsClass && nodelType.Name != "String") || (nodelType.IsValueType && !nodelType.IsEnum && !nodelType.IsPrimitive && nodelType != typeof(decimal)))
+        if ((nodeType.IsClass && nodeType.Name != "String") || (nodeType.IsValueType && !nodeType.IsEnum && !nodeType.IsPrimitive && nodeType != typeof(decimal)))
             return true;
         else
             return false;

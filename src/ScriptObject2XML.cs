@@ -54,7 +54,7 @@ public class ScriptObject2XML
 			            string.Empty));
 			    }
 				int i = 0;
-				if (itemType.IsArray || isClassOrSrtuct(itemType))
+				if (itemType.IsArray || isClassOrStruct(itemType))
 				{
 					// Each array item becomes a repeated sibling element named after the field.
 					// This is the shape XMLParser reads back with SelectNodes(field.Name).
@@ -78,7 +78,7 @@ public class ScriptObject2XML
 				}
 			}
 			
-			else if (isClassOrSrtuct(field.FieldType))
+			else if (isClassOrStruct(field.FieldType))
 			{
 				XmlElement subRoot = _xmlDoc.CreateElement(field.Name);
 				root.AppendChild(subRoot);
@@ -125,9 +125,9 @@ public class ScriptObject2XML
 		return Convert.ChangeType(value, sType, CultureInfo.InvariantCulture);
 	}
 	
-	private static bool isClassOrSrtuct(Type nodelType)
+	private static bool isClassOrStruct(Type nodeType)
 	{
-		if ((nodelType.IsClass && nodelType.Name != "String") || (nodelType.IsValueType && !nodelType.IsEnum && !nodelType.IsPrimitive && nodelType != typeof(decimal) && nodelType != typeof(DateTime))) 
+		if ((nodeType.IsClass && nodeType.Name != "String") || (nodeType.IsValueType && !nodeType.IsEnum && !nodeType.IsPrimitive && nodeType != typeof(decimal) && nodeType != typeof(DateTime))) 
 			return true;
 		else
 			return false;

@@ -87,7 +87,7 @@ public class XMLParser
                 Array array = Array.CreateInstance(itemType, xmlNodes.Count);
                 System.Collections.IEnumerator enumerator = xmlNodes.GetEnumerator();
                 int i = 0;
-                if (itemType.IsArray || isClassOrSrtuct(itemType))
+                if (itemType.IsArray || isClassOrStruct(itemType))
                 {
                     while (enumerator.MoveNext())
                     {
@@ -108,7 +108,7 @@ public class XMLParser
                 field.SetValue(obj, array);
             }
 
-            else if (isClassOrSrtuct(field.FieldType))
+            else if (isClassOrStruct(field.FieldType))
             {
                 XmlNodeList xmlNodeList = root.SelectNodes(field.Name);
                 System.Collections.IEnumerator e1 = xmlNodeList.GetEnumerator();
@@ -174,9 +174,9 @@ public class XMLParser
         }
     }
 
-    private static bool isClassOrSrtuct(Type nodelType)
+    private static bool isClassOrStruct(Type nodeType)
     {
-        if ((nodelType.IsClass && nodelType.Name != "String") || (nodelType.IsValueType && !nodelType.IsEnum && !nodelType.IsPrimitive && nodelType != typeof(decimal) && nodelType != typeof(DateTime)))
+        if ((nodeType.IsClass && nodeType.Name != "String") || (nodeType.IsValueType && !nodeType.IsEnum && !nodeType.IsPrimitive && nodeType != typeof(decimal) && nodeType != typeof(DateTime)))
             return true;
         else
             return false;
