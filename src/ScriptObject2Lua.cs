@@ -12,7 +12,7 @@ public class ScriptObject2Lua
     /// ParserCommonObj reads it from here. It is reset to null afterwards, so other entry points
     /// always get index keys.
     /// </summary>
-    private static Dictionary<string, string> dic = null;
+    private static Dictionary<string, string> s_keyDic = null;
 
     /// <summary>
     /// The table name is used exactly as given, with no "local" prefix. The string returned is the
@@ -30,10 +30,10 @@ public class ScriptObject2Lua
     //key是数组字段的名字；value是数组元素里的哪个变量的值作为table的key。默认是序号。
     public static string ParserNormalLua(object obj, string tableName, Dictionary<string, string> keyDic = null)
     {
-        dic = keyDic;
+        s_keyDic = keyDic;
         SO2LuaConfig root = new SO2LuaConfig("local " + tableName);
         ParserCommonObj(root, obj);
-        dic = null;
+        s_keyDic = null;
         return root.ToLuaString("\t") + "\nreturn " + tableName;
     }
 
@@ -84,9 +84,9 @@ public class ScriptObject2Lua
                     for (i = 0; i < array.Length; i++)
                     {
                         ifSpc = false;
-                        if (dic != null && dic.ContainsKey(field.Name))
+                        if (s_keyDic != null && s_keyDic.ContainsKey(field.Name))
                         {
-                            string searchKey = dic[field.Name];
+                            string searchKey = s_keyDic[field.Name];
                             foreach (FieldInfo itemInfo in array.GetValue(i).GetType().GetFields())
                             {
                                 if (itemInfo.Name == searchKey)
