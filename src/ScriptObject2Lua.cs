@@ -12,7 +12,7 @@ public class ScriptObject2Lua
     /// ParserCommonObj reads it from here. It is reset to null afterwards, so other entry points
     /// always get index keys.
     /// </summary>
-    private static Dictionary<string, string> dic = null;
+    private static Dictionary<string, string> s_keyDic = null;
 
     /// <summary>
     /// The table name is used exactly as given, with no "local" prefix. The string returned is the
@@ -30,17 +30,16 @@ public class ScriptObject2Lua
     //key是数组字段的名字；value是数组元素里的哪个变量的值作为table的key。默认是序号。
     public static string ParserNormalLua(object obj, string tableName, Dictionary<string, string> keyDic = null)
     {
-        dic = keyDic;
+        s_keyDic = keyDic;
         SO2LuaConfig root = new SO2LuaConfig("local " + tableName);
         ParserCommonObj(root, obj);
-        dic = null;
+        s_keyDic = null;
         return root.ToLuaString("\t") + "\nreturn " + tableName;
     }
 
     public static string GetLuaConfigHead(string sceneId)
     {
-        string str = "Config = Config or {}\r\nConfig.Scene = Config.Scene or {}";
-        return str;
+        return "Config = Config or {}\r\nConfig.Scene = Config.Scene or {}";
     }
 
     //解析对象，转换为Lua table
@@ -77,7 +76,7 @@ public class ScriptObject2Lua
                     itemType = Assembly.GetAssembly(typeof(UnityEngine.Vector3)).GetType(field.FieldType.ToString().Replace("[]", string.Empty));
                 }
                 int i = 0;
-                if (itemType.IsArray || isClassOrSrtuct(itemType))
+                if (itemType.IsArray || isClassOrStruct(itemType))
                 {
                     subRoot.classArr = true;
                     bool ifSpc = false;
@@ -85,9 +84,9 @@ public class ScriptObject2Lua
                     for (i = 0; i < array.Length; i++)
                     {
                         ifSpc = false;
-                        if (dic != null && dic.ContainsKey(field.Name))
+                        if (s_keyDic != null && s_keyDic.ContainsKey(field.Name))
                         {
-                            string searchKey = dic[field.Name];
+                            string searchKey = s_keyDic[field.Name];
                             foreach (FieldInfo itemInfo in array.GetValue(i).GetType().GetFields())
                             {
                                 if (itemInfo.Name == searchKey)
@@ -122,7 +121,7 @@ public class ScriptObject2Lua
                 }
             }
 
-            else if (isClassOrSrtuct(field.FieldType))
+            else if (isClassOrStruct(field.FieldType))
             {
                 SO2LuaConfig subRoot = new SO2LuaConfig(field.Name);
                 root.subList.Add(subRoot);
@@ -136,11 +135,11 @@ public class ScriptObject2Lua
         }
     }
 
-    private static string ConvertType(object value, Type nodelType)
+    private static string ConvertType(object value, Type nodeType)
     {
         if (value == null)
         {
-            return GetDefaultValue(nodelType);
+            return GetDefaultValue(nodeType);
         }
         if (value.GetType() == typeof(bool))
         {
@@ -173,11 +172,11 @@ public class ScriptObject2Lua
         return "nil";
     }
 
-    private static bool isClassOrSrtuct(Type nodelType)
+    private static bool isClassOrStruct(Type nodeType)
     {
         // String and decimal count as scalars. Other non-enum, non-primitive structs such as
         // Vector3 are recursed into and become nested tables of their public fields.
-        if ((nodelType.IsClass && nodelType.Name != "String") || (nodelType.IsValueType && !nodelType.IsEnum && !nodelType.IsPrimitive && nodelType != typeof(decimal)))
+        if ((nodeType.IsClass && nodeType.Name != "String") || (nodeType.IsValueType && !nodeType.IsEnum && !nodeType.IsPrimitive && nodeType != typeof(decimal)))
             return true;
         else
             return false;
