@@ -77,12 +77,12 @@ public class HorseLoader
 	/// <summary>
 	/// Keyed by HorseId. Every Get method here returns null for an unknown key.
 	/// </summary>
-	public HorseTasteVo GetHorseTasteVo(int typeId)
+	public HorseTasteVo GetHorseTasteVo(int horseId)
 	{
-		HorseTasteVo contrVo;
-		if (TasteDic.TryGetValue(typeId, out contrVo))
+		HorseTasteVo vo;
+		if (TasteDic.TryGetValue(horseId, out vo))
 		{
-			return contrVo;
+			return vo;
 		}
 		return null;
 	}
@@ -90,26 +90,26 @@ public class HorseLoader
 	/// <summary>
 	/// Keyed by Id.
 	/// </summary>
-	public HorsePetVo GetHorsePetVo(int typeId)
+	public HorsePetVo GetHorsePetVo(int petId)
 	{
-		HorsePetVo contrVo;
-		if (PetDic.TryGetValue(typeId, out contrVo))
+		HorsePetVo vo;
+		if (PetDic.TryGetValue(petId, out vo))
 		{
-			return contrVo;
+			return vo;
 		}
 		return null;
 	}
 	
 	
 	/// <summary>
-	/// Keyed by the int ResId, despite the parameter name.
+	/// Keyed by the int ResId.
 	/// </summary>
-	public HorsePositionVo GetHorsePositionVo(int typeId)
+	public HorsePositionVo GetHorsePositionVo(int resId)
 	{
-		HorsePositionVo contrVo;
-		if (HorsePositionDic.TryGetValue(typeId, out contrVo))
+		HorsePositionVo vo;
+		if (HorsePositionDic.TryGetValue(resId, out vo))
 		{
-			return contrVo;
+			return vo;
 		}
 		return null;
 	}
@@ -117,12 +117,12 @@ public class HorseLoader
 	/// <summary>
 	/// Keyed by Goods_id.
 	/// </summary>
-	public HorseUpLevelVo GetHorseUpLevelVo(int typeId)
+	public HorseUpLevelVo GetHorseUpLevelVo(int goodsId)
 	{
-		HorseUpLevelVo contrVo;
-		if (HorseUpLevelVoDic.TryGetValue(typeId,out contrVo))
+		HorseUpLevelVo vo;
+		if (HorseUpLevelVoDic.TryGetValue(goodsId,out vo))
 		{
-			return contrVo;
+			return vo;
 		}
 		return null;
 	}
