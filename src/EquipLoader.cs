@@ -173,12 +173,12 @@ public class EquipLoader
     }
 
     /// <summary>
-    /// Keyed by fashion_id despite the parameter name. Returns null for an unknown id.
+    /// Keyed by fashion_id. Returns null for an unknown id.
     /// </summary>
-    public FashionVo GetFashionVo(int typeId)
+    public FashionVo GetFashionVo(int fashionId)
 	{
 		FashionVo fashionVo;
-		if (fashionVoDic.TryGetValue(typeId, out fashionVo)) 
+		if (fashionVoDic.TryGetValue(fashionId, out fashionVo)) 
 		{
 			return fashionVo;
 		}

@@ -66,10 +66,10 @@ public class GoodsBasicLoader
 		}
 	}
 
-	public GoodsBasic GetGoodsBasic(int typeId)
+	public GoodsBasic GetGoodsBasic(int goodsId)
 	{
 		GoodsBasic goodsVo;
-		if(goodsBasicDic.TryGetValue(typeId, out goodsVo))
+		if(goodsBasicDic.TryGetValue(goodsId, out goodsVo))
 		{
 			return goodsVo;
 		}
