@@ -76,13 +76,13 @@ public class GiftConfigLoader
 	/// The first argument is the list_id and the second is the list_no. Returns null when either is
 	/// missing.
 	/// </summary>
-	public RandGiftVo getRandGiftVo(int id,int listId)
+	public RandGiftVo getRandGiftVo(int listId,int listNo)
 	{
-		Dictionary<int,RandGiftVo> tem;
-		randGiftDic.TryGetValue(id, out tem);
-		if(tem != null && tem.ContainsKey(listId))
+		Dictionary<int,RandGiftVo> childDic;
+		randGiftDic.TryGetValue(listId, out childDic);
+		if(childDic != null && childDic.ContainsKey(listNo))
 		{
-			return tem[listId];
+			return childDic[listNo];
 		}
 		return null;
 	}
