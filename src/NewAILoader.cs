@@ -13,14 +13,14 @@ public class NewAILoader
     private Dictionary<string, string> _lanDic;
 
     /// <summary>
-    /// Must run before the lookups. Until then both dictionaries are null, and GetLanuage and
+    /// Must run before the lookups. Until then both dictionaries are null, and GetLanguage and
     /// GetAINodeVo throw NullReferenceException.
     /// </summary>
     public void process()
     {
         aiNodeDic = new Dictionary<int, NewAIRootNodeVo>();
         _lanDic = new Dictionary<string, string>();
-        for (int i = ailist.ai.Length, j = 0; j < i; j++)
+        for (int count = ailist.ai.Length, j = 0; j < count; j++)
         {
             NewAIRootNodeVo item = ailist.ai[j];
             // AI ids must be unique, because Add throws on a repeat.
@@ -41,17 +41,17 @@ public class NewAILoader
     /// <summary>
     /// Never returns null. An unknown id yields a fallback message that includes the id.
     /// </summary>
-    public string GetLanuage(string id)
+    public string GetLanguage(string id)
     {
-        string key = null;
-        if (_lanDic.TryGetValue(id, out key)) return key;
+        string text = null;
+        if (_lanDic.TryGetValue(id, out text)) return text;
         return "ai找不到文字，id为:" + id;
     }
 
-    public NewAIRootNodeVo GetAINodeVo(int typeId)
+    public NewAIRootNodeVo GetAINodeVo(int aiId)
     {
         NewAIRootNodeVo retVo;
-        if (aiNodeDic.TryGetValue(typeId, out retVo))
+        if (aiNodeDic.TryGetValue(aiId, out retVo))
         {
             return retVo;
         }
