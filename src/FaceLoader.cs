@@ -23,11 +23,11 @@ public class FaceLoader {
         face = null;
     }
 
-    public List<string> getFace(string id)
+    public List<string> getFace(string name)
     {
-        if (configDic.ContainsKey(id))
+        if (configDic.ContainsKey(name))
         {
-            return configDic[id];
+            return configDic[name];
         }
         return null;
     }

@@ -19,11 +19,11 @@ public class PrivilegeConfigLoader
     /// <summary>
     /// The argument is looked up as a level. Returns null when no row matches.
     /// </summary>
-    public PrivilegeVo getPrivilege(int id)
+    public PrivilegeVo getPrivilege(int level)
     {
-        if (privilegeDic.ContainsKey(id))
+        if (privilegeDic.ContainsKey(level))
         {
-            return privilegeDic[id];
+            return privilegeDic[level];
         }
         return null;
     }
