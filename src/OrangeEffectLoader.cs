@@ -30,14 +30,14 @@ using System.Collections.Generic;
         }
 
         /// <summary>
-        /// state is compared against each item's step field. Returns an empty list, never null.
+        /// Returns an empty list, never null.
         /// </summary>
-        public List<OrangeEffectItem> GetOrangeEffect(int modelId, int state)
+        public List<OrangeEffectItem> GetOrangeEffect(int modelId, int step)
         {
             List<OrangeEffectItem> retList = new List<OrangeEffectItem>();
             for (int i = 0; i < this.item.Length; i++)
             {
-                if (this.item[i].modelId == modelId && this.item[i].step == state)
+                if (this.item[i].modelId == modelId && this.item[i].step == step)
                 {
                     retList.Add(this.item[i]);
                 }
@@ -65,12 +65,12 @@ using System.Collections.Generic;
             this.horseEffect.Clear();
             for (int i = 0; i < this.horseItem.Length; i++)
             {
-                HorseEffectItem hei = this.horseItem[i];
-                if (!this.horseEffect.ContainsKey(hei.modelId))
+                HorseEffectItem effectItem = this.horseItem[i];
+                if (!this.horseEffect.ContainsKey(effectItem.modelId))
                 {
-                    this.horseEffect.Add(hei.modelId, new List<HorseEffectItem>());
+                    this.horseEffect.Add(effectItem.modelId, new List<HorseEffectItem>());
                 }
-                this.horseEffect[hei.modelId].Add(hei);
+                this.horseEffect[effectItem.modelId].Add(effectItem);
             }
         }
     }
