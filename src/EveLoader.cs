@@ -41,9 +41,9 @@ public class EveLoader
 			    }
 			    else
 			    {
-                    List<EveFashionVo> l = new List<EveFashionVo>();
-                    l.Add(vo);
-                    fashionDic.Add(vo.career, l);
+                    List<EveFashionVo> list = new List<EveFashionVo>();
+                    list.Add(vo);
+                    fashionDic.Add(vo.career, list);
 			    }
 		    }
 		    else
@@ -54,9 +54,9 @@ public class EveLoader
 			    }
 			    else
 			    {
-                    List<EveFashionVo> l = new List<EveFashionVo>();
-                    l.Add(vo);
-                    equipDic.Add(vo.career, l);
+                    List<EveFashionVo> list = new List<EveFashionVo>();
+                    list.Add(vo);
+                    equipDic.Add(vo.career, list);
 			    }
 		    }
         }
