@@ -102,7 +102,7 @@ public class FashionVo
     /// </summary>
     /// <param name="pCareer"></param>
     /// <returns></returns>
-    public bool isCarrer(int pCareer)
+    public bool isCareer(int pCareer)
     {
         // Career is a bit mask, with pCareer counted from 1. For example, career 5 (binary 101)
         // matches careers 1 and 3 but not 2.

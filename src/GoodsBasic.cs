@@ -39,7 +39,7 @@ public class GoodsBasic
     /// </summary>
     /// <param name="pCareer"></param>
     /// <returns></returns>
-    public bool isCarrer(int pCareer)
+    public bool isCareer(int pCareer)
     {
         // Bit mask with pCareer counted from 1. For example, career 6 (binary 110) matches careers
         // 2 and 3 but not 1.

@@ -46,7 +46,7 @@ public class ConfigTableTests
         FashionVo fashion = equip.GetFashionVo(5);
         Assert.Equal(2, fashion.step);
         Assert.Equal(3, fashion.active_material[0].num);
-        Assert.True(fashion.isCarrer(1) && fashion.isCarrer(3) && !fashion.isCarrer(2));
+        Assert.True(fashion.isCareer(1) && fashion.isCareer(3) && !fashion.isCareer(2));
         Assert.Null(equip.GetFashionVo(6));
 
         HorseLoader horse = XMLParser.ParserCommonXML<HorseLoader>(
