@@ -102,7 +102,7 @@ public class FashionVo
     /// </summary>
     /// <param name="pCareer"></param>
     /// <returns></returns>
-    public bool isCarrer(int pCareer)
+    public bool isCareer(int pCareer)
     {
         // Career is a bit mask, with pCareer counted from 1. For example, career 5 (binary 101)
         // matches careers 1 and 3 but not 2.
@@ -173,12 +173,12 @@ public class EquipLoader
     }
 
     /// <summary>
-    /// Keyed by fashion_id despite the parameter name. Returns null for an unknown id.
+    /// Keyed by fashion_id. Returns null for an unknown id.
     /// </summary>
-    public FashionVo GetFashionVo(int typeId)
+    public FashionVo GetFashionVo(int fashionId)
 	{
 		FashionVo fashionVo;
-		if (fashionVoDic.TryGetValue(typeId, out fashionVo)) 
+		if (fashionVoDic.TryGetValue(fashionId, out fashionVo)) 
 		{
 			return fashionVo;
 		}
